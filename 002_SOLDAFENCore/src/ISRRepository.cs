@@ -1,0 +1,10 @@
+namespace SOLDAFEN.Core
+{
+    public class ISRRepository
+    {
+        public ISRRepository()
+        {
+
+        }
+    }
+}

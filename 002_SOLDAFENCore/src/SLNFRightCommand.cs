@@ -1,0 +1,29 @@
+using ARC.Core;
+using Common.Core;
+
+namespace SOLDAFEN.Core
+{
+    public class SLNFRightCommand : BaseCommandWithAck, IARC
+    {
+        /// <summary>
+        /// Command id 8 in the SLNF classifier; the side is mapped to a trigger.
+        /// </summary>
+        public SLNFRightCommand(EnumSide side, EnumAck ack)
+        {
+            this.CommandId = 0x08;
+            this.Classifier = EnumCommandClassifier.SLNF;
+            this.cmdStructure.Classifier = (byte)this.Classifier;
+            this.cmdStructure.Trigger = (byte)CommandUtils.EnumSideToEnumTrigger(side);
+            this.cmdStructure.Ack = (byte)ack;
+            this.cmdStructure.CommandId = (byte)this.CommandId;
+        }
+
+        /// <summary>
+        /// The acoustic code comes from CommandSNLF, apart from the wireless frame.
+        /// </summary>
+        public byte GetARCCommandValue()
+        {
+            return (byte) (CommandSNLF.SNLF_RIGHT);
+        }
+    }
+}

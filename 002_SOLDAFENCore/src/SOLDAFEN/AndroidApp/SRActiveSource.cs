@@ -1,0 +1,10 @@
+namespace SOLDAFEN.AndroidApp
+{
+	public class SRActiveSource
+	{
+		public SRActiveSource ()
+		{
+		}
+
+	}
+}
