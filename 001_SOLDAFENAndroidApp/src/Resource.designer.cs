@@ -56,6 +56,16 @@ namespace SOLDAFEN.AndroidApp {
 			
 			public const int setupLanguage = 2131492864;
 			
+			public const int LanguageSet = 2131492867;
+			
+			public const int LegalGroupNames = 2131492868;
+			
+			public const int helpGroupNames = 2131492869;
+			
+			public const int helpscreenItems = 2131492870;
+			
+			public const int sLegalTableData = 2131492871;
+			
 			static Array() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -716,6 +726,14 @@ namespace SOLDAFEN.AndroidApp {
 			
 			public const int white = 2131361852;
 			
+			public const int actionbar_color = 2131361889;
+			
+			public const int blue_text = 2131361890;
+			
+			public const int colorPrimary = 2131361891;
+			
+			public const int rcGreyColor = 2131361892;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1107,6 +1125,34 @@ namespace SOLDAFEN.AndroidApp {
 			public const int widgetVolumeBarHeight = 2131165279;
 			
 			public const int widgetVolumeBarWidth = 2131165280;
+			
+			public const int action_bar_padding_left_right = 2131165375;
+			
+			public const int action_bar_top_padding_left_right = 2131165376;
+			
+			public const int corporateImgSize = 2131165377;
+			
+			public const int customMargin = 2131165378;
+			
+			public const int font_size_button = 2131165379;
+			
+			public const int font_size_button_bold = 2131165380;
+			
+			public const int font_size_label = 2131165381;
+			
+			public const int font_size_list_item = 2131165382;
+			
+			public const int font_size_title = 2131165383;
+			
+			public const int gilroy_regular_topangle = 2131165384;
+			
+			public const int paddingNormal = 2131165385;
+			
+			public const int paddingSmall = 2131165386;
+			
+			public const int simpleMarginExtraSmall = 2131165387;
+			
+			public const int simpleTextSizeLarge = 2131165388;
 			
 			static Dimension() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1653,6 +1699,206 @@ namespace SOLDAFEN.AndroidApp {
 			public const int switch_track_holo_light = 2130837769;
 			
 			public const int white_button = 2130837770;
+			
+			public const int HisLine = 2130837772;
+			
+			public const int HomeFlagNotSelected = 2130837773;
+			
+			public const int MLXHis = 2130837774;
+			
+			public const int Telecoil = 2130837775;
+			
+			public const int accept = 2130837776;
+			
+			public const int add = 2130837777;
+			
+			public const int batterystatus_being_charged = 2130837778;
+			
+			public const int batterystatus_mediumbattery = 2130837779;
+			
+			public const int batterystatus_strongbattery = 2130837780;
+			
+			public const int button_mute = 2130837781;
+			
+			public const int button_mute_pressed = 2130837782;
+			
+			public const int cancel = 2130837783;
+			
+			public const int check_mark = 2130837784;
+			
+			public const int checkmark = 2130837785;
+			
+			public const int edit = 2130837786;
+			
+			public const int his_bluetooth_small = 2130837787;
+			
+			public const int ic_done = 2130837788;
+			
+			public const int ic_more_help = 2130837789;
+			
+			public const int ic_warning = 2130837790;
+			
+			public const int iz_slnf_front_mid_01 = 2130837791;
+			
+			public const int iz_slnf_front_mid_03 = 2130837792;
+			
+			public const int iz_slnf_front_mid_06 = 2130837793;
+			
+			public const int iz_slnf_front_mid_08 = 2130837794;
+			
+			public const int iz_slnf_front_mid_10 = 2130837795;
+			
+			public const int notification_demo_mode = 2130837796;
+			
+			public const int question = 2130837797;
+			
+			public const int sl1 = 2130837798;
+			
+			public const int slnf_back = 2130837799;
+			
+			public const int slnf_front = 2130837800;
+			
+			public const int slnf_front_mid = 2130837801;
+			
+			public const int slnf_left = 2130837802;
+			
+			public const int stationbatterystatus_good = 2130837803;
+			
+			public const int teklogo = 2130837804;
+			
+			public const int u_akustik_telefonsence = 2130837805;
+			
+			public const int u_aussen = 2130837806;
+			
+			public const int u_background_demomode = 2130837807;
+			
+			public const int u_battery_state_0 = 2130837808;
+			
+			public const int u_battery_state_1 = 2130837809;
+			
+			public const int u_battery_state_10 = 2130837810;
+			
+			public const int u_battery_state_2 = 2130837811;
+			
+			public const int u_battery_state_3 = 2130837812;
+			
+			public const int u_battery_state_4 = 2130837813;
+			
+			public const int u_battery_state_5 = 2130837814;
+			
+			public const int u_battery_state_6 = 2130837815;
+			
+			public const int u_battery_state_7 = 2130837816;
+			
+			public const int u_battery_state_8 = 2130837817;
+			
+			public const int u_battery_state_9 = 2130837818;
+			
+			public const int u_bthands_free = 2130837819;
+			
+			public const int u_connection_offline = 2130837820;
+			
+			public const int u_connection_online = 2130837821;
+			
+			public const int u_diskretion = 2130837822;
+			
+			public const int u_favbt_mp = 2130837823;
+			
+			public const int u_favbt_phone = 2130837824;
+			
+			public const int u_favloud = 2130837825;
+			
+			public const int u_favoutdoor = 2130837826;
+			
+			public const int u_favprogram = 2130837827;
+			
+			public const int u_favsecret = 2130837828;
+			
+			public const int u_favtelephone = 2130837829;
+			
+			public const int u_favtelephone_acoustic = 2130837830;
+			
+			public const int u_favtelevision = 2130837831;
+			
+			public const int u_favtinnitus = 2130837832;
+			
+			public const int u_fernsehen = 2130837833;
+			
+			public const int u_fm = 2130837834;
+			
+			public const int u_hearing_1 = 2130837835;
+			
+			public const int u_hearing_10 = 2130837836;
+			
+			public const int u_hearing_2 = 2130837837;
+			
+			public const int u_hearing_3 = 2130837838;
+			
+			public const int u_hearing_4 = 2130837839;
+			
+			public const int u_hearing_5 = 2130837840;
+			
+			public const int u_hearing_6 = 2130837841;
+			
+			public const int u_hearing_7 = 2130837842;
+			
+			public const int u_hearing_8 = 2130837843;
+			
+			public const int u_hearing_9 = 2130837844;
+			
+			public const int u_hearing_fullbattery = 2130837845;
+			
+			public const int u_hearing_lowbattery = 2130837846;
+			
+			public const int u_hearing_mediumbattery = 2130837847;
+			
+			public const int u_hearing_normal = 2130837848;
+			
+			public const int u_hearing_offline = 2130837849;
+			
+			public const int u_hifi_linein = 2130837850;
+			
+			public const int u_ipod = 2130837851;
+			
+			public const int u_laut = 2130837852;
+			
+			public const int u_light_1 = 2130837853;
+			
+			public const int u_light_10 = 2130837854;
+			
+			public const int u_light_2 = 2130837855;
+			
+			public const int u_light_3 = 2130837856;
+			
+			public const int u_light_4 = 2130837857;
+			
+			public const int u_light_5 = 2130837858;
+			
+			public const int u_light_6 = 2130837859;
+			
+			public const int u_light_7 = 2130837860;
+			
+			public const int u_light_8 = 2130837861;
+			
+			public const int u_light_9 = 2130837862;
+			
+			public const int u_light_normal = 2130837863;
+			
+			public const int u_line_in = 2130837864;
+			
+			public const int u_mp_player = 2130837865;
+			
+			public const int u_ohrgerauschebetauben = 2130837866;
+			
+			public const int u_programme = 2130837867;
+			
+			public const int u_telecoil = 2130837868;
+			
+			public const int unit_sidelook_side_center_icon = 2130837869;
+			
+			public const int unit_sidelook_side_left = 2130837870;
+			
+			public const int unit_sidelook_side_right_icon = 2130837871;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2212,6 +2458,304 @@ namespace SOLDAFEN.AndroidApp {
 			
 			public const int wrap_content = 2131427347;
 			
+			public const int LanguageCheckImageView = 2131427602;
+			
+			public const int LanguageNameTextView = 2131427603;
+			
+			public const int LanguageSelectListView = 2131427604;
+			
+			public const int MainLayout = 2131427605;
+			
+			public const int NoSourcesLayoutText = 2131427606;
+			
+			public const int PopUp_No_Thanks = 2131427607;
+			
+			public const int PopUp_Not_Now = 2131427608;
+			
+			public const int PopUp_OK = 2131427609;
+			
+			public const int ProgramBTAddress = 2131427610;
+			
+			public const int ProgramCheckImageView = 2131427611;
+			
+			public const int ProgramEditTextLabel = 2131427612;
+			
+			public const int ProgramIconImageView = 2131427613;
+			
+			public const int ProgramItemImage = 2131427614;
+			
+			public const int ProgramLayout1 = 2131427615;
+			
+			public const int ProgramLayout2 = 2131427616;
+			
+			public const int ProgramLayout3 = 2131427617;
+			
+			public const int ProgramLayout4 = 2131427618;
+			
+			public const int ProgramLayout5 = 2131427619;
+			
+			public const int ProgramLayout6 = 2131427620;
+			
+			public const int ProgramNameEditText = 2131427621;
+			
+			public const int ProgramNameLabel = 2131427622;
+			
+			public const int ProgramNameTextView = 2131427623;
+			
+			public const int ProgramSelectedImage = 2131427624;
+			
+			public const int SourceLayoutA2DP = 2131427625;
+			
+			public const int SourceLayoutLine = 2131427626;
+			
+			public const int SourceLayoutMLX = 2131427627;
+			
+			public const int SourceLayoutTR1 = 2131427628;
+			
+			public const int SourceLayoutTR2 = 2131427629;
+			
+			public const int SourceLayoutTR3 = 2131427630;
+			
+			public const int SourceLayoutTR4 = 2131427631;
+			
+			public const int SourceLayoutTR5 = 2131427632;
+			
+			public const int SourceLayoutTR6 = 2131427633;
+			
+			public const int SourceLayoutTelecoil = 2131427634;
+			
+			public const int TekTransmitterIConImageView = 2131427635;
+			
+			public const int TekTransmitterNameTextView = 2131427636;
+			
+			public const int TextView_Addr = 2131427637;
+			
+			public const int TextView_Name = 2131427638;
+			
+			public const int alertContinueRCLite = 2131427639;
+			
+			public const int alertMessage = 2131427640;
+			
+			public const int alertOpenARC = 2131427641;
+			
+			public const int alertQuitRC = 2131427642;
+			
+			public const int arrowListCellTextView = 2131427643;
+			
+			public const int block_separator_program = 2131427644;
+			
+			public const int block_separator_sidelook = 2131427645;
+			
+			public const int block_separator_tinnitus = 2131427646;
+			
+			public const int browsProgramVolumeButton = 2131427647;
+			
+			public const int btnBack = 2131427648;
+			
+			public const int btnCenter = 2131427649;
+			
+			public const int btnCredits = 2131427650;
+			
+			public const int btnLeft = 2131427651;
+			
+			public const int btnNegative = 2131427652;
+			
+			public const int btnPositive = 2131427653;
+			
+			public const int btnRight = 2131427654;
+			
+			public const int btnTop = 2131427655;
+			
+			public const int buttonCloseApp = 2131427656;
+			
+			public const int buttonDisconnect = 2131427657;
+			
+			public const int buttonSearchSR = 2131427658;
+			
+			public const int button_setupScreen1DemoMode = 2131427659;
+			
+			public const int button_setupScreen1StartSetup = 2131427660;
+			
+			public const int button_setupScreen2Continue = 2131427661;
+			
+			public const int button_setupScreen6Finish = 2131427662;
+			
+			public const int connectToIcon = 2131427663;
+			
+			public const int custom_alert_button_neutral = 2131427664;
+			
+			public const int custom_alert_button_positive = 2131427665;
+			
+			public const int custom_alert_button_reconnect = 2131427666;
+			
+			public const int custom_alert_message = 2131427667;
+			
+			public const int devicelayout1 = 2131427668;
+			
+			public const int devicelayout2 = 2131427669;
+			
+			public const int devicelayout3 = 2131427670;
+			
+			public const int devicelayout4 = 2131427671;
+			
+			public const int devicelayout5 = 2131427672;
+			
+			public const int editTextBTAddress = 2131427673;
+			
+			public const int editTextName = 2131427674;
+			
+			public const int edittext_program_name = 2131427675;
+			
+			public const int help_listView = 2131427676;
+			
+			public const int imageArrowListCellIconImageView = 2131427677;
+			
+			public const int imageViewIntelliLookDirection = 2131427678;
+			
+			public const int imagesidelook = 2131427679;
+			
+			public const int imgNotification = 2131427680;
+			
+			public const int imgTinnitusDown = 2131427681;
+			
+			public const int imgTinnitusUp = 2131427682;
+			
+			public const int imgUniversal = 2131427683;
+			
+			public const int imgViewSliderLeft = 2131427684;
+			
+			public const int imgViewSliderRight = 2131427685;
+			
+			public const int imgVolumeDown = 2131427686;
+			
+			public const int imgVolumeUp = 2131427687;
+			
+			public const int imgbtnAdd = 2131427688;
+			
+			public const int imgbtnMinus = 2131427689;
+			
+			public const int iv_xh_image_row = 2131427690;
+			
+			public const int iv_xh_program_check = 2131427691;
+			
+			public const int iv_xh_program_icon = 2131427692;
+			
+			public const int label3 = 2131427693;
+			
+			public const int label5 = 2131427694;
+			
+			public const int layoutARCSideLook = 2131427695;
+			
+			public const int layoutIZoom = 2131427696;
+			
+			public const int line_separator_microphone_mute = 2131427697;
+			
+			public const int line_separator_tinnitus = 2131427698;
+			
+			public const int linearLayoutMain = 2131427699;
+			
+			public const int listView = 2131427700;
+			
+			public const int ll01 = 2131427701;
+			
+			public const int llTextLayout = 2131427702;
+			
+			public const int loudnessLevelTextView = 2131427703;
+			
+			public const int loudnessTitleTextView = 2131427704;
+			
+			public const int more_screen_list_view = 2131427705;
+			
+			public const int mutemic_label = 2131427706;
+			
+			public const int seekBarIZoom = 2131427707;
+			
+			public const int seekbarSB = 2131427708;
+			
+			public const int seekbarTinitus = 2131427709;
+			
+			public const int setupScreen3Text1 = 2131427710;
+			
+			public const int setupScreen3Text2 = 2131427711;
+			
+			public const int setupScreenListSRText = 2131427712;
+			
+			public const int soundSetting_textViewStanaloneModeToggle = 2131427713;
+			
+			public const int soundSetting_textViewStandAloneMessage = 2131427714;
+			
+			public const int soundSetting_textviewBroadCastLevelHeader = 2131427715;
+			
+			public const int soundSettings_listViewBC = 2131427716;
+			
+			public const int systemInfo_listViewSettings = 2131427717;
+			
+			public const int teKtransmitter_noTeKTransmitters = 2131427718;
+			
+			public const int tekTransmitter_listViewSettings = 2131427719;
+			
+			public const int tekTransmitter_view = 2131427720;
+			
+			public const int textView = 2131427721;
+			
+			public const int textViewLockMessage = 2131427722;
+			
+			public const int textView_manualPairingText1 = 2131427723;
+			
+			public const int textView_setupScreen1Text1 = 2131427724;
+			
+			public const int textView_setupScreen1Text2 = 2131427725;
+			
+			public const int textView_setupScreen2Text1 = 2131427726;
+			
+			public const int textView_setupScreen2Text2 = 2131427727;
+			
+			public const int textView_setupScreen2Text3 = 2131427728;
+			
+			public const int textView_setupScreen6Text1 = 2131427729;
+			
+			public const int textviewConnectToSR = 2131427730;
+			
+			public const int toggleButtonARCMode = 2131427731;
+			
+			public const int toggleListCellCompountButton = 2131427732;
+			
+			public const int toggleListCellTextView = 2131427733;
+			
+			public const int tvMessage = 2131427734;
+			
+			public const int tvTitle = 2131427735;
+			
+			public const int tv_xh_footer_row = 2131427736;
+			
+			public const int tv_xh_header_row = 2131427737;
+			
+			public const int tv_xh_image_row = 2131427738;
+			
+			public const int tv_xh_power_level = 2131427739;
+			
+			public const int tv_xh_program_name = 2131427740;
+			
+			public const int twoTextListCellLeftTextView = 2131427741;
+			
+			public const int twoTextListCellRightTextView = 2131427742;
+			
+			public const int txtSpan = 2131427743;
+			
+			public const int txtSubject = 2131427744;
+			
+			public const int txtTo = 2131427745;
+			
+			public const int txtTransmitterAddr = 2131427746;
+			
+			public const int txtTransmitterInfo = 2131427747;
+			
+			public const int txtTransmitterLabel = 2131427748;
+			
+			public const int txtUniversal = 2131427749;
+			
+			public const int webview = 2131427750;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2412,11 +2956,111 @@ namespace SOLDAFEN.AndroidApp {
 			
 			public const int zxingscannerfragmentlayout = 2130903124;
 			
+			public const int AdjustVolume = 2130903125;
+			
+			public const int AppInfo = 2130903126;
+			
+			public const int AppInfoRow = 2130903127;
+			
+			public const int ConnectionManager = 2130903128;
+			
+			public const int ContactUsLayout = 2130903129;
+			
+			public const int CustomAlertLayout = 2130903130;
+			
+			public const int CustomerCreditsLayout = 2130903131;
+			
+			public const int CustomerTextLayout = 2130903132;
+			
+			public const int CustomerTextLine = 2130903133;
+			
+			public const int LanguageSelectRow = 2130903134;
+			
+			public const int ListSeperator = 2130903135;
+			
+			public const int Locked = 2130903136;
+			
+			public const int ManualPairingScreenLayout = 2130903137;
+			
+			public const int ProgramSelectRow = 2130903138;
+			
+			public const int RC_Custom_Alert_Dialog = 2130903139;
+			
+			public const int SetupScreen1Layout = 2130903140;
+			
+			public const int SetupScreen2Layout = 2130903141;
+			
+			public const int SetupScreen6Layout = 2130903142;
+			
+			public const int SetupScreenConnectingToSRContent = 2130903143;
+			
+			public const int SetupScreenFindSRContent = 2130903144;
+			
+			public const int SetupScreenListDevicesContent = 2130903145;
+			
+			public const int SideLook = 2130903146;
+			
+			public const int SoundSettings = 2130903147;
+			
+			public const int SystemInformation = 2130903148;
+			
+			public const int TekTransmitterAdd = 2130903149;
+			
+			public const int TekTransmitterDetail = 2130903150;
+			
+			public const int TekTransmitterList = 2130903151;
+			
+			public const int TekTransmitterRow = 2130903152;
+			
+			public const int WebView = 2130903153;
+			
+			public const int helpScreen = 2130903154;
+			
+			public const int list_row_arrow = 2130903155;
+			
+			public const int list_row_image_arrow = 2130903156;
+			
+			public const int list_row_soundbalance = 2130903157;
+			
+			public const int list_row_toggle = 2130903158;
+			
+			public const int list_row_two_text = 2130903159;
+			
+			public const int more_screen_gen4_languageselect_list_settings = 2130903160;
+			
+			public const int more_screen_listview = 2130903161;
+			
+			public const int progress_indicator = 2130903162;
+			
+			public const int rate_the_app_popup = 2130903163;
+			
+			public const int row_xh_footer_text_view = 2130903164;
+			
+			public const int row_xh_header_text_view = 2130903165;
+			
+			public const int row_xh_program = 2130903166;
+			
+			public const int row_xh_single_text = 2130903167;
+			
+			public const int row_xh_text_image = 2130903168;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Layout() {
+			}
+		}
+		
+		public class Mipmap {
+			
+			public const int logo_main_page = 2131558400;
+			
+			static Mipmap() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Mipmap() {
 			}
 		}
 		
@@ -3321,6 +3965,738 @@ namespace SOLDAFEN.AndroidApp {
 			public const int volume_alert_title = 2131034215;
 			
 			public const int years = 2131034326;
+			
+			public const int ARCDialogTitle = 2131034562;
+			
+			public const int ConnectionTimedOutMessage = 2131034563;
+			
+			public const int NoSourceDetectedInSatellite = 2131034564;
+			
+			public const int Off = 2131034565;
+			
+			public const int On = 2131034566;
+			
+			public const int RC_BTN_OK = 2131034567;
+			
+			public const int RC_LBL_CONTINUE = 2131034568;
+			
+			public const int RC_LBL_RETRY = 2131034569;
+			
+			public const int RC_TXT_ADD_AUDIO_ONLY_DEVICE = 2131034570;
+			
+			public const int RC_TXT_ALPHA_ALERT_MSG = 2131034571;
+			
+			public const int RC_TXT_ALPHA_ALERT_TITLE = 2131034572;
+			
+			public const int RC_TXT_BT_NOT_AVAILABLE_MSG = 2131034573;
+			
+			public const int RC_TXT_CONNECTING = 2131034574;
+			
+			public const int RC_TXT_COULD_NOT_CONNECT = 2131034575;
+			
+			public const int RC_TXT_COULD_NOT_CONNECT_MSG = 2131034576;
+			
+			public const int RC_TXT_COULD_NOT_CONNECT_SUBMSG = 2131034577;
+			
+			public const int RC_TXT_COULD_NOT_CONNECT_SUBTITLE = 2131034578;
+			
+			public const int RC_TXT_OPEN_ARC_MODE = 2131034579;
+			
+			public const int RC_TXT_QUIT = 2131034580;
+			
+			public const int StringAppBrandAppInfoText1 = 2131034581;
+			
+			public const int StringAppBrandAppInfoText10 = 2131034582;
+			
+			public const int StringAppBrandAppInfoText11 = 2131034583;
+			
+			public const int StringAppBrandAppInfoText12 = 2131034584;
+			
+			public const int StringAppBrandAppInfoText13 = 2131034585;
+			
+			public const int StringAppBrandAppInfoText14 = 2131034586;
+			
+			public const int StringAppBrandAppInfoText15 = 2131034587;
+			
+			public const int StringAppBrandAppInfoText16 = 2131034588;
+			
+			public const int StringAppBrandAppInfoText17 = 2131034589;
+			
+			public const int StringAppBrandAppInfoText2 = 2131034590;
+			
+			public const int StringAppBrandAppInfoText3 = 2131034591;
+			
+			public const int StringAppBrandAppInfoText4 = 2131034592;
+			
+			public const int StringAppBrandAppInfoText5 = 2131034593;
+			
+			public const int StringAppBrandAppInfoText6 = 2131034594;
+			
+			public const int StringAppBrandAppInfoText7 = 2131034595;
+			
+			public const int StringAppBrandAppInfoText8 = 2131034596;
+			
+			public const int StringAppBrandAppInfoText9 = 2131034597;
+			
+			public const int StringDemoModeAlert5Message = 2131034598;
+			
+			public const int StringDemoModeAlert5Title = 2131034599;
+			
+			public const int StringDurationDays = 2131034600;
+			
+			public const int StringDurationLessThanDay = 2131034601;
+			
+			public const int StringDurationMonth = 2131034602;
+			
+			public const int StringDurationYear = 2131034603;
+			
+			public const int StringFindSRAlert3Message = 2131034604;
+			
+			public const int StringFindSRAlert3Title = 2131034605;
+			
+			public const int StringFindSRAlertB3Button = 2131034606;
+			
+			public const int StringFindSRAlertB4Button = 2131034607;
+			
+			public const int StringFindquitappAlertB2Button = 2131034608;
+			
+			public const int StringSRAlert2Button = 2131034609;
+			
+			public const int TekTransmitters_Title = 2131034610;
+			
+			public const int TxtAppInfoActivityTitle = 2131034611;
+			
+			public const int TxtMaxVolumeMessage = 2131034612;
+			
+			public const int TxtMaxVolumeNegative = 2131034613;
+			
+			public const int TxtMaxVolumeTitle = 2131034614;
+			
+			public const int access_camera_permmision_msg = 2131034615;
+			
+			public const int action_bar_back = 2131034616;
+			
+			public const int alert_button_ok = 2131034617;
+			
+			public const int alert_ok = 2131034618;
+			
+			public const int app_title = 2131034619;
+			
+			public const int barchivediscovery_HW = 2131034620;
+			
+			public const int barchivediscovery_SW = 2131034621;
+			
+			public const int barchivediscovery_app_vers = 2131034622;
+			
+			public const int barchivediscovery_help = 2131034623;
+			
+			public const int barchivediscovery_left_hi = 2131034624;
+			
+			public const int barchivediscovery_right_hi = 2131034625;
+			
+			public const int barchivediscovery_ss_battery = 2131034626;
+			
+			public const int barchivediscovery_updateSW = 2131034627;
+			
+			public const int barchivediscovery_versions = 2131034628;
+			
+			public const int broadcast_level = 2131034629;
+			
+			public const int browse_programs = 2131034630;
+			
+			public const int common_text_no = 2131034631;
+			
+			public const int common_text_ok_capital = 2131034632;
+			
+			public const int common_text_yes = 2131034633;
+			
+			public const int connect_your_headsets_to_change_settings_message = 2131034634;
+			
+			public const int connect_your_headsets_to_change_settings_title = 2131034635;
+			
+			public const int connectionLost = 2131034636;
+			
+			public const int current_program = 2131034637;
+			
+			public const int default_no = 2131034638;
+			
+			public const int default_yes = 2131034639;
+			
+			public const int demo_mode_dialog_restart_pairing_guide = 2131034640;
+			
+			public const int demo_mode_dialog_restart_pairing_guide_alert_title = 2131034641;
+			
+			public const int demo_mode_guide_message = 2131034642;
+			
+			public const int demo_mode_guide_title = 2131034643;
+			
+			public const int demo_mode_set_label = 2131034644;
+			
+			public const int device_unplugged_alert = 2131034645;
+			
+			public const int devices_headset = 2131034646;
+			
+			public const int devices_headset_message = 2131034647;
+			
+			public const int dialog_ok = 2131034648;
+			
+			public const int dialog_title = 2131034649;
+			
+			public const int email_body = 2131034650;
+			
+			public const int email_report_issue = 2131034651;
+			
+			public const int email_support_app = 2131034652;
+			
+			public const int email_support_device = 2131034653;
+			
+			public const int email_support_duration = 2131034654;
+			
+			public const int email_support_os = 2131034655;
+			
+			public const int exitARCModeMessage = 2131034656;
+			
+			public const int exitARCModeTitle = 2131034657;
+			
+			public const int firmware = 2131034658;
+			
+			public const int forget = 2131034659;
+			
+			public const int help_item_appInfo = 2131034660;
+			
+			public const int help_item_faq = 2131034661;
+			
+			public const int help_item_help = 2131034662;
+			
+			public const int left_hearing_aid = 2131034663;
+			
+			public const int main_menu = 2131034664;
+			
+			public const int menu_help = 2131034665;
+			
+			public const int menu_title_connected_transmitter_detail = 2131034666;
+			
+			public const int more_arc_discovery = 2131034667;
+			
+			public const int more_basic_mode = 2131034668;
+			
+			public const int more_diagnostics = 2131034669;
+			
+			public const int more_hearingAidTest = 2131034670;
+			
+			public const int more_screen_title = 2131034671;
+			
+			public const int more_streaming = 2131034672;
+			
+			public const int more_usage_statistics = 2131034673;
+			
+			public const int more_usage_statistics_desc = 2131034674;
+			
+			public const int msg_audio_stream = 2131034675;
+			
+			public const int msg_btn_cancel = 2131034676;
+			
+			public const int msg_btn_ok = 2131034677;
+			
+			public const int msg_dialog_exit_demo = 2131034678;
+			
+			public const int msg_disconnect_tek_transmitter = 2131034679;
+			
+			public const int no = 2131034680;
+			
+			public const int no_bluetooth_connection = 2131034681;
+			
+			public const int no_email_account_configured = 2131034682;
+			
+			public const int no_email_account_configured_title = 2131034683;
+			
+			public const int no_email_client_installed = 2131034684;
+			
+			public const int no_label = 2131034685;
+			
+			public const int ok = 2131034686;
+			
+			public const int ok_button = 2131034687;
+			
+			public const int ok_label = 2131034688;
+			
+			public const int omnia_app = 2131034689;
+			
+			public const int permissions_required = 2131034690;
+			
+			public const int privacy_policy = 2131034691;
+			
+			public const int program_name_Universal = 2131034692;
+			
+			public const int program_name_bluetooth_phone = 2131034693;
+			
+			public const int program_name_cross_phone = 2131034694;
+			
+			public const int program_name_dereverberation = 2131034695;
+			
+			public const int program_name_ear_protection = 2131034696;
+			
+			public const int program_name_fm = 2131034697;
+			
+			public const int program_name_home_listening = 2131034698;
+			
+			public const int program_name_induction_loop = 2131034699;
+			
+			public const int program_name_live_listening = 2131034700;
+			
+			public const int program_name_making_music = 2131034701;
+			
+			public const int program_name_music = 2131034702;
+			
+			public const int program_name_music_direct = 2131034703;
+			
+			public const int program_name_music_enhancer = 2131034704;
+			
+			public const int program_name_noisy_environment = 2131034705;
+			
+			public const int program_name_outdoor_sport = 2131034706;
+			
+			public const int program_name_phone_acoustically = 2131034707;
+			
+			public const int program_name_phone_mt = 2131034708;
+			
+			public const int program_name_phone_t = 2131034709;
+			
+			public const int program_name_privacy = 2131034710;
+			
+			public const int program_name_streaming_audio = 2131034711;
+			
+			public const int program_name_stroll = 2131034712;
+			
+			public const int program_name_tinnitus = 2131034713;
+			
+			public const int program_name_tv = 2131034714;
+			
+			public const int rate_no_thanks = 2131034715;
+			
+			public const int rate_the_app_message = 2131034716;
+			
+			public const int rate_yes = 2131034717;
+			
+			public const int reconnect = 2131034718;
+			
+			public const int replace_tek_transmitter = 2131034719;
+			
+			public const int right_hearing_aid = 2131034720;
+			
+			public const int sCoO1 = 2131034721;
+			
+			public const int sCoO10 = 2131034722;
+			
+			public const int sCoO11 = 2131034723;
+			
+			public const int sCoO12 = 2131034724;
+			
+			public const int sCoO13 = 2131034725;
+			
+			public const int sCoO14 = 2131034726;
+			
+			public const int sCoO15 = 2131034727;
+			
+			public const int sCoO16 = 2131034728;
+			
+			public const int sCoO17 = 2131034729;
+			
+			public const int sCoO18 = 2131034730;
+			
+			public const int sCoO19 = 2131034731;
+			
+			public const int sCoO2 = 2131034732;
+			
+			public const int sCoO3 = 2131034733;
+			
+			public const int sCoO4 = 2131034734;
+			
+			public const int sCoO6 = 2131034735;
+			
+			public const int sCoO7 = 2131034736;
+			
+			public const int sCoO8 = 2131034737;
+			
+			public const int sCoO9 = 2131034738;
+			
+			public const int sCop1 = 2131034739;
+			
+			public const int sCopyRightPng = 2131034740;
+			
+			public const int sFAQA1 = 2131034741;
+			
+			public const int sFAQA10 = 2131034742;
+			
+			public const int sFAQA11 = 2131034743;
+			
+			public const int sFAQA12 = 2131034744;
+			
+			public const int sFAQA13 = 2131034745;
+			
+			public const int sFAQA14 = 2131034746;
+			
+			public const int sFAQA15 = 2131034747;
+			
+			public const int sFAQA16 = 2131034748;
+			
+			public const int sFAQA17 = 2131034749;
+			
+			public const int sFAQA2 = 2131034750;
+			
+			public const int sFAQA3 = 2131034751;
+			
+			public const int sFAQA4 = 2131034752;
+			
+			public const int sFAQA5 = 2131034753;
+			
+			public const int sFAQA6 = 2131034754;
+			
+			public const int sFAQA7 = 2131034755;
+			
+			public const int sFAQA8 = 2131034756;
+			
+			public const int sFAQA9 = 2131034757;
+			
+			public const int sFAQQ1 = 2131034758;
+			
+			public const int sFAQQ10 = 2131034759;
+			
+			public const int sFAQQ11 = 2131034760;
+			
+			public const int sFAQQ12 = 2131034761;
+			
+			public const int sFAQQ13 = 2131034762;
+			
+			public const int sFAQQ14 = 2131034763;
+			
+			public const int sFAQQ15 = 2131034764;
+			
+			public const int sFAQQ16 = 2131034765;
+			
+			public const int sFAQQ17 = 2131034766;
+			
+			public const int sFAQQ2 = 2131034767;
+			
+			public const int sFAQQ3 = 2131034768;
+			
+			public const int sFAQQ4 = 2131034769;
+			
+			public const int sFAQQ5 = 2131034770;
+			
+			public const int sFAQQ6 = 2131034771;
+			
+			public const int sFAQQ7 = 2131034772;
+			
+			public const int sFAQQ8 = 2131034773;
+			
+			public const int sFAQQ9 = 2131034774;
+			
+			public const int sPO5 = 2131034775;
+			
+			public const int sPO6 = 2131034776;
+			
+			public const int sTC1 = 2131034777;
+			
+			public const int sTC10 = 2131034778;
+			
+			public const int sTC11 = 2131034779;
+			
+			public const int sTC12 = 2131034780;
+			
+			public const int sTC13 = 2131034781;
+			
+			public const int sTC14 = 2131034782;
+			
+			public const int sTC15 = 2131034783;
+			
+			public const int sTC16 = 2131034784;
+			
+			public const int sTC17 = 2131034785;
+			
+			public const int sTC18 = 2131034786;
+			
+			public const int sTC19 = 2131034787;
+			
+			public const int sTC2 = 2131034788;
+			
+			public const int sTC20 = 2131034789;
+			
+			public const int sTC21 = 2131034790;
+			
+			public const int sTC22 = 2131034791;
+			
+			public const int sTC23 = 2131034792;
+			
+			public const int sTC24 = 2131034793;
+			
+			public const int sTC25 = 2131034794;
+			
+			public const int sTC26 = 2131034795;
+			
+			public const int sTC27 = 2131034796;
+			
+			public const int sTC28 = 2131034797;
+			
+			public const int sTC29 = 2131034798;
+			
+			public const int sTC3 = 2131034799;
+			
+			public const int sTC30 = 2131034800;
+			
+			public const int sTC31 = 2131034801;
+			
+			public const int sTC32 = 2131034802;
+			
+			public const int sTC33 = 2131034803;
+			
+			public const int sTC34 = 2131034804;
+			
+			public const int sTC35 = 2131034805;
+			
+			public const int sTC36 = 2131034806;
+			
+			public const int sTC37 = 2131034807;
+			
+			public const int sTC38 = 2131034808;
+			
+			public const int sTC39 = 2131034809;
+			
+			public const int sTC4 = 2131034810;
+			
+			public const int sTC40 = 2131034811;
+			
+			public const int sTC41 = 2131034812;
+			
+			public const int sTC42 = 2131034813;
+			
+			public const int sTC43 = 2131034814;
+			
+			public const int sTC44 = 2131034815;
+			
+			public const int sTC45 = 2131034816;
+			
+			public const int sTC46 = 2131034817;
+			
+			public const int sTC47 = 2131034818;
+			
+			public const int sTC48 = 2131034819;
+			
+			public const int sTC49 = 2131034820;
+			
+			public const int sTC5 = 2131034821;
+			
+			public const int sTC50 = 2131034822;
+			
+			public const int sTC51 = 2131034823;
+			
+			public const int sTC52 = 2131034824;
+			
+			public const int sTC53 = 2131034825;
+			
+			public const int sTC54 = 2131034826;
+			
+			public const int sTC6 = 2131034827;
+			
+			public const int sTC7 = 2131034828;
+			
+			public const int sTC8 = 2131034829;
+			
+			public const int sTC9 = 2131034830;
+			
+			public const int sTCBackgroundChecks = 2131034831;
+			
+			public const int sTCFeedbackSubmissions = 2131034832;
+			
+			public const int sTCHeader = 2131034833;
+			
+			public const int sTCLicence = 2131034834;
+			
+			public const int sTCLicenceSoft = 2131034835;
+			
+			public const int sTCLimitationsOfLiability = 2131034836;
+			
+			public const int sTCProhibitedActitivity = 2131034837;
+			
+			public const int sTCServiceAgreement = 2131034838;
+			
+			public const int sTCTermination = 2131034839;
+			
+			public const int sTCThirdPartyOffers = 2131034840;
+			
+			public const int sTLContact = 2131034841;
+			
+			public const int sTLCopyright = 2131034842;
+			
+			public const int sTLPp1 = 2131034843;
+			
+			public const int sTLPp10 = 2131034844;
+			
+			public const int sTLPp11 = 2131034845;
+			
+			public const int sTLPp12 = 2131034846;
+			
+			public const int sTLPp13 = 2131034847;
+			
+			public const int sTLPp14 = 2131034848;
+			
+			public const int sTLPp15 = 2131034849;
+			
+			public const int sTLPp16 = 2131034850;
+			
+			public const int sTLPp17 = 2131034851;
+			
+			public const int sTLPp18 = 2131034852;
+			
+			public const int sTLPp19 = 2131034853;
+			
+			public const int sTLPp2 = 2131034854;
+			
+			public const int sTLPp20 = 2131034855;
+			
+			public const int sTLPp21 = 2131034856;
+			
+			public const int sTLPp22 = 2131034857;
+			
+			public const int sTLPp23 = 2131034858;
+			
+			public const int sTLPp24 = 2131034859;
+			
+			public const int sTLPp25 = 2131034860;
+			
+			public const int sTLPp26 = 2131034861;
+			
+			public const int sTLPp27 = 2131034862;
+			
+			public const int sTLPp28 = 2131034863;
+			
+			public const int sTLPp29 = 2131034864;
+			
+			public const int sTLPp3 = 2131034865;
+			
+			public const int sTLPp30 = 2131034866;
+			
+			public const int sTLPp4 = 2131034867;
+			
+			public const int sTLPp5 = 2131034868;
+			
+			public const int sTLPp6 = 2131034869;
+			
+			public const int sTLPp7 = 2131034870;
+			
+			public const int sTLPp8 = 2131034871;
+			
+			public const int sTLPp9 = 2131034872;
+			
+			public const int sTLPrivacyPolicy = 2131034873;
+			
+			public const int sTLTermsConditions = 2131034874;
+			
+			public const int sTitle108Version = 2131034875;
+			
+			public const int sTitle129ApplicationInfo = 2131034876;
+			
+			public const int sTitle130CorporateInformation = 2131034877;
+			
+			public const int sTitle131PrivacyPolicy = 2131034878;
+			
+			public const int sTitle132FAQ = 2131034879;
+			
+			public const int sTitle133TermsOfUse = 2131034880;
+			
+			public const int sTitle153Legal = 2131034881;
+			
+			public const int scan_address_permission_msg = 2131034882;
+			
+			public const int settings_hardware = 2131034883;
+			
+			public const int settings_page_title = 2131034884;
+			
+			public const int settings_sound_language_title = 2131034885;
+			
+			public const int setup_screen_action_bar_title = 2131034886;
+			
+			public const int setupscreen_demo_mode_cancel_button_label = 2131034887;
+			
+			public const int setupscreen_demo_mode_heading = 2131034888;
+			
+			public const int setupscreen_demo_mode_message = 2131034889;
+			
+			public const int setupscreen_device_unplugged_alert_message = 2131034890;
+			
+			public const int setupscreen_incompatible_hi_TemplateMajorLow_2_title = 2131034891;
+			
+			public const int setupscreen_incompatible_hi_TemplateMajorLow_message = 2131034892;
+			
+			public const int setupscreen_incompatible_hi_message = 2131034893;
+			
+			public const int setupscreen_incompatible_hi_title = 2131034894;
+			
+			public const int setupscreen_no_hi_message = 2131034895;
+			
+			public const int setupscreen_no_hi_title = 2131034896;
+			
+			public const int sidelook = 2131034897;
+			
+			public const int soldafen_email = 2131034898;
+			
+			public const int soundbalance = 2131034899;
+			
+			public const int sourcename_fmreceiver = 2131034900;
+			
+			public const int sourcename_inacall = 2131034901;
+			
+			public const int sourcename_linein = 2131034902;
+			
+			public const int sourcename_musicplayer = 2131034903;
+			
+			public const int sourcename_telecoil = 2131034904;
+			
+			public const int storage_read_write_permission_msg = 2131034905;
+			
+			public const int strOk = 2131034906;
+			
+			public const int strWarning = 2131034907;
+			
+			public const int str_BT_WARNING_LOST_CONNECTION_ARC = 2131034908;
+			
+			public const int str_BT_WARNING_LOST_CONNECTION_DEMO_MESSAGE = 2131034909;
+			
+			public const int str_BT_WARNING_LOST_CONNECTION_MESSAGE = 2131034910;
+			
+			public const int str_BT_WARNING_LOST_CONNECTION_RECONNECT = 2131034911;
+			
+			public const int str_BT_WARNING_LOST_CONNECTION_TITLE = 2131034912;
+			
+			public const int str_BT_WARNING_NO_ANSWER_MESSAGE = 2131034913;
+			
+			public const int str_LYRD_No = 2131034914;
+			
+			public const int str_LYRD_Retry = 2131034915;
+			
+			public const int str_LYRD_Unplugged_Message_1 = 2131034916;
+			
+			public const int str_LYRD_Unplugged_Tittle = 2131034917;
+			
+			public const int system_information_page_title = 2131034918;
+			
+			public const int terms_use = 2131034919;
+			
+			public const int title_audio_stream = 2131034920;
+			
+			public const int title_dialog_exit_demo = 2131034921;
+			
+			public const int title_program_select = 2131034922;
+			
+			public const int tx_cloud = 2131034923;
+			
+			public const int vc_msg_another_device_online = 2131034924;
+			
+			public const int vc_msg_information = 2131034925;
+			
+			public const int yes = 2131034926;
+			
+			public const int yes_label = 2131034927;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -2014,7 +2014,7 @@ namespace SOLDAFEN.Core
 
         public static async Task Sleep(int ms)
         {
-            await Task.Delay(ms);
+            Task.Delay(ms).Wait();
         }
     }
 }

@@ -12,6 +12,8 @@ namespace SOLDAFEN.Core
 		/// Initializes a new instance of the <see cref="RequestMicMuteCommand"/> class.
 		/// </summary>
 		/// <param name="side">Side.</param>
+		public RequestMicMuteCommand(EnumSide side) : this(side, EnumAck.NoAck) { }
+
 		public RequestMicMuteCommand(EnumSide side, EnumAck ack)
 		{
 			this.CommandId = (byte)EnumCommandIdValues.MicMute;

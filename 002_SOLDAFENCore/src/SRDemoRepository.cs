@@ -191,6 +191,11 @@ namespace SOLDAFEN.Core
 			}
 		}
 
+		public static SRProgram GetCurrentProgram ()
+		{
+			return SRProgramList [currentProgramIndex];
+		}
+
 		public static SRConfiguration GetSRConfiguration ()
 		{
 			return SRConfig;
