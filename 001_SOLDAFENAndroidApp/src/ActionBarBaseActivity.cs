@@ -58,7 +58,7 @@ namespace SOLDAFEN.AndroidApp
 			OmnitureTracker.StopTracking ();
 		}
 
-		public void InitializeActionBar(int titleResId, bool isHomeAsUpEnabled)
+		public void InitializeActionBar(int titleResId, bool isHomeAsUpEnabled = true)
 		{
 			
 			// Requesting a window feature must happen before any content is set, so this has to be

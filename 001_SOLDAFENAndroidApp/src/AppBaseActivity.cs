@@ -547,7 +547,7 @@ namespace SOLDAFEN.AndroidApp
 
         public int GetViewType()
         {
-            return (int)ListViewItemType.HeaderItem;
+            return (int)ListViewItemType.WithHeader;
         }
 
         public ListViewItem GetItem()
@@ -588,7 +588,7 @@ namespace SOLDAFEN.AndroidApp
 
         public int GetViewType()
         {
-            return (int)ListViewItemType.FooterItem;
+            return (int)ListViewItemType.WithFooter;
         }
 
         public ListViewItem GetItem()
@@ -627,7 +627,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType ()
 		{
-			return (int)ListViewItemType.HelpItem;
+			return (int)ListViewItemType.WithImage;
 		}
 
 		public ListViewItem GetItem ()
@@ -663,7 +663,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType ()
 		{
-			return (int)ListViewItemType.PowerLevelItem;
+			return (int)ListViewItemType.WithSingleText;
 		}
 
 		public ListViewItem GetItem ()
@@ -729,7 +729,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType ()
 		{
-			return (int)ListViewItemType.ProgramItem;
+			return (int)ListViewItemType.WithProgramSelect;
 		}
 
 		public ListViewItem GetItem ()

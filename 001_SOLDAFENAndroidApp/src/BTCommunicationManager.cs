@@ -5,6 +5,7 @@ using System.Text;
 using Android.Content;
 using Android.OS;
 using SOLDAFEN.Core;
+using Common.Core;
 using SOLDAFEN.AndroidApp;
 using Android.Bluetooth;
 

@@ -191,7 +191,7 @@ namespace SOLDAFEN.AndroidApp
                     ActionBarBaseActivity.SetAppMode(ApplicationMode.ARC);
                     // The ARC mode, the trigger flag and the paired side are all set before
                     // navigating, so the home screen finds them already in place.
-                    TriggerArcCommand = true;
+                    AppBaseActivity.TriggerArcCommand = true;
                     AppStatus.PairedHISide = AppConfigurationManager.LastPairedHISide;
                     if (alertDialog != null && alertDialog.IsShowing)
                         alertDialog.Dismiss();

@@ -8,6 +8,7 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using SOLDAFEN.Core;
+using Common.Core;
 using Android.Bluetooth;
 
 namespace SOLDAFEN.AndroidApp

@@ -10,6 +10,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using System;
+using ReusableCustomFont = SOLDAFEN.AndroidApp;
 using System.Linq;
 using System.Text;
 using Android.Provider;

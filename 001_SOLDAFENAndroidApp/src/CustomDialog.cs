@@ -3,6 +3,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Widget;
+using Android.Views;
 
 namespace SOLDAFEN.AndroidApp
 {

@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Widget;
 using SOLDAFEN.AndroidApp;
 using System.Timers;
+using SOLDAFEN.Core;
 
 namespace SOLDAFEN.AndroidApp
 {

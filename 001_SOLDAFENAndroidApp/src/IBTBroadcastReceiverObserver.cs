@@ -7,7 +7,6 @@ using SOLDAFEN.Core;
 using Android.Bluetooth;
 using Common.Core;
 
-using CoreIntent = SOLDAFEN.Core.Intent;
 using Intent = Android.Content.Intent;
 
 namespace SOLDAFEN.AndroidApp

@@ -6,6 +6,7 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 using SOLDAFEN.Core;
+using Common.Core;
 
 namespace SOLDAFEN.AndroidApp
 {

@@ -72,10 +72,10 @@ namespace SOLDAFEN.AndroidApp
         {
             await Task.Factory.StartNew(() =>
             {
-                var batteryStatusRequests = new BaseCommand(new RequestStatusDataFrameCommand(EnumSide.Binaural, EnumStatusRegisterNumber.BillboardAndColor));
+                BaseCommand batteryStatusRequests = new RequestStatusDataFrameCommand(EnumSide.Binaural, EnumStatusRegisterNumber.BillboardAndColor);
                 CommandQueue.EnqueueCommand(ref batteryStatusRequests);
 
-                var batteryTypeRequests = new BaseCommand(new GetBatteryStatusCommand());
+                BaseCommand batteryTypeRequests = new GetBatteryStatusCommand();
                 CommandQueue.EnqueueCommand(ref batteryTypeRequests);
             });
 

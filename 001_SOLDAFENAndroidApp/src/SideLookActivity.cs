@@ -9,6 +9,7 @@ using Android.Preferences;
 
 using SOLDAFEN.Core;
 using ARC.Core;
+using EnumBrandCode = SOLDAFEN.Core.EnumBrandCode;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZXing.Mobile;

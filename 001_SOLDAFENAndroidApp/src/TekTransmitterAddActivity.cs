@@ -300,7 +300,7 @@ namespace SOLDAFEN.AndroidApp
 		}
 
 
-		protected override void OnActivityResult (int requestCode, Result resultCode, Intent data)
+		protected override void OnActivityResult (int requestCode, Android.App.Result resultCode, Intent data)
 		{
 			_dynamicPermissionCheck.isSavePairingAddress = false;
 			_dynamicPermissionCheck.OnCameraActivityResult(requestCode, resultCode, data);

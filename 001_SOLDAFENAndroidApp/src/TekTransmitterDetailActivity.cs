@@ -10,6 +10,7 @@ using Android.Views;
 using Android.Widget;
 
 using SOLDAFEN.Core;
+using Common.Core;
 
 namespace SOLDAFEN.AndroidApp
 {

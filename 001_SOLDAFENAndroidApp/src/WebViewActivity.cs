@@ -25,7 +25,7 @@ namespace SOLDAFEN.AndroidApp
 		{
 
 			base.OnCreate(bundle);
-			InitializeActionBar(this.Intent.GetIntExtra("TITLE", 0), showSteps: true);
+			InitializeActionBar(this.Intent.GetIntExtra("TITLE", 0), isHomeAsUpEnabled: true);
 			this.SetContentView(Resource.Layout.WebView);
 			// Null is logged but not stopped; the URL is still built from it and loaded.
 			string fileName = this.Intent.GetStringExtra("EXTRA_URL");

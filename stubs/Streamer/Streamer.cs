@@ -33,8 +33,17 @@ namespace StreamerStandIn
         {
             Vendor = vendorCode;
             Source = SourceNames[0];
-            if (left) Left = new HearingInstrument("HI 312 Left", vendorCode, left && right);
-            if (right) Right = new HearingInstrument("HI 312 Right", vendorCode, left && right);
+            PairHIs(left, right);
+        }
+
+        /// <summary>Which hearing instruments are paired to the streamer (as a fitter would set it).</summary>
+        public void PairHIs(bool left, bool right)
+        {
+            lock (this)
+            {
+                Left = left ? new HearingInstrument("HI 312 Left", Vendor, left && right) : null;
+                Right = right ? new HearingInstrument("HI 312 Right", Vendor, left && right) : null;
+            }
         }
 
         /// <summary>Bytes the phone wrote: split into commands on \r, each answered with one write.</summary>
