@@ -250,8 +250,10 @@ namespace AndroidStandIn
         public string String(int id, string lang)
         {
             string name = Name("String", id);
-            return name == null ? names.Values.Select(m => m.TryGetValue(id, out var n) ? n : null).FirstOrDefault(n => n != null) ?? id.ToString()
-                : Value("string", name, lang) ?? name;
+            if (name != null) return Value("string", name, lang) ?? name;
+            // As on Android, the text of a file resource (an image) is its path.
+            var file = names.FirstOrDefault(m => m.Value.ContainsKey(id));
+            return file.Value == null ? id.ToString() : $"res/{file.Key.ToLowerInvariant()}/{file.Value[id]}.png";
         }
 
         public string[] StringArray(int id, string lang)
