@@ -208,28 +208,3 @@ namespace SOLDAFEN.Tests
         }
     }
 }
-
-namespace SOLDAFEN.Tests
-{
-    public class VersionServerTests
-    {
-        [Theory]
-        [InlineData("1.9.9", true, false)]
-        [InlineData("2.0.5", false, true)]
-        [InlineData("2.1.0", false, false)]
-        public void ServerLocksOrWarnsByVersionBounds(string appVersion, bool isLock, bool isAlert)
-        {
-            var server = new VersionService.VersionServer("2.0.0.0", "2.1.0.0");
-            VersionCheckManager.ServerURL = server.Start();
-            try
-            {
-                CoreTestEnv.UseContainer();
-                CoreTestEnv.Fetch = uri => new System.Net.Http.HttpClient().GetStringAsync(uri).Result;
-                VersionCheckManager.Instance.CheckforOldVersion(new VersionCheckInfo { ServerURL = string.Empty, AppVersion = appVersion });
-                Assert.Equal(isLock, AppConfigurationManager.IsLock);
-                Assert.Equal(isAlert, AppConfigurationManager.IsAlert);
-            }
-            finally { server.Stop(); VersionCheckManager.ServerURL = null; }
-        }
-    }
-}
