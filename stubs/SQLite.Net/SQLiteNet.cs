@@ -35,7 +35,7 @@ namespace SQLite.Net
             : base(databasePath, (SQLite.SQLiteOpenFlags)openFlags, storeDateTimeAsTicks) { }
 
         // The stand-in attributes derive from sqlite-net's, which it matches by exact type; the implicit "ID" key makes the tables keyed as declared.
-        public new int CreateTable<T>() where T : new()
+        public int CreateTable<T>() where T : new()
         {
             return (int)base.CreateTable<T>(SQLite.CreateFlags.ImplicitPK | SQLite.CreateFlags.AutoIncPK);
         }
