@@ -243,10 +243,10 @@ namespace AndroidStandIn
 
         string Lang => Os.Resources?.Configuration.Locale.Language ?? "en";
 
-        /// <summary>"@string/x" and the like resolve; a missing string gives its name.</summary>
-        string Text(string s) => s != null && s.StartsWith("@string/") ? String(Id("String", s.Substring(8)), Lang) : s;
+        /// <summary>"@string/x" resolves; a missing string gives its name.</summary>
+        string Text(string s, string lang) => s != null && s.StartsWith("@string/") ? String(Id("String", s.Substring(8)), lang) : s;
 
-        /// <summary>A string; for another kind of resource (as Android does) its name; never throws.</summary>
+        /// <summary>A string; for an image resource (as Android does) its file path; never throws.</summary>
         public string String(int id, string lang)
         {
             string name = Name("String", id);
@@ -261,7 +261,7 @@ namespace AndroidStandIn
             string name = Name("Array", id);
             foreach (var q in new[] { "values-" + lang, "values" })
                 if (name != null && arrays.TryGetValue(q, out var m) && m.TryGetValue(name, out var items))
-                    return items.Select(i => i.StartsWith("@string/") ? String(Id("String", i.Substring(8)), lang) : i).ToArray();
+                    return items.Select(i => Text(i, lang)).ToArray();
             throw new Java.Lang.RuntimeException($"Resources/values has no string-array '{name ?? id.ToString()}'");
         }
 
@@ -305,7 +305,7 @@ namespace AndroidStandIn
             if (a("id") is string id) v.Id = Id("Id", id.Substring(id.IndexOf('/') + 1));
             if (a("visibility") is string vis) v.Visibility = vis == "gone" ? ViewStates.Gone : vis == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
             if (a("enabled") == "false") v.Enabled = false;
-            if (v is TextView tv && a("text") is string text) tv.Text = Text(text);
+            if (v is TextView tv && a("text") is string text) tv.Text = Text(text, Lang);
             if (v is CompoundButton cb && a("checked") == "true") cb.Checked = true;
             if (v is ProgressBar pb)
             {
