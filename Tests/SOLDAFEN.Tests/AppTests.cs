@@ -16,7 +16,7 @@ namespace SOLDAFEN.Tests
 {
     /// <summary>The app's jobs, driven through the phone's control surface as the launcher does. Each start runs in a fresh
     /// "process" (its own load context, so the app's and the stand-ins' statics start anew, as on Android) in the test's home folder.</summary>
-    public class AppTests : IDisposable
+    public partial class AppTests : IDisposable
     {
         readonly string home = Directory.CreateTempSubdirectory("soldafen-phone-").FullName;
 
@@ -35,18 +35,22 @@ namespace SOLDAFEN.Tests
             }
         }
 
-        /// <summary>Starts the app in a fresh process with this home and runs the steps there (a lambda without captures, or a static method).</summary>
-        static void Start(string home, Action steps, bool bonded = false, string lowestSupported = "0.0.0.0", string lowestUnwarned = "0.0.0.0")
+        /// <summary>Starts the app in a fresh process with this home and runs the steps there (a lambda without captures, or a static method);
+        /// <paramref name="before"/> (the same kind) sets up that process's world before the app starts.</summary>
+        static void Start(string home, Action steps, bool bonded = false, string lowestSupported = "0.0.0.0", string lowestUnwarned = "0.0.0.0", Action before = null)
         {
             var asm = new PhoneProcess().LoadFromAssemblyPath(typeof(AppTests).Assembly.Location);
             var inside = asm.GetType(typeof(AppTests).FullName).GetMethod(nameof(InProcess), BindingFlags.NonPublic | BindingFlags.Static);
             string oldHome = Environment.GetEnvironmentVariable("HOME");
-            try { inside.Invoke(null, new object[] { home, asm.ManifestModule.ResolveMethod(steps.Method.MetadataToken), bonded, lowestSupported, lowestUnwarned }); }
+            MethodBase Inside(Action a) => a == null ? null : asm.ManifestModule.ResolveMethod(a.Method.MetadataToken);
+            try { inside.Invoke(null, new object[] { home, Inside(steps), bonded, lowestSupported, lowestUnwarned, Inside(before) }); }
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             finally { Environment.SetEnvironmentVariable("HOME", oldHome); }
         }
 
-        static void InProcess(string home, MethodBase steps, bool bonded, string lowestSupported, string lowestUnwarned)
+        static void Invoke(MethodBase m) => m.Invoke(m.IsStatic ? null : m.DeclaringType.GetField("<>9").GetValue(null), null);
+
+        static void InProcess(string home, MethodBase steps, bool bonded, string lowestSupported, string lowestUnwarned, MethodBase before)
         {
             Directory.Delete(CoreTestEnv.Folder, true);
             Environment.SetEnvironmentVariable("HOME", home);
@@ -59,8 +63,9 @@ namespace SOLDAFEN.Tests
             Phone.ActivityStarted = Started.Enqueue;
             try
             {
+                if (before != null) Invoke(before);
                 Phone.Start(typeof(SOLDAFEN.AndroidApp.SOLDAFENApp));
-                steps.Invoke(steps.IsStatic ? null : steps.DeclaringType.GetField("<>9").GetValue(null), null);
+                Invoke(steps);
             }
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             finally
@@ -101,6 +106,13 @@ namespace SOLDAFEN.Tests
             Assert.Equal("android.settings.BLUETOOTH_SETTINGS", Assert.Single(Phone.OutsideIntents).Action);
             BluetoothWorld.Bond(Streamer.Address);
             Phone.AnswerOutside(true);
+        }
+
+        /// <summary>A first start that pairs the streamer and waits for the connected home screen.</summary>
+        static void ConnectedHome()
+        {
+            PairOnFirstStart();
+            WaitFor("HomeScreenActivity");
         }
 
         // ---- the jobs ----
@@ -159,7 +171,7 @@ namespace SOLDAFEN.Tests
         [Fact]
         public void LaterStartReconnectsStraightToHome()
         {
-            Start(home, static () => { PairOnFirstStart(); WaitFor("HomeScreenActivity"); });
+            Start(home, ConnectedHome);
             Start(home, static () =>
             {
                 WaitFor("HomeScreenActivity");
