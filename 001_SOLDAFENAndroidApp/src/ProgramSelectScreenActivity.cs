@@ -326,7 +326,7 @@ namespace SOLDAFEN.AndroidApp
 
 		void InitMLX ()
 		{
-			sourceLayoutMLX = sourceLayoutList [0];
+			sourceLayoutMLX = sourceLayoutList [1];
 			sourceLayoutMLX.Click += delegate {
 				ChangeSource (EnumSource.MLX);
 			};
@@ -336,7 +336,7 @@ namespace SOLDAFEN.AndroidApp
 
 		void InitLine ()
 		{
-			sourceLayoutLine = sourceLayoutList [1];
+			sourceLayoutLine = sourceLayoutList [0];
 			sourceLayoutLine.Click += delegate {
 				ChangeSource (EnumSource.LINE);
 			};

@@ -192,6 +192,14 @@ namespace AndroidStandIn
 
         static View Find(string id, bool mustExist = true)
         {
+            // "SLOT/ID": the view ID inside the view SLOT, for ids that each slot or row repeats.
+            int slash = id.IndexOf('/');
+            if (slash > 0)
+            {
+                var inner = Find(id.Substring(0, slash), mustExist)?.FindViewById(Os.Res.Id("Id", id.Substring(slash + 1)));
+                if (inner == null && mustExist) throw new PhoneException($"no view '{id}' on the screen");
+                return inner;
+            }
             var top = Top();
             int n = Os.Res.Id("Id", id);
             if (n == 0) { if (mustExist) throw new PhoneException($"unknown id '{id}'"); return null; }
