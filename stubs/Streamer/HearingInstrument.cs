@@ -12,7 +12,7 @@ namespace StreamerStandIn
         {
             Config[2] = 0x190200;                       // 25 registers, register layout version 2.0
             Config[3] = 0x030000 | (brand & 0x3F);      // firmware 3.0, brand code
-            Config[4] = 0x001900 | (binaural ? 2 : 0);  // side look, zoom, ARC; binaural fitting
+            Config[4] = 0x001D00 | (binaural ? 2 : 0);  // side look, zoom, IntelliLook, ARC; binaural fitting
             Config[5] = 0x024000;                       // zoom default 2, max 4; step sizes 1
             Config[7] = Prog(1, 0, 0x03, 0x03);         // universal: VC, SC, selectable, active
             Config[8] = Prog(2, 0, 0x03, 0x03);         // noisy surroundings

@@ -206,7 +206,7 @@ namespace StreamerStandIn
                     hi.SideLook = id == 2 ? 0 : id - 4;   // off, front, back, left, right
                     return true;
                 case ClsARC: hi.PairingAddress = v; return true;
-                case ClsZoom: hi.Zoom = id == IdSet ? Clamp(v, hi.ZoomMax) : Clamp(hi.Zoom + step, hi.ZoomMax); return true;
+                case ClsZoom: hi.Zoom = id == IdSet ? Clamp(v, hi.ZoomMax) : Clamp(hi.Zoom + step, hi.ZoomMax); hi.SideLook = 1; return true;   // zooming looks to the front
                 case ClsProgram:
                     int p = id == IdSet ? v : hi.Program + step;
                     for (int n = 0; id != IdSet && n < 6 && !hi.CanSelect(p); n++) p = (p + step + 6) % 6;
