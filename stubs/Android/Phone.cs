@@ -136,6 +136,26 @@ namespace AndroidStandIn
             lv.PerformItemClick(lv.Row(position), position, lv.Adapter.GetItemId(position));
         });
 
+        /// <summary>Moves the seek bar shown in row N of a list.</summary>
+        public static void SeekInRow(string listId, int position, int value) => Run(() => InRow<SeekBar>(listId, position).Seek(value));
+
+        /// <summary>Sets the switch or check box shown in row N of a list.</summary>
+        public static void CheckInRow(string listId, int position, bool on) => Run(() =>
+        {
+            var cb = InRow<CompoundButton>(listId, position);
+            if (cb.Checked != on) cb.Tap();
+        });
+
+        /// <summary>The first view of that type in row N of a list, as the list's adapter shows the row now.</summary>
+        static T InRow<T>(string listId, int position) where T : View
+        {
+            if (Usable(Find(listId), listId) is not ListView lv) throw new PhoneException($"'{listId}' is not a list");
+            if (lv.Adapter == null || position < 0 || position >= lv.Adapter.Count)
+                throw new PhoneException($"list '{listId}' has {lv.Adapter?.Count ?? 0} rows; there is no row {position}");
+            T Inside(View v) => v == null || v.Visibility != ViewStates.Visible ? null : v is T t ? t : v is ViewGroup g ? g.Snapshot().Select(Inside).FirstOrDefault(x => x != null) : null;
+            return Inside(lv.Row(position)) ?? throw new PhoneException($"row {position} of '{listId}' shows no {typeof(T).Name}");
+        }
+
         /// <summary>Taps a button of the open alert dialog: "positive", "negative" or the button's label.</summary>
         public static void TapDialogButton(string whichOrLabel) => Run(() =>
         {
