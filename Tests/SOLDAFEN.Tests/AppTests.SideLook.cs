@@ -31,9 +31,11 @@ namespace SOLDAFEN.Tests
             WaitFor("SideLookActivity");
             Phone.Tap("btnLeft");
             Until(() => Streamer.Left.SideLook == (int)EnumSideLook.Left && Streamer.Right.SideLook == (int)EnumSideLook.Left, "the streamer looking left");
-            Phone.Wait(2);
-            Assert.True(Shows("imagesidelook ImageView @drawable/slnf_left"), Phone.Screen());
+            // The hearing instruments turn to the back on their own: the screen follows their status.
+            lock (Streamer) { Streamer.Left.SideLook = Streamer.Right.SideLook = (int)EnumSideLook.Back; }
+            Until(() => Shows("imagesidelook ImageView @drawable/slnf_back"), "the back image");
             Phone.Tap("btnTop");
+            Until(() => Phone.FindView("layoutIZoom")?.Visibility == ViewStates.Visible, "the zoom slider");
             Phone.Seek("seekBarIZoom", 4);
             Until(() => Streamer.Left.Zoom == 4 && Streamer.Left.SideLook == (int)EnumSideLook.Front, "the streamer zooming to the front");
             Phone.Back();
