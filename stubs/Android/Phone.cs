@@ -136,6 +136,19 @@ namespace AndroidStandIn
             lv.PerformItemClick(lv.Row(position), position, lv.Adapter.GetItemId(position));
         });
 
+        /// <summary>Sets the switch or check box inside row N of a list (the row's own switch, not a tap on the row).</summary>
+        public static void CheckRow(string listId, int position, bool on) => Run(() =>
+        {
+            if (Usable(Find(listId), listId) is not ListView lv) throw new PhoneException($"'{listId}' is not a list");
+            if (lv.Adapter == null || position < 0 || position >= lv.Adapter.Count)
+                throw new PhoneException($"list '{listId}' has {lv.Adapter?.Count ?? 0} rows; there is no row {position}");
+            if (RowSwitch(lv.Row(position)) is not CompoundButton cb) throw new PhoneException($"row {position} of '{listId}' has no switch or check box");
+            if (cb.Checked != on) cb.Tap();
+        });
+
+        static CompoundButton RowSwitch(View v) =>
+            v is CompoundButton cb && v.Visibility == ViewStates.Visible ? cb : (v as ViewGroup)?.Snapshot().Select(RowSwitch).FirstOrDefault(c => c != null);
+
         /// <summary>Taps a button of the open alert dialog: "positive", "negative" or the button's label.</summary>
         public static void TapDialogButton(string whichOrLabel) => Run(() =>
         {
