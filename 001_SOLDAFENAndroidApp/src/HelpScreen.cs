@@ -102,12 +102,12 @@ namespace SOLDAFEN.AndroidApp
                         Intent appInfoIntent = new Intent(this, typeof(CustomerTextActivity));
                         // The app information and FAQ entries open the same activity, told apart
                         // only by the title resource id.
-                        appInfoIntent.PutExtra("TITLE", Resource.String.help_item_appInfo);
+                        appInfoIntent.PutExtra("TITLE", Resource.String.sTitle129ApplicationInfo);
                         StartActivity(appInfoIntent);
                         break;
                     case faq:
                         Intent faqIntent = new Intent(this, typeof(CustomerTextActivity));
-                        faqIntent.PutExtra("TITLE", Resource.String.help_item_faq);
+                        faqIntent.PutExtra("TITLE", Resource.String.sTitle132FAQ);
                         StartActivity(faqIntent);
                     break;
                     case contactUs:

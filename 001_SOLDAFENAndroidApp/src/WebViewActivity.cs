@@ -40,7 +40,7 @@ namespace SOLDAFEN.AndroidApp
 
 			// URL is assigned only inside this branch, so for any other title it stays null when
 			// LoadUrl runs.
-			if (title == Resource.String.privacy_policy)
+			if (title == Resource.String.help_item_help)
 			{
 				layoutParams.LeftMargin = 0;
 				layoutParams.RightMargin = 0;

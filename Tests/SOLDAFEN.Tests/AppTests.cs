@@ -93,6 +93,9 @@ namespace SOLDAFEN.Tests
         static void AcceptTerms()
         {
             WaitFor("AppInfoActivity");
+            // A new phone has granted nothing: the first screen asks for storage, and the user allows it.
+            Until(() => Phone.PermissionPrompt != null, "Android's storage permission prompt");
+            Phone.AnswerPermission(true);
             Phone.Tap("btnAgree");
             WaitFor("SetupScreen01Activity");
         }

@@ -105,12 +105,8 @@ namespace Android.App
         public void StartActivityForResult(Intent intent, int requestCode) => Os.Launch(this, intent, requestCode);
         public void StartActivityForResult(Type type, int requestCode) => StartActivityForResult(new Intent(this, type), requestCode);
         public void ShowDialog(int id) => OnCreateDialog(id, null)?.Show();
-        public virtual bool ShouldShowRequestPermissionRationale(string permission) => false;
-        public void RequestPermissions(string[] permissions, int requestCode)
-        {
-            var granted = Array.ConvertAll(permissions, p => Permission.Granted);
-            Looper.MainLooper.Post(() => OnRequestPermissionsResult(requestCode, permissions, granted));
-        }
+        public virtual bool ShouldShowRequestPermissionRationale(string permission) => PhoneSettings.DeniedBefore(permission);
+        public void RequestPermissions(string[] permissions, int requestCode) => PhoneSettings.Request(this, permissions, requestCode);
     }
 
     public class Dialog : Java.Lang.Object

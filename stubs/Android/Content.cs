@@ -26,7 +26,7 @@ namespace Android.Content
         public Java.Lang.Object GetSystemService(string name) => Os.SystemService(name);
         public virtual void StartActivity(Intent intent) => Os.Launch(this, intent, -1);
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
-        public PM.Permission CheckSelfPermission(string permission) => PM.Permission.Granted;
+        public PM.Permission CheckSelfPermission(string permission) => PhoneSettings.Check(permission);
         public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) { Os.Receivers.Register(receiver, filter, this); return null; }
         public void UnregisterReceiver(BroadcastReceiver receiver) => Os.Receivers.Unregister(receiver);
         public void SendBroadcast(Intent intent) => Os.Receivers.Send(this, intent);

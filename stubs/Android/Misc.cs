@@ -224,7 +224,7 @@ namespace Android.Accounts
     public class AccountManager : Java.Lang.Object
     {
         public static AccountManager Get(Context context) => new AccountManager();
-        public Account[] GetAccounts() => new[] { new Account("user@example.com", "com.google") };
+        public Account[] GetAccounts() => Array.ConvertAll(PhoneSettings.Accounts, name => new Account(name, "com.google"));
     }
 }
 

@@ -171,6 +171,7 @@ namespace AndroidStandIn
         {
             if (Top() is not OutsideActivity o) throw new PhoneException("no other app's screen is open");
             if (ok && o.Intent.Action == "android.bluetooth.adapter.action.REQUEST_ENABLE") Android.Bluetooth.BluetoothWorld.SetEnabled(true);
+            if (ok && o.Intent.Action == Android.Provider.Settings.ActionApplicationDetailsSettings) PhoneSettings.AllowDenied();
             o.SetResult(ok ? Result.Ok : Result.Canceled);
             o.Finish();
         });
@@ -179,10 +180,20 @@ namespace AndroidStandIn
 
         public static void ScanText(string text) => ZXing.Mobile.MobileBarcodeScanner.NextScanText = text;
 
+        /// <summary>What Android's open permission prompt asks for, or null when none is open.</summary>
+        public static string[] PermissionPrompt => PhoneSettings.Prompt?.Asked;
+
+        /// <summary>The user's answer to Android's permission prompt: allow or deny.</summary>
+        public static void AnswerPermission(bool allow) => Run(() => PhoneSettings.Answer(allow));
+
+        /// <summary>Adds an account (an e-mail address) in the phone's settings.</summary>
+        public static void AddAccount(string name) => PhoneSettings.AddAccount(name);
+
         /// <summary>The view with that id name on the screen (open dialogs first), or null.</summary>
         public static View FindView(string id) => Get(() => Find(id, false));
 
-        static Activity Top() => Os.Top ?? throw new PhoneException("the app shows no screen (no activity is running)");
+        static Activity Top() => PhoneSettings.Prompt != null ? throw new PhoneException("Android's permission prompt is open (answer it: permission allow|deny)")
+            : Os.Top ?? throw new PhoneException("the app shows no screen (no activity is running)");
 
         static Dialog[] OpenDialogs()
         {
@@ -238,6 +249,8 @@ namespace AndroidStandIn
                 }
                 if (d.Content != null) Describe(d.Content, sb, 1);
             }
+            if (PhoneSettings.Prompt is { } prompt)
+                sb.Append("permission prompt: allow the app ").Append(string.Join(", ", prompt.Asked)).Append("?   [deny] [allow]   (answer with: permission allow|deny)\n");
             lock (Os.Stack) sb.Append("back stack: ").Append(string.Join(" > ", Os.Stack.Select(a => a is OutsideActivity ? "(other app)" : a.GetType().Name))).Append('\n');
             var outside = Os.Outside.ToArray();
             if (outside.Length > 0) sb.Append("other apps started: ").Append(string.Join("; ", outside.Select(i => i.ToString()))).Append('\n');

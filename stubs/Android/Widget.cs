@@ -254,9 +254,13 @@ namespace Android.Webkit
         public WebSettings Settings { get; } = new WebSettings();
         public string Url => history.Count == 0 ? null : history[^1];
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => Interfaces[interfaceName] = obj;
-        public void LoadUrl(string url) => history.Add(url);
+        public void LoadUrl(string url) { history.Add(url); Show(); }
         public bool CanGoBack() => history.Count > 1;
-        public void GoBack() { if (CanGoBack()) history.RemoveAt(history.Count - 1); }
-        internal override string State() => Url ?? "";
+        public void GoBack() { if (CanGoBack()) { history.RemoveAt(history.Count - 1); Show(); } }
+        internal override string State() => (Url ?? "") + (Title != null ? $" \"{Title}\": \"{Text}\"" : "");
+        /// <summary>The loaded page's title and text (null when nothing was loaded from the app's assets).</summary>
+        public string Title { get; private set; }
+        internal string Text { get; private set; }
+        void Show() => (Title, Text) = WebPages.Load(Url, Settings.JavaScriptEnabled, Interfaces);
     }
 }
