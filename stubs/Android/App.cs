@@ -106,7 +106,7 @@ namespace Android.App
         public void StartActivityForResult(Type type, int requestCode) => StartActivityForResult(new Intent(this, type), requestCode);
         public void ShowDialog(int id) => OnCreateDialog(id, null)?.Show();
         public virtual bool ShouldShowRequestPermissionRationale(string permission) => PhoneSettings.DeniedBefore(permission);
-        public void RequestPermissions(string[] permissions, int requestCode) => PhoneSettings.Request(this, permissions, requestCode);
+        public void RequestPermissions(string[] permissions, int requestCode) => PhoneSettings.Ask(this, permissions, requestCode);
     }
 
     public class Dialog : Java.Lang.Object

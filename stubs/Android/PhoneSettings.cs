@@ -24,8 +24,11 @@ namespace AndroidStandIn
         static Saved saved;
         static string path;
 
-        /// <summary>The open prompt: the activity that asked, what it asked for and its request code.</summary>
-        internal static (Activity Activity, string[] Asked, int Code)? Prompt;
+        /// <summary>An open prompt: the activity that asked, what it asked for and its request code.</summary>
+        internal sealed record Request(Activity Activity, string[] Asked, int Code);
+
+        /// <summary>The open prompt, or null.</summary>
+        internal static volatile Request Prompt;
 
         static Saved Load()
         {
@@ -68,14 +71,14 @@ namespace AndroidStandIn
         }
 
         /// <summary>Activity.RequestPermissions: the prompt opens for what is not granted yet; the answer comes on the main thread.</summary>
-        internal static void Request(Activity activity, string[] permissions, int requestCode)
+        internal static void Ask(Activity activity, string[] permissions, int requestCode)
         {
             // As Android does: one request at a time; a second one while the prompt is open is answered at once, empty.
             if (Prompt != null) { Os.Main.Post(() => activity.OnRequestPermissionsResult(requestCode, new string[0], new Permission[0])); return; }
             if (permissions.All(p => Check(p) == Permission.Granted))
                 Os.Main.Post(() => activity.OnRequestPermissionsResult(requestCode, permissions, Array.ConvertAll(permissions, Check)));
             else
-                Prompt = (activity, permissions, requestCode);
+                Prompt = new Request(activity, permissions, requestCode);
         }
 
         /// <summary>The user's answer to the open prompt (on the main thread); the activity that asked gets the result.</summary>
