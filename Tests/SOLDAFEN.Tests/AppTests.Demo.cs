@@ -11,8 +11,7 @@ namespace SOLDAFEN.Tests
     {
         static void RefuseBluetooth()
         {
-            WaitFor("AppInfoActivity");
-            Phone.Tap("btnAgree");
+            AgreeToTerms();
             Until(() => Phone.OutsideIntents.Any(i => i.Action == BluetoothAdapter.ActionRequestEnable), "the request to switch Bluetooth on");
             Phone.AnswerOutside(false);
         }
@@ -48,8 +47,7 @@ namespace SOLDAFEN.Tests
         [Fact]
         public void NoBluetoothAdapterAlertsAndEndsTheApp() => Start(home, static () =>
         {
-            WaitFor("AppInfoActivity");
-            Phone.Tap("btnAgree");
+            AgreeToTerms();
             WaitForDialog(Text("ARCDialogTitle"));
             Phone.TapDialogButton("positive");
             Assert.Null(Phone.CurrentActivity);

@@ -38,6 +38,8 @@ namespace SOLDAFEN.Tests
             WaitFor("TekTransmitterActivity");
             Phone.Tap("Add");
             WaitFor("TekTransmitterAddActivity");
+            Phone.WaitIdle();
+            if (Phone.PermissionPrompt != null) Phone.AnswerPermission(true);
             Phone.ScanText(scanned);
             Phone.Tap("buttonScanQRCode");
             Phone.Type("editTextName", name);

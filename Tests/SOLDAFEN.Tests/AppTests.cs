@@ -90,10 +90,18 @@ namespace SOLDAFEN.Tests
         static string Text(string name) => Strings.Single(s => (string)s.Attribute("name") == name).Value;
 
         // ---- shared steps ----
-        static void AcceptTerms()
+        static void AgreeToTerms()
         {
             WaitFor("AppInfoActivity");
+            // A new phone has granted nothing: the first screen asks for storage, and the user allows it.
+            Until(() => Phone.PermissionPrompt != null, "Android's storage permission prompt");
+            Phone.AnswerPermission(true);
             Phone.Tap("btnAgree");
+        }
+
+        static void AcceptTerms()
+        {
+            AgreeToTerms();
             WaitFor("SetupScreen01Activity");
         }
 
