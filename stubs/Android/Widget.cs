@@ -87,7 +87,7 @@ namespace Android.Widget
         public void SetImageResource(int resId) { ImageResource = resId; Drawable = null; }
         public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) { Drawable = drawable; ImageResource = 0; }
         internal override string State() =>
-            ImageResource != 0 ? "@drawable/" + Os.Res.Name("Drawable", ImageResource) : Drawable != null ? "@drawable/" + Drawable : "";
+            ImageResource != 0 ? "@drawable/" + Os.Res.Name("Drawable", ImageResource) : Drawable != null ? "@drawable/" + Drawable : Background != null ? "background @drawable/" + Background : "";
     }
 
     public class ImageButton : ImageView { public ImageButton(Context context) : base(context) { } }
