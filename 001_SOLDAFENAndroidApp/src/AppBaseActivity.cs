@@ -55,7 +55,7 @@ namespace SOLDAFEN.AndroidApp
 		{
 			base.OnResume ();
 			IsVisible = true;
-			if (AppStatus.AppMode == ApplicationMode.ARC) {
+			if (AppStatus.AppMode == ApplicationMode.SOLDAFENMode) {
 
 				// Handlers are cleared first because each screen adds its own on resume; without
 				// this, every earlier screen would still react to a lost connection.
@@ -89,7 +89,7 @@ namespace SOLDAFEN.AndroidApp
 				if(NeedsAppRestart){
 					ReconnectApp();
 				}
-				else if (!IsBTConnectionLost && AppStatus.AppMode == ApplicationMode.ARC && !PeriodicStatusRequest.IsRunning) {
+				else if (!IsBTConnectionLost && AppStatus.AppMode == ApplicationMode.SOLDAFENMode && !PeriodicStatusRequest.IsRunning) {
 					StartAllRequests ();
 				}
 			}
@@ -106,7 +106,7 @@ namespace SOLDAFEN.AndroidApp
 			Handler a = new Handler ();
 			a.PostDelayed (CheckIfAppIsInBackground, 2000);
 
-			if (AppStatus.AppMode == ApplicationMode.ARC) {
+			if (AppStatus.AppMode == ApplicationMode.SOLDAFENMode) {
 
 				PeriodicStatusRequest.HINoAnswer -= HINoAnswer;
 

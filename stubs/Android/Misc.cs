@@ -53,8 +53,9 @@ namespace Android.Media
     {
         readonly Dictionary<Stream, int> volume = new Dictionary<Stream, int>();
         readonly HashSet<Stream> muted = new HashSet<Stream>();
-        public bool BluetoothA2dpOn => false;
-        public bool WiredHeadsetOn => false;
+        /// <summary>A Bluetooth or a wired headset is connected (set through Phone.Headset).</summary>
+        public bool BluetoothA2dpOn { get; set; }
+        public bool WiredHeadsetOn { get; set; }
         public int GetStreamMaxVolume(Stream streamType) => 15;
         public int GetStreamVolume(Stream streamType) { lock (volume) return volume.TryGetValue(streamType, out var v) ? v : 10; }
         public void SetStreamVolume(Stream streamType, int index, VolumeNotificationFlags flags) { lock (volume) volume[streamType] = Math.Clamp(index, 0, 15); }
@@ -90,6 +91,7 @@ namespace Android.Media
             var played = new byte[written];
             Array.Copy(pcm, played, written);
             Os.PlayedAudio.Add(played);
+            Os.PlayedRates.Add(sampleRate);
             if (marker > 0)
                 Android.OS.Looper.MainLooper.Post(() => MarkerReached?.Invoke(this, new MarkerReachedEventArgs(this)), marker * 1000L / sampleRate);
         }

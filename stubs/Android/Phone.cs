@@ -179,6 +179,15 @@ namespace AndroidStandIn
 
         public static void ScanText(string text) => ZXing.Mobile.MobileBarcodeScanner.NextScanText = text;
 
+        /// <summary>Plugs a headset into the phone ("wired" or "bluetooth") or takes it off ("none").</summary>
+        public static void Headset(string kind) => Run(() =>
+        {
+            if (kind != "wired" && kind != "bluetooth" && kind != "none") throw new PhoneException("say wired, bluetooth or none");
+            var audio = (Android.Media.AudioManager)Os.SystemService(Context.AudioService);
+            audio.WiredHeadsetOn = kind == "wired";
+            audio.BluetoothA2dpOn = kind == "bluetooth";
+        });
+
         /// <summary>The view with that id name on the screen (open dialogs first), or null.</summary>
         public static View FindView(string id) => Get(() => Find(id, false));
 
@@ -241,8 +250,15 @@ namespace AndroidStandIn
             lock (Os.Stack) sb.Append("back stack: ").Append(string.Join(" > ", Os.Stack.Select(a => a is OutsideActivity ? "(other app)" : a.GetType().Name))).Append('\n');
             var outside = Os.Outside.ToArray();
             if (outside.Length > 0) sb.Append("other apps started: ").Append(string.Join("; ", outside.Select(i => i.ToString()))).Append('\n');
+            var tones = Os.PlayedAudio.ToArray();
+            var rates = Os.PlayedRates.ToArray();
+            for (; shownTones < Math.Min(tones.Length, rates.Length); shownTones++)
+                sb.Append("speaker played a tone: ").Append(rates[shownTones]).Append(" Hz, ").Append(tones[shownTones].Length / 2).Append(" samples (")
+                  .Append((tones[shownTones].Length / 2 * 1000 / rates[shownTones]).ToString()).Append(" ms)\n");
             return sb.Append(Errs()).ToString();
         });
+
+        static int shownTones;
 
         static string Errs()
         {
