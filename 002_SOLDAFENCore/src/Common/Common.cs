@@ -61,7 +61,8 @@ namespace Common.Core
         public int FrequencyZero { get; } = 4000;
         public int FrequencyOne { get; } = 5000;
         public int BitMilliseconds { get; } = 20;
-        public double Gain { get; set; } = Constants.GainArray[1];
+        /// <summary>Starts from the broadcast level kept in ARC's database (ARC.Core.ConfigurationManager).</summary>
+        public double Gain { get; set; } = ARC.Core.ConfigurationManager.Instance.Gain;
         public short[] StartTone { get; private set; }
         public short[] ZeroTone { get; private set; }
         public short[] OneTone { get; private set; }
