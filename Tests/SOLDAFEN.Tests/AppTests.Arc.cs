@@ -1,0 +1,107 @@
+using System.Linq;
+using Android.Bluetooth;
+using AndroidStandIn;
+using ARC.Core;
+using Common.Core;
+using SOLDAFEN.Core;
+using Xunit;
+
+namespace SOLDAFEN.Tests
+{
+    /// <summary>ARC mode: the home screen's commands leave as tones through the phone's speaker when the streamer is not there.</summary>
+    public partial class AppTests
+    {
+        /// <summary>After a connected first start: the streamer drops the link and the user answers the lost-link dialog with "No" (go on without it).</summary>
+        static void ArcHome()
+        {
+            ConnectedHomeRead();
+            Streamer.Drop();
+            WaitForDialog(Text("str_BT_WARNING_LOST_CONNECTION_TITLE"));
+            Phone.Tap("custom_alert_button_positive");
+            Until(() => AppStatus.AppMode == ApplicationMode.ARCMode, "ARC mode");
+        }
+
+        static void ConnectedHomeRead()
+        {
+            ConnectedHome();
+            Until(() => !Phone.Screen().Contains("ProgressBar"), "the home screen's first read");
+        }
+
+        /// <summary>Waits until the app has connected anew (ConnectToSRActivity once more) and shows the connected home screen.</summary>
+        static void ReconnectedHome(int connects)
+        {
+            Until(() => Started.Count(s => s == "ConnectToSRActivity") > connects && Phone.CurrentActivity?.GetType().Name == "HomeScreenActivity"
+                && AppStatus.AppMode == ApplicationMode.SOLDAFENMode, "the connected home screen");
+        }
+
+        [Fact]
+        public void BroadcastLevelIsKeptAcrossStarts()
+        {
+            Start(home, static () =>
+            {
+                ConnectedHomeRead();
+                Phone.Tap("imgMoreMenu");
+                Phone.TapRow("more_screen_list_view", 9);
+                WaitFor("SoundSettingsActivity");
+                Phone.TapRow("soundSettings_listViewBC", 2);
+            });
+            Start(home, static () =>
+            {
+                WaitFor("HomeScreenActivity");
+                Until(() => !Phone.Screen().Contains("ProgressBar"), "the home screen's first read");
+                Phone.Tap("imgMoreMenu");
+                Phone.TapRow("more_screen_list_view", 9);
+                WaitFor("SoundSettingsActivity");
+                Assert.Contains($"row 2: \"{Text("high")}\" @drawable/checkmark", Phone.Screen());
+                Assert.Equal(Constants.GainArray[2], ToneGenerationParameters.Instance.Gain);
+            }, bonded: true);
+        }
+
+        [Fact]
+        public void VolumeChangeInArcModePlaysItsTone() => Start(home, static () =>
+        {
+            ArcHome();
+            int played = Phone.PlayedAudio.Count;
+            Phone.Tap("imgVolumeUp");
+            Until(() => Phone.PlayedAudio.Count > played, "a tone");
+            byte code = (byte)((int)CommandVolume.VL_00 + SRStateManager.currentProgram.VolumeControlLevel);
+            Assert.NotEqual(0, ConfigurationManager.Instance.PairingAdress);
+            Assert.Equal(AcousticTone.Create(new[] { ConfigurationManager.Instance.PairingAdress, code }, ToneGenerationParameters.Instance), Phone.PlayedAudio.Last());
+        });
+
+        [Fact]
+        public void HeadsetBlocksArcCommands() => Start(home, static () =>
+        {
+            ArcHome();
+            int played = Phone.PlayedAudio.Count;
+            Phone.Headset("wired");
+            Phone.Tap("btnVolumeMute");
+            WaitForDialog(Text("title_audio_stream"));
+            Phone.Wait(0.5);
+            Assert.Equal(played, Phone.PlayedAudio.Count);
+        });
+
+        [Fact]
+        public void LeavingArcByReconnectReachesConnectedHome() => Start(home, static () =>
+        {
+            ArcHome();
+            Phone.Tap("imgMoreMenu");
+            Phone.TapRow("more_screen_list_view", 4);
+            WaitFor("SoundSettingsActivity");
+            Phone.Check("toggleButtonARCMode", false);
+            Phone.TapDialogButton(Text("yes"));
+            int connects = Started.Count(s => s == "ConnectToSRActivity");
+            Phone.TapDialogButton(Text("reconnect"));
+            ReconnectedHome(connects);
+        });
+
+        [Fact]
+        public void StreamerComingBackReconnectsFromArcMode() => Start(home, static () =>
+        {
+            ArcHome();
+            int connects = Started.Count(s => s == "ConnectToSRActivity");
+            BluetoothWorld.InRange(Streamer.Address, true);
+            ReconnectedHome(connects);
+        });
+    }
+}
