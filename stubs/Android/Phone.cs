@@ -188,6 +188,10 @@ namespace AndroidStandIn
             audio.BluetoothA2dpOn = kind == "bluetooth";
         });
 
+        /// <summary>The phone's media volume, as with its volume keys (0..15).</summary>
+        public static void MediaVolume(int level) => Run(() =>
+            ((Android.Media.AudioManager)Os.SystemService(Context.AudioService)).SetStreamVolume(Android.Media.Stream.Music, level, 0));
+
         /// <summary>The view with that id name on the screen (open dialogs first), or null.</summary>
         public static View FindView(string id) => Get(() => Find(id, false));
 
