@@ -58,6 +58,23 @@ namespace SOLDAFEN.Tests
         }
 
         [Fact]
+        public void RefusingBluetoothAtTheNextStartOpensArcMode()
+        {
+            Start(home, ConnectedHomeRead);
+            Start(home, static () =>
+            {
+                Until(() => Phone.OutsideIntents.Any(i => i.Action == "android.bluetooth.adapter.action.REQUEST_ENABLE"), "the Bluetooth request");
+                Phone.AnswerOutside(false);
+                Phone.Tap("alertOpenARC");
+                WaitFor("HomeScreenActivity");
+                Assert.Equal(ApplicationMode.ARCMode, AppStatus.AppMode);
+                int played = Phone.PlayedAudio.Count;
+                Phone.Tap("btnVolumeMute");
+                Until(() => Phone.PlayedAudio.Count > played, "a tone");
+            }, bonded: true, before: static () => BluetoothWorld.SetEnabled(false));
+        }
+
+        [Fact]
         public void VolumeChangeInArcModePlaysItsTone() => Start(home, static () =>
         {
             ArcHome();
