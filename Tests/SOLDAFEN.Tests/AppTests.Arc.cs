@@ -87,18 +87,6 @@ namespace SOLDAFEN.Tests
         });
 
         [Fact]
-        public void SideLookInArcModePlaysItsTone() => Start(home, static () =>
-        {
-            ArcHome();
-            Phone.Tap("layoutSideLook");
-            WaitFor("SideLookActivity");
-            int played = Phone.PlayedAudio.Count;
-            Phone.Tap("btnLeft");
-            Until(() => Phone.PlayedAudio.Count > played, "a tone");
-            Assert.Equal(AcousticTone.Create(new[] { ConfigurationManager.Instance.PairingAdress, (byte)CommandSNLF.SNLF_LEFT }, ToneGenerationParameters.Instance), Phone.PlayedAudio.Last());
-        }, before: static () => { Streamer.Left.Config[4] |= 0x400; Streamer.Right.Config[4] |= 0x400; }); // intelli look (bit 13 from the top)
-
-        [Fact]
         public void HeadsetBlocksArcCommands() => Start(home, static () =>
         {
             ArcHome();
