@@ -16,8 +16,8 @@ namespace StreamerStandIn
             Config[5] = 0x024000;                       // zoom default 2, max 4; step sizes 1
             Config[7] = Prog(1, 0, 0x03, 0x03);         // universal: VC, SC, selectable, active
             Config[8] = Prog(2, 0, 0x03, 0x03);         // noisy surroundings
-            Config[9] = Prog(3, 0x40, 0x01, 0x03);      // telecoil
-            Config[10] = Prog(4, 0, 0x23, 0x03);        // tinnitus: masker VC
+            Config[9] = Prog(3, 0x40, 0x01, 0x03);      // label 3 (phone), telecoil bit
+            Config[10] = Prog(4, 0, 0x23, 0x03);        // label 4, tinnitus masker VC
             Config[11] = Prog(15, 0, 0x03, 0x07);       // audio input: VC, SC, external audio input, selectable, active
             for (int i = 0; i < 21; i++)
                 Config[19 + i / 3] |= (i < name.Length ? name[i] : 0) << (8 * (i % 3));
