@@ -316,7 +316,7 @@ namespace SOLDAFEN.AndroidApp
         /// </summary>
         async private void CheckNeckLoop()
         {
-            // Starts empty so that a command that sets no response does not match "UNPLUGGED".
+            // A command that is dropped or sets no response leaves it null, which does not match "UNPLUGGED".
             string response = "";
             await Task.Factory.StartNew(() =>
             {
@@ -325,7 +325,7 @@ namespace SOLDAFEN.AndroidApp
                 response = cmd.Response;
             });
 
-            if (response.Equals("UNPLUGGED"))
+            if (response == "UNPLUGGED")
             {
 
                 LYRDUnplugged();
