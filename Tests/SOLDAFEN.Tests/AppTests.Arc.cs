@@ -14,17 +14,11 @@ namespace SOLDAFEN.Tests
         /// <summary>After a connected first start: the streamer drops the link and the user answers the lost-link dialog with "No" (go on without it).</summary>
         static void ArcHome()
         {
-            ConnectedHomeRead();
+            ReadyHome();
             Streamer.Drop();
             WaitForDialog(Text("str_BT_WARNING_LOST_CONNECTION_TITLE"));
             Phone.Tap("custom_alert_button_positive");
             Until(() => AppStatus.AppMode == ApplicationMode.ARCMode, "ARC mode");
-        }
-
-        static void ConnectedHomeRead()
-        {
-            ConnectedHome();
-            Until(() => !Phone.Screen().Contains("ProgressBar"), "the home screen's first read");
         }
 
         /// <summary>Waits until the app has connected anew (ConnectToSRActivity once more) and shows the connected home screen.</summary>
@@ -39,7 +33,7 @@ namespace SOLDAFEN.Tests
         {
             Start(home, static () =>
             {
-                ConnectedHomeRead();
+                ReadyHome();
                 Phone.Tap("imgMoreMenu");
                 Phone.TapRow("more_screen_list_view", 9);
                 WaitFor("SoundSettingsActivity");
@@ -60,7 +54,7 @@ namespace SOLDAFEN.Tests
         [Fact]
         public void RefusingBluetoothAtTheNextStartOpensArcMode()
         {
-            Start(home, ConnectedHomeRead);
+            Start(home, ReadyHome);
             Start(home, static () =>
             {
                 Until(() => Phone.OutsideIntents.Any(i => i.Action == "android.bluetooth.adapter.action.REQUEST_ENABLE"), "the Bluetooth request");

@@ -9,13 +9,6 @@ namespace SOLDAFEN.Tests
     /// <summary>The connected home screen's controls: volume, mute, tinnitus masker, mic mute, battery and the lost link.</summary>
     public partial class AppTests
     {
-        /// <summary>The connected home screen once its first read is done (the progress dialog gone).</summary>
-        static void ReadyHome()
-        {
-            ConnectedHome();
-            Until(() => Phone.FindView("seekBarVolume") != null, "the home screen without the progress dialog");
-        }
-
         static SeekBar Bar(string id) => (SeekBar)Phone.FindView(id);
 
         static bool Both(System.Func<StreamerStandIn.HearingInstrument, bool> f) => f(Streamer.Left) && f(Streamer.Right);

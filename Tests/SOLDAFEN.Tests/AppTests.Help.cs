@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Android;
 using Android.Content;
 using Android.Webkit;
@@ -11,29 +10,11 @@ namespace SOLDAFEN.Tests
     /// <summary>The More screen's Help, Legal information and System information rows, and the runtime permissions.</summary>
     public partial class AppTests
     {
-        /// <summary>Taps the row of the list that shows this text (rows may move as the list changes).</summary>
-        static void TapRowShowing(string list, string text)
-        {
-            string screen = Phone.Screen();
-            var row = Regex.Match(screen, $@"row (\d+): ""{Regex.Escape(text)}""\n");
-            Assert.True(row.Success, $"no row \"{text}\" on the screen:\n{screen}");
-            Phone.TapRow(list, int.Parse(row.Groups[1].Value));
-        }
-
-        /// <summary>From the connected home screen, the More screen's row with this text.</summary>
-        static void OpenMoreRow(string text)
-        {
-            Until(() => Phone.FindView("imgMoreMenu") != null, "the home screen's More button");
-            Phone.Tap("imgMoreMenu");
-            WaitFor("MoreScreenActivity");
-            TapRowShowing("more_screen_list_view", text);
-        }
-
         [Fact]
         public void HelpShowsTheHelpPageAndTheAppInformationAndFaqTexts() => Start(home, static () =>
         {
             ConnectedHome();
-            OpenMoreRow(Text("terms_use"));
+            MoreRow(Text("terms_use"));
             WaitFor("HelpScreen");
             Phone.TapRow("help_listView", 1);
             WaitFor("WebViewActivity");
@@ -56,7 +37,7 @@ namespace SOLDAFEN.Tests
         {
             (Streamer.HWVersion, Streamer.SWVersion) = ("2.3", "4.1");
             ConnectedHome();
-            OpenMoreRow(Text("terms_use"));
+            MoreRow(Text("terms_use"));
             Phone.TapRow("help_listView", 4);
             WaitFor("ContactUsActivity");
             Assert.Equal(new[] { Manifest.Permission.GetAccounts }, Phone.PermissionPrompt);
@@ -80,7 +61,7 @@ namespace SOLDAFEN.Tests
         public void LegalRowsShowTheCorporateInformationPrivacyPolicyAndTermsOfUse() => Start(home, static () =>
         {
             ConnectedHome();
-            OpenMoreRow(Text("privacy_policy"));
+            MoreRow(Text("privacy_policy"));
             WaitFor("LegalScreen");
             foreach (var (row, title, line) in new[] { (1, "sTitle130CorporateInformation", "sCop1"), (2, "sTitle131PrivacyPolicy", "sTLPp2"), (3, "sTitle133TermsOfUse", "sTC1") })
             {
@@ -98,7 +79,7 @@ namespace SOLDAFEN.Tests
         {
             (Streamer.HWVersion, Streamer.SWVersion) = ("2.3", "4.1");
             ConnectedHome();
-            OpenMoreRow(Text("omnia_app"));
+            MoreRow(Text("omnia_app"));
             WaitFor("SystemInfoActivity");
             string screen = Phone.Screen();
             Assert.Contains($"\"{Text("barchivediscovery_SW")}\" \"4.1\"", screen);

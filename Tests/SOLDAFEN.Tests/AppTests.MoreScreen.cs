@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Android.Widget;
 using AndroidStandIn;
 using SOLDAFEN.Core;
@@ -10,28 +9,6 @@ namespace SOLDAFEN.Tests
     /// <summary>The More screen's jobs: TEK transmitters, language, rating the app, usage statistics.</summary>
     public partial class AppTests
     {
-        /// <summary>Opens the More screen from the home screen, once the home screen's dialog has closed.</summary>
-        static void OpenMore()
-        {
-            Until(() => Phone.FindView("imgMoreMenu") != null, "the home screen without a dialog");
-            Phone.Tap("imgMoreMenu");
-            WaitFor("MoreScreenActivity");
-        }
-
-        /// <summary>Taps the More screen's row that shows this text (opening the screen from home first).</summary>
-        static void MoreRow(string text)
-        {
-            if (Phone.CurrentActivity?.GetType().Name != "MoreScreenActivity") OpenMore();
-            Phone.TapRow("more_screen_list_view", MoreRowIndex(text));
-        }
-
-        static int MoreRowIndex(string text)
-        {
-            var m = Regex.Match(Phone.Screen(), @"row (\d+): """ + Regex.Escape(text) + '"');
-            Assert.True(m.Success, $"the More screen shows no row '{text}':\n{Phone.Screen()}");
-            return int.Parse(m.Groups[1].Value);
-        }
-
         static void AddTransmitter(string scanned, string name)
         {
             MoreRow(Text("barchivediscovery_help"));

@@ -16,13 +16,6 @@ namespace SOLDAFEN.Tests
             Until(() => Phone.FindView("layoutSideLook") is View v && v.Visibility == ViewStates.Visible, "the side-look row");
         }
 
-        static void OpenMoreScreen()
-        {
-            Until(() => Phone.FindView("imgMoreMenu") != null, "the home screen without its progress dialog");
-            Phone.Tap("imgMoreMenu");
-            WaitFor("MoreScreenActivity");
-        }
-
         [Fact]
         public void SideLookDirectionAndZoomReachTheStreamerAndTheIconsFollow() => Start(home, static () =>
         {
@@ -57,12 +50,12 @@ namespace SOLDAFEN.Tests
         public void SoundBalanceSliderReachesTheStreamerAndShowsAgain() => Start(home, static () =>
         {
             ConnectedHome();
-            OpenMoreScreen();
+            OpenMore();
             Phone.SeekInRow("more_screen_list_view", 2, 3);
             // Slider 3 of 15 is 5 steps below the middle: -5, sent as its 4-bit two's complement.
             Until(() => Streamer.Left.SoundBalance == 11 && Streamer.Right.SoundBalance == 11, "the streamer's balance");
             Phone.Back();
-            OpenMoreScreen();
+            OpenMore();
             Until(() => Shows("row 2: \"\" 3/15"), "the balance shown again");
         });
 
@@ -70,11 +63,11 @@ namespace SOLDAFEN.Tests
         public void KeyLockSwitchReachesTheStreamerAndShowsAgain() => Start(home, static () =>
         {
             ConnectedHome();
-            OpenMoreScreen();
+            OpenMore();
             Phone.CheckInRow("more_screen_list_view", 7, true);
             Until(() => Streamer.KeyLock && AppConfigurationManager.IsKeyLockOn, "the key lock");
             Phone.Back();
-            OpenMoreScreen();
+            OpenMore();
             Assert.True(Shows("row 7: \"" + Text("more_streaming") + "\" [on]"), Phone.Screen());
         });
     }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Runtime.Loader;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Android.Bluetooth;
 using Android.Widget;
@@ -121,6 +122,35 @@ namespace SOLDAFEN.Tests
         {
             PairOnFirstStart();
             WaitFor("HomeScreenActivity");
+        }
+
+        /// <summary>The connected home screen once its first read is done (the progress dialog gone).</summary>
+        static void ReadyHome()
+        {
+            ConnectedHome();
+            Until(() => Phone.FindView("seekBarVolume") != null, "the home screen without the progress dialog");
+        }
+
+        /// <summary>Opens the More screen from the home screen, once the home screen's dialog has closed.</summary>
+        static void OpenMore()
+        {
+            Until(() => Phone.FindView("imgMoreMenu") != null, "the home screen without a dialog");
+            Phone.Tap("imgMoreMenu");
+            WaitFor("MoreScreenActivity");
+        }
+
+        /// <summary>Taps the More screen's row that shows this text (opening the screen from home first).</summary>
+        static void MoreRow(string text)
+        {
+            if (Phone.CurrentActivity?.GetType().Name != "MoreScreenActivity") OpenMore();
+            Phone.TapRow("more_screen_list_view", MoreRowIndex(text));
+        }
+
+        static int MoreRowIndex(string text)
+        {
+            var m = Regex.Match(Phone.Screen(), @"row (\d+): """ + Regex.Escape(text) + '"');
+            Assert.True(m.Success, $"the More screen shows no row '{text}':\n{Phone.Screen()}");
+            return int.Parse(m.Groups[1].Value);
         }
 
         // ---- the jobs ----

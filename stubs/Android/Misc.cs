@@ -90,8 +90,7 @@ namespace Android.Media
         {
             var played = new byte[written];
             Array.Copy(pcm, played, written);
-            Os.PlayedAudio.Add(played);
-            Os.PlayedRates.Add(sampleRate);
+            Os.PlayedAudio.Add((sampleRate, played));
             if (marker > 0)
                 Android.OS.Looper.MainLooper.Post(() => MarkerReached?.Invoke(this, new MarkerReachedEventArgs(this)), marker * 1000L / sampleRate);
         }

@@ -28,7 +28,7 @@ namespace AndroidStandIn
         public static Activity CurrentActivity => Os.Top;
         public static Application Application => Os.App;
         public static IReadOnlyList<Intent> OutsideIntents => Os.Outside.ToArray();
-        public static IReadOnlyList<byte[]> PlayedAudio => Os.PlayedAudio.ToArray();
+        public static IReadOnlyList<byte[]> PlayedAudio => Array.ConvertAll(Os.PlayedAudio.ToArray(), t => t.Pcm);
         public static IReadOnlyList<Exception> Errors => Os.Errors.ToArray();
         /// <summary>Told the name of each activity as it starts.</summary>
         public static Action<string> ActivityStarted { get; set; }
@@ -208,6 +208,7 @@ namespace AndroidStandIn
 
         /// <summary>Adds an account (an e-mail address) in the phone's settings.</summary>
         public static void AddAccount(string name) => PhoneSettings.AddAccount(name);
+
         /// <summary>Plugs a headset into the phone ("wired" or "bluetooth") or takes it off ("none").</summary>
         public static void Headset(string kind) => Run(() =>
         {
@@ -295,10 +296,9 @@ namespace AndroidStandIn
             var outside = Os.Outside.ToArray();
             if (outside.Length > 0) sb.Append("other apps started: ").Append(string.Join("; ", outside.Select(i => i.ToString()))).Append('\n');
             var tones = Os.PlayedAudio.ToArray();
-            var rates = Os.PlayedRates.ToArray();
-            for (; shownTones < Math.Min(tones.Length, rates.Length); shownTones++)
-                sb.Append("speaker played a tone: ").Append(rates[shownTones]).Append(" Hz, ").Append(tones[shownTones].Length / 2).Append(" samples (")
-                  .Append((tones[shownTones].Length / 2 * 1000 / rates[shownTones]).ToString()).Append(" ms)\n");
+            for (; shownTones < tones.Length; shownTones++)
+                sb.Append("speaker played a tone: ").Append(tones[shownTones].Rate).Append(" Hz, ").Append(tones[shownTones].Pcm.Length / 2).Append(" samples (")
+                  .Append((tones[shownTones].Pcm.Length / 2 * 1000 / tones[shownTones].Rate).ToString()).Append(" ms)\n");
             return sb.Append(Errs()).ToString();
         });
 

@@ -29,8 +29,7 @@ namespace AndroidStandIn
         internal static readonly List<Activity> Stack = new List<Activity>();
         internal static readonly SyncList<Dialog> Dialogs = new SyncList<Dialog>();
         internal static readonly SyncList<Intent> Outside = new SyncList<Intent>();
-        internal static readonly SyncList<byte[]> PlayedAudio = new SyncList<byte[]>();
-        internal static readonly SyncList<int> PlayedRates = new SyncList<int>();
+        internal static readonly SyncList<(int Rate, byte[] Pcm)> PlayedAudio = new SyncList<(int, byte[])>();
         internal static readonly SyncList<Exception> Errors = new SyncList<Exception>();
         static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>
         {
