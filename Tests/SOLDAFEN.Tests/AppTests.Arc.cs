@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Android.Bluetooth;
 using AndroidStandIn;
@@ -78,6 +79,26 @@ namespace SOLDAFEN.Tests
             byte code = (byte)((int)CommandVolume.VL_00 + SRStateManager.currentProgram.VolumeControlLevel);
             Assert.NotEqual(0, ConfigurationManager.Instance.PairingAdress);
             Assert.Equal(AcousticTone.Create(new[] { ConfigurationManager.Instance.PairingAdress, code }, ToneGenerationParameters.Instance), Phone.PlayedAudio.Last());
+        });
+
+        [Fact]
+        public void MuteToneFollowsTheBroadcastLevelChosen() => Start(home, static () =>
+        {
+            ArcHome();
+            MoreRow(Text("more_arc_discovery"));
+            WaitFor("SoundSettingsActivity");
+            Phone.TapRow("soundSettings_listViewBC", 2);
+            Phone.Back();
+            Phone.Back();
+            WaitFor("HomeScreenActivity");
+            int played = Phone.PlayedAudio.Count;
+            Phone.Tap("imgVolumeUp");
+            Until(() => Phone.PlayedAudio.Count > played, "the volume tone");
+            Phone.Tap("btnVolumeMute");
+            Until(() => Phone.PlayedAudio.Count > played + 1, "the mute tone");
+            static int Peak(byte[] pcm) => Enumerable.Range(0, pcm.Length / 2).Max(i => Math.Abs((int)BitConverter.ToInt16(pcm, 2 * i)));
+            Assert.True(Peak(Phone.PlayedAudio[played]) > Constants.GainArray[1] * short.MaxValue + 1);
+            Assert.Equal(Peak(Phone.PlayedAudio[played]), Peak(Phone.PlayedAudio[played + 1]));
         });
 
         [Fact]

@@ -79,6 +79,9 @@ namespace Common.Core
             StartTone = Sine(FrequencyStart, 2 * samples);
             ZeroTone = Sine(FrequencyZero, samples);
             OneTone = Sine(FrequencyOne, samples);
+            // The standby tones are built in advance (HomeScreenActivity.OnCreate); once built, they follow the new level too.
+            if (ARC.Core.AcousticalCommands.UCT_SNIFF_SUSPEND != null)
+                SOLDAFEN.Core.BTCommandSender.CreateAcousticalCommands();
         }
 
         short[] Sine(int frequency, int samples)
