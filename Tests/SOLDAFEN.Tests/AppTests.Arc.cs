@@ -29,24 +29,27 @@ namespace SOLDAFEN.Tests
                 && AppStatus.AppMode == ApplicationMode.SOLDAFENMode, "the connected home screen");
         }
 
+        /// <summary>Opens the settings' "ARC mode" row (SoundSettingsActivity) from the home screen; its place in the More list differs by mode.</summary>
+        static void ArcSettings()
+        {
+            MoreRow(Text("more_arc_discovery"));
+            WaitFor("SoundSettingsActivity");
+        }
+
         [Fact]
         public void BroadcastLevelIsKeptAcrossStarts()
         {
             Start(home, static () =>
             {
                 ReadyHome();
-                Phone.Tap("imgMoreMenu");
-                Phone.TapRow("more_screen_list_view", 9);
-                WaitFor("SoundSettingsActivity");
+                ArcSettings();
                 Phone.TapRow("soundSettings_listViewBC", 2);
             });
             Start(home, static () =>
             {
                 WaitFor("HomeScreenActivity");
                 Until(() => !Phone.Screen().Contains("ProgressBar"), "the home screen's first read");
-                Phone.Tap("imgMoreMenu");
-                Phone.TapRow("more_screen_list_view", 9);
-                WaitFor("SoundSettingsActivity");
+                ArcSettings();
                 Assert.Contains($"row 2: \"{Text("high")}\" @drawable/checkmark", Phone.Screen());
                 Assert.Equal(Constants.GainArray[2], ToneGenerationParameters.Instance.Gain);
             }, bonded: true);
@@ -85,8 +88,7 @@ namespace SOLDAFEN.Tests
         public void MuteToneFollowsTheBroadcastLevelChosen() => Start(home, static () =>
         {
             ArcHome();
-            MoreRow(Text("more_arc_discovery"));
-            WaitFor("SoundSettingsActivity");
+            ArcSettings();
             Phone.TapRow("soundSettings_listViewBC", 2);
             Phone.Back();
             Phone.Back();
@@ -117,9 +119,7 @@ namespace SOLDAFEN.Tests
         public void LeavingArcByReconnectReachesConnectedHome() => Start(home, static () =>
         {
             ArcHome();
-            Phone.Tap("imgMoreMenu");
-            Phone.TapRow("more_screen_list_view", 4);
-            WaitFor("SoundSettingsActivity");
+            ArcSettings();
             Phone.Check("toggleButtonARCMode", false);
             Phone.TapDialogButton(Text("yes"));
             int connects = Started.Count(s => s == "ConnectToSRActivity");
