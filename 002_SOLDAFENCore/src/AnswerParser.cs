@@ -230,9 +230,9 @@ namespace SOLDAFEN.Core
                         }
                     }
                     //hard coded here to fix the unknown format of GetAllConfigRegisters command.
-                    if (CurrentCommand.command is GetAllConfigRegistersCommand)
+                    if (CurrentCommand.command is GetAllConfigRegistersCommand && GetAllConfigRegistersAnswerReceived(answer))
                     {
-                        GetAllConfigRegistersAnswerReceived(answer);
+                        CurrentCommand.are.Set();
                     }
                 }
             }
@@ -251,7 +251,7 @@ namespace SOLDAFEN.Core
             // Has Error Response.
             // Set the return data into the Command.
             CurrentCommand.command.Response = answerData;
-            // An empty reason still counts as an error, the generic one.
+            // An empty or unlisted reason still counts as an error, the generic one.
             if (answerData.Length == 0)
             {
                 CurrentCommand.command.ResponseErrorCode = EnumCommandError.Error;
@@ -287,11 +287,11 @@ namespace SOLDAFEN.Core
             {
                 CurrentCommand.command.ResponseErrorCode = EnumCommandError.ErrorLanyardIsOpen;
             }
-            else if (answerData.Equals("SPI,<SPI Error Code>"))
+            else if (answerData.StartsWith("SPI,"))
             {
                 CurrentCommand.command.ResponseErrorCode = EnumCommandError.ErrorSPI;
             }
-            else if (answerData.Equals("SPR,<SPR Error Code>"))
+            else if (answerData.StartsWith("SPR,"))
             {
                 CurrentCommand.command.ResponseErrorCode = EnumCommandError.ErrorParameter;
             }
@@ -302,6 +302,10 @@ namespace SOLDAFEN.Core
             else if (answerData.Equals("BUSY_SPI"))
             {
                 CurrentCommand.command.ResponseErrorCode = EnumCommandError.ErrorBusySPI;
+            }
+            else
+            {
+                CurrentCommand.command.ResponseErrorCode = EnumCommandError.Error;
             }
             return true;
         }

@@ -49,11 +49,13 @@ namespace SOLDAFEN.Core
                     // IsSRPairedOnce is tested again on every pass because CheckDeviceSW or
                     // CheckSRSerialNo can clear it and run the full read themselves. Once it is
                     // cleared, the remaining checks of this short list are skipped.
-                    if (AppConfigurationManager.IsSRPairedOnce && method().cmdSenderResponse != EnumCommandSenderResponse.Success)
+                    CommandSenderResponse response;
+                    if (AppConfigurationManager.IsSRPairedOnce && (response = method()).cmdSenderResponse != EnumCommandSenderResponse.Success)
                     {
                         // The failing step is run a second time, and the result of that second run
-                        // is what gets returned.
-                        commandSenderResponse = method();
+                        // is what gets returned. A step that cleared IsSRPairedOnce has run the
+                        // full read itself, and that result stands.
+                        commandSenderResponse = AppConfigurationManager.IsSRPairedOnce ? method() : response;
                         break;
                     }
                 }
@@ -816,7 +818,7 @@ namespace SOLDAFEN.Core
                     {
                         // A changed software version is stored as the new previous value. If the
                         // device had been paired once, the flag is cleared and the full initial
-                        // read is run from here. This call's own response stays Success.
+                        // read is run from here, and its result is this call's response.
                         if (SRRepository.Information.SWInfo != SRRepository.Information.PreviousSWInfo)
                         {
                             SRRepository.Information.PreviousSWInfo = SRRepository.Information.SWInfo;
@@ -825,7 +827,7 @@ namespace SOLDAFEN.Core
                                 AppConfigurationManager.IsSRPairedOnce = false;
                                 //If adding fitting, any time SW Version is changed for the first time after fitting , 
                                 //read all the Sr properties. 
-                                ReadInitialSRProperties();
+                                commandSenderResponse = ReadInitialSRProperties();
                             }
                         }
                         else
@@ -912,7 +914,7 @@ namespace SOLDAFEN.Core
                                 AppConfigurationManager.IsSRPairedOnce = false;
                                 //If adding fitting, any time Serial Number is changed for the first time after fitting , 
                                 //read all the Sr properties. 
-                                ReadInitialSRProperties();
+                                commandSenderResponse = ReadInitialSRProperties();
                             }
                         }
                         else
@@ -1109,9 +1111,11 @@ namespace SOLDAFEN.Core
                     
                     return commandSenderResponse;
                 }
-                else if ((getConfigRegister4LeftCommand.IsResponseReceived && getConfigRegister4LeftCommand.ResponseErrorCode == EnumCommandError.Error)
-                    || (getConfigRegister4RightCommand.IsResponseReceived && getConfigRegister4RightCommand.ResponseErrorCode == EnumCommandError.Error))
+                else if ((getConfigRegister4LeftCommand.IsResponseReceived && getConfigRegister4LeftCommand.ResponseErrorCode != EnumCommandError.NoError)
+                    || (getConfigRegister4RightCommand.IsResponseReceived && getConfigRegister4RightCommand.ResponseErrorCode != EnumCommandError.NoError))
                 {
+                    commandSenderResponse.cmdSenderResponse = EnumCommandSenderResponse.SRError;
+                    commandSenderResponse.cmdError = getConfigRegister4LeftCommand.ResponseErrorCode != EnumCommandError.NoError ? getConfigRegister4LeftCommand.ResponseErrorCode : getConfigRegister4RightCommand.ResponseErrorCode;
                     return commandSenderResponse;
                 }
                 
@@ -1138,6 +1142,7 @@ namespace SOLDAFEN.Core
                 }
                 else
                 {
+                    commandSenderResponse.cmdSenderResponse = EnumCommandSenderResponse.MaxTimeOutGetConfigRegister;
                     return commandSenderResponse;
                 }
 
@@ -1386,6 +1391,7 @@ namespace SOLDAFEN.Core
                 }
                 else
                 {
+                    commandSenderResponse.cmdSenderResponse = EnumCommandSenderResponse.MaxTimeOutGetConfigRegister;
                     return commandSenderResponse;
                 }
                
@@ -1410,6 +1416,7 @@ namespace SOLDAFEN.Core
             }
             else
             {
+                commandSenderResponse.cmdSenderResponse = EnumCommandSenderResponse.MaxTimeOutGetConfigRegister;
                 return commandSenderResponse;
             }
             CommandQueue.EnqueueCommand(ref getConfigRegisterCommandRight);
@@ -1425,6 +1432,7 @@ namespace SOLDAFEN.Core
             }
             else
             {
+                commandSenderResponse.cmdSenderResponse = EnumCommandSenderResponse.MaxTimeOutGetConfigRegister;
                 return commandSenderResponse;
             }
                 // Both sides must agree first on brand code and then on the neutral flag. Only

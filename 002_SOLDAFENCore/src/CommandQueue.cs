@@ -31,19 +31,25 @@ namespace SOLDAFEN.Core
       lock (CommandLock)
       {
         IsBusy = true;
-        if (cmd != null)
+        try
         {
-          // In any mode other than these two, the command is dropped without being sent.
-          if (AppStatus.AppMode == ApplicationMode.SOLDAFENMode)
+          if (cmd != null)
           {
-            SendCommand(ref cmd);
-          }
-          else if (AppStatus.AppMode == ApplicationMode.ARCMode)
-          {
-            SendARCCommand(ref cmd);
+            // In any mode other than these two, the command is dropped without being sent.
+            if (AppStatus.AppMode == ApplicationMode.SOLDAFENMode)
+            {
+              SendCommand(ref cmd);
+            }
+            else if (AppStatus.AppMode == ApplicationMode.ARCMode)
+            {
+              SendARCCommand(ref cmd);
+            }
           }
         }
-        IsBusy = false;
+        finally
+        {
+          IsBusy = false;
+        }
       }
     }
 

@@ -7,8 +7,7 @@ namespace SOLDAFEN.Core
 
         public ConfigRegister13()
         {
-            // BlkType is 6 here, so it does not follow the 13 in the class name.
-            BlkType = 6;
+            BlkType = 13;
             Prefix = "CFGREG=";
             // A single field covers all 24 bits.
             Reserved = new RegisterBlockInt(0, 24);

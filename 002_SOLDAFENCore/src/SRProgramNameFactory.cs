@@ -68,9 +68,8 @@ namespace SOLDAFEN.Core
 		}
 
 		/// <summary>
-		/// The int is cast to the brand's enum. When no label matches, TryGetValue sets name to
-		/// null, so the "Unknown Program" fallback only covers empty tables, which the constructor
-		/// never leaves empty.
+		/// The int is cast to the brand's enum. When no label matches, or the table is empty, the
+		/// name is "Unknown Program".
 		/// </summary>
 		public static string GetProgramName (int programNameLabel)
 		{
@@ -100,7 +99,7 @@ namespace SOLDAFEN.Core
 					SoldafenTracer.Instance.Log (LogLevel.VERBOSE, "Cannot found any program list for brand : " + AppInformation.AppBrandCode);
 				}
 			}
-			return name;
+			return name ?? "Unknown Program";
 		}
 	}
 }

@@ -585,7 +585,7 @@ namespace SOLDAFEN.Core
         {
             if (mergedSRProgramList == null || mergedSRProgramList.Count == 0)
             {
-                ReReadSRProgramsFromDB();
+                mergedSRProgramList = MergeSRPrograms();
             }
 
             int currentProgram = GetSRStatus().CurrentProgram;
@@ -855,9 +855,9 @@ namespace SOLDAFEN.Core
             else
             {
                 mergedSRProgramList = new List<SRProgram>();
-                // The left count sets the number of slots, and the programs are paired by
+                // The shorter side sets the number of slots, and the programs are paired by
                 // position.
-                for (int i = 0; i < SRProgramListLeft.Count; ++i)
+                for (int i = 0; i < SRProgramListLeft.Count && i < SRProgramListRight.Count; ++i)
                 {
                     SRProgram programLeft = SRProgramListLeft[i];
                     SRProgram programRight = SRProgramListRight[i];
@@ -900,10 +900,8 @@ namespace SOLDAFEN.Core
             mergedSRConfig.VersionMinor = SRConfigLeft.VersionMinor;
 
 
-            // A difference in binaural fitting between the ears sets IsARCEnabled, not
-            // IsBinaurallyFitted, in the merged view.
             if (SRConfigLeft.IsBinaurallyFitted != SRConfigRight.IsBinaurallyFitted)
-                mergedSRConfig.IsARCEnabled = true;
+                mergedSRConfig.IsBinaurallyFitted = true;
 
             if (SRConfigLeft.IsARCEnabled != SRConfigRight.IsARCEnabled)
                 mergedSRConfig.IsARCEnabled = true;

@@ -46,7 +46,7 @@ namespace SOLDAFEN.Core
 			}
 			set 
 			{
-				IsSource = value;
+				// Nothing to store: the value follows AppStatus.SelectedSource.
 			}
 		}
 
@@ -149,9 +149,7 @@ namespace SOLDAFEN.Core
 			{
 				if (AppStatus.SRConnectionAvailable) {
 					TimeSpan difference = DateTime.Now.Subtract (SRRepository.StatusLeft.AnswerTime);
-					// The cast to int truncates fractions of a millisecond. It overflows once the
-					// gap is longer than about 24.8 days.
-					int timeout = (int)difference.TotalMilliseconds;
+					double timeout = difference.TotalMilliseconds;
 
 					if (timeout > CoreConstants.HIDisconnectTimeout) {
 						return HIConnectionState.Disconnected;
@@ -170,7 +168,7 @@ namespace SOLDAFEN.Core
 			{
 				if (AppStatus.SRConnectionAvailable) {
 					TimeSpan difference = DateTime.Now.Subtract (SRRepository.StatusRight.AnswerTime);
-					int timeout = (int)difference.TotalMilliseconds;
+					double timeout = difference.TotalMilliseconds;
 
 					if (timeout > CoreConstants.HIDisconnectTimeout) {
 						return HIConnectionState.Disconnected;
@@ -195,8 +193,8 @@ namespace SOLDAFEN.Core
 				TimeSpan differenceLeft = dt.Subtract(SRRepository.StatusLeft.AnswerTime);
 				TimeSpan differenceRight = DateTime.Now.Subtract(SRRepository.StatusRight.AnswerTime);
 
-				int timeoutLeft = (int)differenceLeft.TotalMilliseconds;
-				int timeoutRight = (int)differenceRight.TotalMilliseconds;
+				double timeoutLeft = differenceLeft.TotalMilliseconds;
+				double timeoutRight = differenceRight.TotalMilliseconds;
 
 				if ((timeoutLeft > CoreConstants.HINoAnswerTimeout) && (timeoutRight > CoreConstants.HINoAnswerTimeout)) {
 					return true;

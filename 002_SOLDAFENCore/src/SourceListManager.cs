@@ -487,7 +487,7 @@ namespace SOLDAFEN.Core
 
 		private static void  UpdateTekTransmitterInList (SRSource updatedTR)
 		{
-			foreach (SRSource sr in tekTransmitters) {
+			foreach (SRSource sr in GetTekTransmitters () ?? new List<SRSource> ()) {
 				if (sr.BTAddress.Equals (updatedTR.BTAddress)) {
 					sr.Name = updatedTR.Name;
 				}

@@ -4,12 +4,11 @@ namespace SOLDAFEN.Core
     {
 
         /// <summary>
-        /// Uses command id 4, the same as TinitusVolumeDownCommand, so the two frames differ only
-        /// in class.
+        /// Tinnitus volume up with command id 3 on the given trigger.
         /// </summary>
         public TinitusVolumeUpCommand(EnumTrigger trigger, EnumAck ack)
         {
-            this.CommandId = 0x04;
+            this.CommandId = 0x03;
             this.Classifier = EnumCommandClassifier.TinitusMasker;
             this.cmdStructure.Classifier = (byte)this.Classifier;
             this.cmdStructure.Trigger = (byte)trigger;

@@ -24,6 +24,7 @@ namespace SOLDAFEN.Tests
             yield return new object[] { new ForceHIPairingProcessCommand(EnumSide.Left), "RC+PAIRHI=1" };
             yield return new object[] { new SetAudioSourceCommand(EnumSource.TekTransmitter, "a1b2"), "RC+SETSRC=06,a1b2" };
             yield return new object[] { new SetAudioSourceCommand(EnumSource.OFF), "RC+SETSRC=00" };
+            yield return new object[] { new TinitusVolumeUpCommand(EnumTrigger.leftHI, EnumAck.Ack), "WC+CMD=0363000000" };
         }
 
         [Theory, MemberData(nameof(Commands))]
@@ -55,6 +56,8 @@ namespace SOLDAFEN.Tests
         [InlineData("ERROR=BUSY", EnumCommandError.ErrorBusy)]
         [InlineData("ERROR=LYRD_OPEN", EnumCommandError.ErrorLanyardIsOpen)]
         [InlineData("ERROR=", EnumCommandError.Error)]
+        [InlineData("ERROR=SPI,12", EnumCommandError.ErrorSPI)]
+        [InlineData("ERROR=WHATEVER", EnumCommandError.Error)]
         public void ErrorAnswerSetsErrorCode(string answer, EnumCommandError error)
         {
             var command = new GetDeviceModelCommand();
@@ -100,6 +103,128 @@ namespace SOLDAFEN.Tests
             Answer(new GetDeviceVendorCommand(), "VEND=" + (int)SOLDAFEN.Core.EnumBrandCode.Softaid);
             Assert.Equal("4.3.1.2", SRRepository.Information.FWInfo);
             Assert.Equal(SOLDAFEN.Core.EnumBrandCode.Softaid, SRRepository.Information.Vendor);
+        }
+    }
+
+    public class RepositoryTests
+    {
+        static void Program(EnumSide side, string register)
+        {
+            CurrentCommand.command = new GetConfigRegisterCommand(side, (EnumConfigRegisterNumber)7);
+            AnswerParser.Parse("CFGREG=" + register);
+        }
+
+        [Fact]
+        public void ProgramsReceivedBeforeSavingSurviveAStatusAnswer()
+        {
+            AppStatus.PairedHISide = EnumSide.Left;
+            SRRepository.ResetSRRepository();
+            Program(EnumSide.Left, "004303");
+            CurrentCommand.command = new RequestStatusDataFrameCommand(EnumSide.Both, EnumStatusRegisterNumber.Register1);
+            AnswerParser.Parse("CFM=03210100052921010000A4");
+            Assert.Equal(1, SRRepository.ProgramCount);
+        }
+
+        [Fact]
+        public void ProgramsOfUnequalSidesMergeWithoutThrowing()
+        {
+            AppStatus.PairedHISide = EnumSide.Both;
+            SRRepository.ResetSRRepository();
+            Program(EnumSide.Left, "004303");
+            Program(EnumSide.Left, "008303");
+            Program(EnumSide.Right, "004303");
+            Assert.Single(SRRepository.GetAllAvailablePrograms());
+        }
+
+        [Fact]
+        public void UnknownProgramLabelGetsTheDefaultName()
+        {
+            Assert.Equal("Unknown Program", SRProgramNameFactory.GetProgramName(63));
+        }
+
+        [Fact]
+        public void DemoTransmitterRenameIsShownInTheList()
+        {
+            AppStatus.SetAppMode(ApplicationMode.DemoMode);
+            var transmitter = SourceListManager.GetTekTransmitters()[0];
+            SourceListManager.SaveSource(EnumSource.TRANSMITTER, "Kitchen", transmitter.BTAddress);
+            Assert.Equal("Kitchen", SourceListManager.GetTekTransmitters()[0].Name);
+        }
+    }
+
+    /// <summary>The command sender's steps against a streamer that answers each command with the given text, or not at all (null).</summary>
+    public class CommandSenderTests : IDisposable
+    {
+        class ScriptedStreamer : ISRCommunicationManager
+        {
+            public Func<BaseCommand, string> Answer = command => null;
+            public void SendBTCommand(BaseCommand cmd)
+            {
+                string answer = Answer(cmd);
+                if (answer != null) AnswerParser.Parse(answer);
+            }
+        }
+
+        readonly ScriptedStreamer streamer = new ScriptedStreamer();
+
+        public CommandSenderTests()
+        {
+            AppStatus.SetAppMode(ApplicationMode.SOLDAFENMode);
+            CommandQueue.CommManager = streamer;
+        }
+
+        public void Dispose() => CommandQueue.CommManager = null;
+
+        public static IEnumerable<object[]> RegisterReads()
+        {
+            yield return new object[] { (Func<CommandSenderResponse>)BTCommandSender.ReadConfigRegister4 };
+            yield return new object[] { (Func<CommandSenderResponse>)BTCommandSender.CheckHIAccessoryAuthentication };
+        }
+
+        [Theory, MemberData(nameof(RegisterReads))]
+        public void RegisterReadWithoutAnswerTimesOut(Func<CommandSenderResponse> read)
+        {
+            AppStatus.PairedHISide = EnumSide.Left;
+            Assert.Equal(EnumCommandSenderResponse.MaxTimeOutGetConfigRegister, read().cmdSenderResponse);
+        }
+
+        [Fact]
+        public void Register4ErrorOnEitherSideIsAnError()
+        {
+            AppStatus.PairedHISide = EnumSide.Both;
+            streamer.Answer = command => "ERROR=BUSY";
+            var response = BTCommandSender.ReadConfigRegister4();
+            Assert.Equal(EnumCommandSenderResponse.SRError, response.cmdSenderResponse);
+            Assert.Equal(EnumCommandError.ErrorBusy, response.cmdError);
+        }
+
+        [Fact]
+        public void NewSoftwareOnAPairedStreamerIsCheckedAgain()
+        {
+            AppConfigurationManager.IsSRPairedOnce = true;
+            SRRepository.Information.PreviousSWInfo = "2.4";
+            streamer.Answer = command => command is GetDeviceSWVersionCommand ? "SW=2.5" : command is GetProtocolVersionCommand ? "PROT=99.0" : "ERROR=";
+            Assert.Equal(EnumCommandSenderResponse.ProtocolMajorIsNotCompatible, BTCommandSender.ReadInitialSRProperties().cmdSenderResponse);
+        }
+
+        [Fact]
+        public void FailedSendLeavesTheQueueFree()
+        {
+            streamer.Answer = command => throw new InvalidOperationException("link gone");
+            BaseCommand command = new GetDeviceModelCommand();
+            Assert.Throws<InvalidOperationException>(() => CommandQueue.EnqueueCommand(ref command));
+            Assert.False(CommandQueue.IsBusy);
+        }
+
+        [Fact]
+        public void LastPieceOfAConfigDumpReleasesTheSender()
+        {
+            CurrentCommand.are.Reset();
+            AnswerParser.GetAllConfigRegistersResponse = "";
+            CurrentCommand.command = new GetAllConfigRegistersCommand(EnumSide.Left);
+            AnswerParser.Parse(new string('0', 80));
+            AnswerParser.Parse(new string('0', 80));
+            Assert.True(CurrentCommand.are.WaitOne(0));
         }
     }
 
