@@ -171,6 +171,7 @@ namespace SOLDAFEN.Tests
         {
             AppStatus.SetAppMode(ApplicationMode.SOLDAFENMode);
             CommandQueue.CommManager = streamer;
+            CurrentCommand.are.Reset();
         }
 
         public void Dispose() => CommandQueue.CommManager = null;
@@ -219,7 +220,6 @@ namespace SOLDAFEN.Tests
         [Fact]
         public void LastPieceOfAConfigDumpReleasesTheSender()
         {
-            CurrentCommand.are.Reset();
             AnswerParser.GetAllConfigRegistersResponse = "";
             CurrentCommand.command = new GetAllConfigRegistersCommand(EnumSide.Left);
             AnswerParser.Parse(new string('0', 80));
