@@ -30,6 +30,21 @@ namespace SOLDAFEN.AndroidApp
 			SeekBar seekBarVolume = dlgCustom.FindViewById<SeekBar>(Resource.Id.seekBarVolume);
 			seekBarVolume.Progress = VolumeManager.GetVolume ();
 
+			ImageView imgbtnMinus = dlgCustom.FindViewById<ImageView> (Resource.Id.imgbtnMinus);
+			imgbtnMinus.Click += (object sender, EventArgs e) => {
+				if (seekBarVolume.Progress > 0) 
+				{
+					seekBarVolume.Progress -= 1;
+				}
+			};
+			ImageView imgbtnAdd = dlgCustom.FindViewById<ImageView> (Resource.Id.imgbtnAdd);
+			imgbtnAdd.Click += (object sender, EventArgs e) => {
+				if (seekBarVolume.Progress < seekBarVolume.Max) 
+				{
+					seekBarVolume.Progress += 1;
+				}
+			};
+
 			var btnPositive = dlgCustom.FindViewById<Button>(Resource.Id.btnPositive);
 			btnPositive.Typeface = RCFontManager.Body;
 			btnPositive.Click += (sender, e) =>
@@ -43,6 +58,7 @@ namespace SOLDAFEN.AndroidApp
 			// The shared layout has a negative button that only the max-volume dialog uses, so it
 			// is hidden here.
 			btnNegative.Visibility = Android.Views.ViewStates.Gone;
+			seekBarVolume.BringToFront ();
 			return dlgCustom;
 		}
 

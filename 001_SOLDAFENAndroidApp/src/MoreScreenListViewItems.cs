@@ -24,6 +24,7 @@ namespace SOLDAFEN.AndroidApp
 		private int Status1UpdateInterval;
 		private int waitingVolumeValue = 0;
 		private int playedVolumeValue = 0;
+		private static ListRowSoundBalance activeRow;
 
 		public ListRowSoundBalance(Activity context, ListViewItem listItem)
 		{
@@ -36,6 +37,12 @@ namespace SOLDAFEN.AndroidApp
 			AnswerParser.ClearStatusRegister1AnswerHandlers();
 
 			AnswerParser.StatusRegister1AnswerReceived += Status1AnswerHandler;
+			// The same holds for the ARC mode event: the row before this one is let go.
+			if (activeRow != null)
+			{
+				AppBaseActivity.ARCModeActive -= activeRow.ARCModeIsActive;
+			}
+			activeRow = this;
 			AppBaseActivity.ARCModeActive += ARCModeIsActive;
 
 			if (AppStatus.AppMode == ApplicationMode.Fallback)
@@ -109,7 +116,7 @@ namespace SOLDAFEN.AndroidApp
 			int seekBarValue = 0;
 			if (AppStatus.AppMode == ApplicationMode.Fallback)
 			{
-				seekBarValue = SRStateManager.currentProgram.SoundControlShape;
+				seekBarValue = CommandUtils.SCStepSizedValueToSeekBarValue(SRStateManager.currentProgram.SoundControlShape);
 			}
 			else if (AppStatus.AppMode == ApplicationMode.Normal)
 			{
@@ -195,6 +202,7 @@ namespace SOLDAFEN.AndroidApp
 			{
 				ShowHeadsetAlert();
 				seekBarSoundBalance.Progress = seekBarValue;
+				sliding = false;
 				return;
 			}
 
