@@ -92,13 +92,13 @@ namespace SOLDAFEN.AndroidApp
 				string trName = editTextName.Text;
 				
 				// These handlers use the menu items, which OnCreateOptionsMenu creates; text set
-				// before the menu exists would hit null items.
+				// before the menu exists, as when saved text is restored, finds them still null.
 				if (trAddr != null && trAddr.Trim().Length > 0 && trName != null &&  trName.Trim().Length > 0) {
-					actionItemDone.SetVisible (true);
-					actionItemCancel.SetVisible (true);
+					actionItemDone?.SetVisible (true);
+					actionItemCancel?.SetVisible (true);
 				} else {
-					actionItemDone.SetVisible (false);
-					actionItemCancel.SetVisible (false);
+					actionItemDone?.SetVisible (false);
+					actionItemCancel?.SetVisible (false);
 				}
 			};
 			
@@ -107,11 +107,11 @@ namespace SOLDAFEN.AndroidApp
 				string trName = editTextName.Text;
 				
 				if (trAddr != null && trAddr.Trim().Length > 0 && trName != null &&  trName.Trim().Length > 0) {
-					actionItemDone.SetVisible (true);
-					actionItemCancel.SetVisible (true);
+					actionItemDone?.SetVisible (true);
+					actionItemCancel?.SetVisible (true);
 				} else {
-					actionItemDone.SetVisible (false);
-					actionItemCancel.SetVisible (false);
+					actionItemDone?.SetVisible (false);
+					actionItemCancel?.SetVisible (false);
 				}
 			};
 
