@@ -160,7 +160,7 @@ namespace SOLDAFEN.AndroidApp.Managers
                     }
                     else
                     {
-                        _cameraPermissionMessage = _storagePermissionMessage = mContext.GetString(Resource.String.access_camera_permmision_msg);
+                        _cameraPermissionMessage = mContext.GetString(Resource.String.access_camera_permmision_msg);
                         ShowCustomPermissionAlert(_cameraPermissionMessage);
                     }
                 }
@@ -190,7 +190,6 @@ namespace SOLDAFEN.AndroidApp.Managers
                 //Function to show applicaton info page.
                 Intent i = new Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Android.Net.Uri.Parse("package:" + mContext.PackageName));
                 i.AddCategory(Intent.CategoryDefault);
-                i.SetFlags(ActivityFlags.NewTask);
                 mContext.StartActivityForResult(i, REQUEST_APP_SETTINGS);
                 _alertDialogBuilder.Dismiss();
             })
@@ -216,10 +215,10 @@ namespace SOLDAFEN.AndroidApp.Managers
                         }
                         else
                         {
-                            // After a denial that still allows a rationale, the flag makes
-                            // CheckAppPermission show the Settings dialog instead of prompting
-                            // again.
-                            if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
+                            // After a denial, also one with never-ask-again that allows no
+                            // rationale, the flag makes CheckAppPermission show the Settings
+                            // dialog instead of prompting again.
+                            if (permissions != null && permissions.Length >= 1)
                             {
                                 _hasAskedPermissionBefore = true;
                                 CheckAppPermission();
@@ -269,7 +268,7 @@ namespace SOLDAFEN.AndroidApp.Managers
                         // dialog.
                         if (grantResults.Length > 0 && grantResults[0] != Permission.Granted)
                         {
-                            if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
+                            if (permissions != null && permissions.Length >= 1)
                             {
                                 _hasAskedPermissionBefore = true;
                                 CheckContactPermission();
@@ -312,7 +311,7 @@ namespace SOLDAFEN.AndroidApp.Managers
                     {
                         if (grantResults.Length > 0 && grantResults[0] != Permission.Granted)
                         {
-                            if (permissions != null && permissions.Length >= 1 && mContext.ShouldShowRequestPermissionRationale(permissions[0]))
+                            if (permissions != null && permissions.Length >= 1)
                             {
                                 _hasAskedPermissionBefore = true;
                                 CheckCameraPermission();
