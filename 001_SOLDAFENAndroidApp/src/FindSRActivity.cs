@@ -101,14 +101,17 @@ namespace SOLDAFEN.AndroidApp
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread, not the UI thread. DiscoveryFinished can then run twice,
-        /// here and again from the ActionDiscoveryFinished broadcast that cancelling may send.
+        /// Ticks on a thread-pool thread, so the result is handled on the UI thread, where the
+        /// ActionDiscoveryFinished broadcast that cancelling may send also runs DiscoveryFinished.
         /// </summary>
         private void OnTimedEvent(System.Object sender, ElapsedEventArgs e)
         {
             timerDiscovery.Stop();
-            btAdapter.CancelDiscovery();
-            DiscoveryFinished();
+            RunOnUiThread(() =>
+            {
+                btAdapter.CancelDiscovery();
+                DiscoveryFinished();
+            });
         }
 
         public void OnReceive(Context context, Intent intent)

@@ -46,6 +46,14 @@ namespace SOLDAFEN.AndroidApp
             timer.Start();
         }
 
+        protected override void OnPause()
+        {
+            base.OnPause();
+            // Stopped while away, so the finish screen never opens behind another app; the resume
+            // starts the count again.
+            timer?.Stop();
+        }
+
         /// <summary>
         /// Ticks once per second on a pool thread: 5 ticks take the count from 5 to 0, so about 5 s
         /// pass before the finish screen opens.

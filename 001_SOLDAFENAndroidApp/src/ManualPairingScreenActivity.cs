@@ -69,6 +69,7 @@ namespace SOLDAFEN.AndroidApp
 			// of polling again.
 			if (!AppStatus.IsSetupRunning) {
 				Finish ();
+				return;
 			}
 
 			if (!AppStatus.ManualPairingInProgress) {

@@ -97,12 +97,10 @@ namespace SOLDAFEN.AndroidApp
                     strActualProgramName = _context.Resources.GetString(Resource.String.program_name_phone_mt);
                     break;
                 case "Phone mT":
-                    // Uses a raw numeric string id, which is only valid while the generated
-                    // resource numbering stays the same.
-                    strActualProgramName = _context.Resources.GetString(2131034268);
+                    strActualProgramName = _context.Resources.GetString(Resource.String.Program_Phone_mT);
                     break;
                 case "Induction Loop T":
-                    strActualProgramName = _context.Resources.GetString(2131034282);
+                    strActualProgramName = _context.Resources.GetString(Resource.String.Program_Induction_Loop_T);
                     break;
                 case "Dereverberation":
                     strActualProgramName = _context.Resources.GetString(Resource.String.program_name_dereverberation);

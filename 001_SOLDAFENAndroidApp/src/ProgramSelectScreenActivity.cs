@@ -120,7 +120,9 @@ namespace SOLDAFEN.AndroidApp
 				// AddPluggedSources is async void and is not awaited. The source rows are filled
 				// in after OnResume returns.
 				AddPluggedSources ();
-				OmnitureTracker.TrackPage("Programs", "demo");
+				if (AppStatus.AppMode == ApplicationMode.Demo) {
+					OmnitureTracker.TrackPage("Programs", "demo");
+				}
 			}
 		}
 

@@ -5,8 +5,8 @@ using Android.OS;
 namespace SOLDAFEN.AndroidApp
 {
     /// <summary>
-    /// Holds a single dialog in a static field. Calling Show again replaces the reference without
-    /// dismissing the earlier dialog, so Dismiss can only close the most recent one.
+    /// Holds a single dialog in a static field. Calling Show again first dismisses the earlier
+    /// dialog, so only the most recent one is on screen.
     /// </summary>
     public static class ProgressIndicator
     {
@@ -14,6 +14,7 @@ namespace SOLDAFEN.AndroidApp
 
         public static void Show(Context context)
         {
+            Dismiss();
             progressDialog = new Dialog(context, global::Android.Resource.Style.ThemeTranslucentNoTitleBar);
             progressDialog.SetContentView(Resource.Layout.progress_indicator);
             progressDialog.SetCancelable(true);
@@ -27,6 +28,7 @@ namespace SOLDAFEN.AndroidApp
         /// </summary>
         public static void Show(Context context, long time)
         {
+            Dismiss();
             progressDialog = new Dialog(context, global::Android.Resource.Style.ThemeTranslucentNoTitleBar);
             progressDialog.SetContentView(Resource.Layout.progress_indicator);
             progressDialog.SetCancelable(true);
