@@ -163,9 +163,9 @@ namespace SOLDAFEN.AndroidApp
 						CommandQueue.EnqueueCommand(ref cmd);
 						string trResponse = cmd.Response;
 						
-						// Any response other than "UNAVAILABLE" counts as success, and the
-						// response itself is stored as the address.
-						if(!trResponse.Equals("UNAVAILABLE")) { // OK
+						// Any answer other than "UNAVAILABLE" counts as success, and the
+						// response itself is stored as the address; no answer is no success.
+						if(cmd.IsResponseReceived && !trResponse.Equals("UNAVAILABLE")) { // OK
 							newTekTransmitter = new SRSource ();
 							newTekTransmitter.SlotID = trSlot;
 							newTekTransmitter.BTAddress = trResponse.ToLower ();

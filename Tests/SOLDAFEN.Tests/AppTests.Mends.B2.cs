@@ -1,3 +1,4 @@
+using Android.Bluetooth;
 using Android.Widget;
 using AndroidStandIn;
 using SOLDAFEN.AndroidApp;
@@ -5,7 +6,7 @@ using Xunit;
 
 namespace SOLDAFEN.Tests
 {
-    /// <summary>The phone-volume dialog's step buttons and the sound balance slider in ARC mode.</summary>
+    /// <summary>The phone-volume dialog's step buttons, the sound balance slider in ARC mode, a transmitter added without an answer.</summary>
     public partial class AppTests
     {
         [Fact]
@@ -34,6 +35,24 @@ namespace SOLDAFEN.Tests
         {
             Streamer.Left.Config[5] |= 0x10;
             Streamer.Right.Config[5] |= 0x10;
+        });
+
+        [Fact]
+        public void TransmitterAddedWhileTheStreamerIsAwayIsNotListed() => Start(home, static () =>
+        {
+            ConnectedHome();
+            MoreRow(Text("barchivediscovery_help"));
+            WaitFor("TekTransmitterActivity");
+            Phone.Tap("Add");
+            WaitFor("TekTransmitterAddActivity");
+            Phone.WaitIdle();
+            if (Phone.PermissionPrompt != null) Phone.AnswerPermission(true);
+            Phone.Type("editTextBTAddress", "001B2C3D4E5F");
+            Phone.Type("editTextName", "TV");
+            BluetoothWorld.InRange(Streamer.Address, false);
+            Phone.Tap("Done");
+            WaitFor("TekTransmitterActivity");
+            Assert.Equal(0, Listed);
         });
     }
 }
