@@ -92,13 +92,13 @@ namespace SOLDAFEN.AndroidApp
 				string trName = editTextName.Text;
 				
 				// These handlers use the menu items, which OnCreateOptionsMenu creates; text set
-				// before the menu exists would hit null items.
+				// before the menu exists, as when saved text is restored, finds them still null.
 				if (trAddr != null && trAddr.Trim().Length > 0 && trName != null &&  trName.Trim().Length > 0) {
-					actionItemDone.SetVisible (true);
-					actionItemCancel.SetVisible (true);
+					actionItemDone?.SetVisible (true);
+					actionItemCancel?.SetVisible (true);
 				} else {
-					actionItemDone.SetVisible (false);
-					actionItemCancel.SetVisible (false);
+					actionItemDone?.SetVisible (false);
+					actionItemCancel?.SetVisible (false);
 				}
 			};
 			
@@ -107,11 +107,11 @@ namespace SOLDAFEN.AndroidApp
 				string trName = editTextName.Text;
 				
 				if (trAddr != null && trAddr.Trim().Length > 0 && trName != null &&  trName.Trim().Length > 0) {
-					actionItemDone.SetVisible (true);
-					actionItemCancel.SetVisible (true);
+					actionItemDone?.SetVisible (true);
+					actionItemCancel?.SetVisible (true);
 				} else {
-					actionItemDone.SetVisible (false);
-					actionItemCancel.SetVisible (false);
+					actionItemDone?.SetVisible (false);
+					actionItemCancel?.SetVisible (false);
 				}
 			};
 
@@ -163,9 +163,9 @@ namespace SOLDAFEN.AndroidApp
 						CommandQueue.EnqueueCommand(ref cmd);
 						string trResponse = cmd.Response;
 						
-						// Any response other than "UNAVAILABLE" counts as success, and the
-						// response itself is stored as the address.
-						if(!trResponse.Equals("UNAVAILABLE")) { // OK
+						// Any answer other than "UNAVAILABLE" counts as success, and the
+						// response itself is stored as the address; no answer is no success.
+						if(cmd.IsResponseReceived && !trResponse.Equals("UNAVAILABLE")) { // OK
 							newTekTransmitter = new SRSource ();
 							newTekTransmitter.SlotID = trSlot;
 							newTekTransmitter.BTAddress = trResponse.ToLower ();
