@@ -35,14 +35,15 @@ namespace SOLDAFEN.AndroidApp
             {
                 OmnitureTracker.TrackPage("App Info", "connected");
             }
+			// The text rows and the Click handler are added on the first resume only; btnAgree is
+			// set then, so a screen that returns keeps one of each.
+			if (btnAgree != null) return;
 			LinearLayout linearLayoutMain = FindViewById<LinearLayout> (Resource.Id.linearLayoutMain);
 			List<Tuple<int,EnumTextStyle>> list = ApplicationUtils.GetAppInfoText ();
 			AddTextViewsToLinearLayout (list, linearLayoutMain);
 
             btnAgree = FindViewById<Button>(Resource.Id.btnAgree);
             btnAgree.Typeface = RCFontManager.Body;
-            // OnResume runs again each time the screen returns, and each run adds another Click
-            // handler and more text rows.
             btnAgree.Click += (object sender, EventArgs e) =>
             {
 				var time = DateTime.Now;

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using AndroidStandIn;
+using SOLDAFEN.Core;
+using Xunit;
+
+namespace SOLDAFEN.Tests
+{
+    /// <summary>The terms screen returned to from the app's settings, the shared pairing file, the first start's language, the hearing instruments' battery icons.</summary>
+    public partial class AppTests
+    {
+        [Fact]
+        public void TermsScreenBackFromTheAppsSettingsShowsItsTextOnceAndAgreeStartsTheCheckOnce() => Start(home, static () =>
+        {
+            WaitFor("AppInfoActivity");
+            Until(() => Phone.PermissionPrompt != null, "Android's storage permission prompt");
+            Phone.AnswerPermission(false);
+            WaitForDialog(Text("permissions_required"));
+            Phone.TapDialogButton("positive");
+            Phone.AnswerOutside(true);
+            WaitFor("AppInfoActivity");
+            Assert.Single(Regex.Matches(Phone.Screen(), Regex.Escape('"' + Text("StringAppBrandAppInfoText2") + '"')));
+            Phone.Tap("btnAgree");
+            WaitFor("SetupScreen01Activity");
+            Assert.Single(Started, "BluetoothCheckActivity");
+        });
+    }
+}
