@@ -105,7 +105,7 @@ namespace SOLDAFEN.AndroidApp
             {
                 if (!folder.Exists())
                 {
-                    folder.Mkdirs();
+                    dirCreated = folder.Mkdirs();
                 }
                 Java.IO.File settings = new Java.IO.File(folder, SHARED_FILE_NAME);
                 _filePath = settings.AbsolutePath;
@@ -185,7 +185,8 @@ namespace SOLDAFEN.AndroidApp
                         SoldafenTracer.Instance.Log(LogLevel.ERROR,"Convert.ToByte : " + exception.Message);
                     }
                 }
-                if (externalPairingAdress != ARC.Core.ConfigurationManager.Instance.PairingAdress)
+                // 0 means no address is stored for this app, as SavePairingChannelID never writes 0.
+                if (externalPairingAdress != 0 && externalPairingAdress != ARC.Core.ConfigurationManager.Instance.PairingAdress)
                 {
                     isPairingChannelChanged = true;
                 }

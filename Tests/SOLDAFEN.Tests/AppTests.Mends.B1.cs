@@ -26,5 +26,13 @@ namespace SOLDAFEN.Tests
             WaitFor("SetupScreen01Activity");
             Assert.Single(Started, "BluetoothCheckActivity");
         });
+
+        [Fact]
+        public void PairingReachesHomeWhenTheSharedStorageFolderCannotBeMade() => Start(home, ConnectedHome, before: static () =>
+        {
+            // A file where the shared folder's parent should be: the folder cannot be made.
+            string personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
+            File.WriteAllText(Path.Combine(personal, "sdcard"), "");
+        });
     }
 }

@@ -73,7 +73,9 @@ namespace Java.IO
         public bool Mkdirs()
         {
             if (Exists()) return false;
-            System.IO.Directory.CreateDirectory(AbsolutePath);
+            // As on Android, a folder that cannot be made gives false, not an exception.
+            try { System.IO.Directory.CreateDirectory(AbsolutePath); }
+            catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException) { return false; }
             return true;
         }
         public override string ToString() => AbsolutePath;
