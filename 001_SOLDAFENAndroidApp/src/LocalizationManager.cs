@@ -23,9 +23,11 @@ namespace SOLDAFEN.AndroidApp
 		{
 			var config = new Configuration();
 			var language = context.Resources.Configuration.Locale.Language;
+			// Traditional Chinese is stored as "zh_TW", as UpdateLanguage reads it.
+			if (language == "zh" && context.Resources.Configuration.Locale.Country == "TW") language = "zh_TW";
 			if (IsLanguageExist(language))
 			{
-				config.Locale = new Locale(language);
+				config.Locale = language == "zh_TW" ? Locale.Taiwan : new Locale(language);
 				AppConfigurationManager.Language = language;
 				AppConfigurationManager.LanguageIndex = GetLanguageIndex(language);
 			}

@@ -34,5 +34,18 @@ namespace SOLDAFEN.Tests
             string personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
             File.WriteAllText(Path.Combine(personal, "sdcard"), "");
         });
+
+        [Fact]
+        public void FirstLanguageOfATaiwanPhoneIsTraditionalChinese() => Start(home, static () =>
+        {
+            WaitFor("AppInfoActivity");
+            Phone.Run(() =>
+            {
+                Phone.Application.Resources.Configuration.Locale = Java.Util.Locale.Taiwan;
+                SOLDAFEN.AndroidApp.LocalizationManager.InitLanguage(Phone.Application);
+            });
+            var locale = Phone.Application.Resources.Configuration.Locale;
+            Assert.Equal(("zh_TW", "zh", "TW"), (AppConfigurationManager.Language, locale.Language, locale.Country));
+        });
     }
 }
