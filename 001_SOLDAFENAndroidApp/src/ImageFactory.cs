@@ -204,9 +204,9 @@ namespace SOLDAFEN.AndroidApp
         }
 
         /// <summary>
-        /// The levels map unevenly onto the eleven-step battery icons. HIBatteryFull shows state_6,
-        /// below High and VeryHigh, and HIBatteryUnknown shows the full icon state_10. The case
-        /// order is not the level order, so check the mapping itself before reordering.
+        /// The levels map unevenly onto the eleven-step battery icons. HIBatteryFull shows the full
+        /// icon state_10 and HIBatteryUnknown the empty icon state_0, as an unknown streamer level
+        /// does. The case order is not the level order, so check the mapping itself before reordering.
         /// </summary>
         public static int GetBatteryStatusImage(HIBatteryLevel batteryLevel)
         {
@@ -227,7 +227,7 @@ namespace SOLDAFEN.AndroidApp
                     resourceId = Resource.Drawable.u_battery_state_4;
                     break;
                 case HIBatteryLevel.HIBatteryFull:
-                    resourceId = Resource.Drawable.u_battery_state_6;
+                    resourceId = Resource.Drawable.u_battery_state_10;
                     break;
                 case HIBatteryLevel.HIBatteryHigh:
                     resourceId = Resource.Drawable.u_battery_state_8;
@@ -236,7 +236,7 @@ namespace SOLDAFEN.AndroidApp
                     resourceId = Resource.Drawable.u_battery_state_9;
                     break;
                 case HIBatteryLevel.HIBatteryUnknown:
-                    resourceId = Resource.Drawable.u_battery_state_10;
+                    resourceId = Resource.Drawable.u_battery_state_0;
                     break;
             }
             return resourceId;

@@ -47,5 +47,16 @@ namespace SOLDAFEN.Tests
             var locale = Phone.Application.Resources.Configuration.Locale;
             Assert.Equal(("zh_TW", "zh", "TW"), (AppConfigurationManager.Language, locale.Language, locale.Country));
         });
+
+        [Fact]
+        public void MoreScreenShowsAFullHearingInstrumentFullAndAnUnknownOneEmpty() => Start(home, static () =>
+        {
+            (Streamer.Left.Battery, Streamer.Right.Battery) = (6, 7);
+            ReadyHome();
+            OpenMore();
+            string screen = Phone.Screen();
+            Assert.Matches(@"""[^""]*HI 312 Left"" @drawable/u_battery_state_10\b", screen);
+            Assert.Matches(@"""[^""]*HI 312 Right"" @drawable/u_battery_state_0\b", screen);
+        });
     }
 }
