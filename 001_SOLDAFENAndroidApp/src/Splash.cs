@@ -41,6 +41,8 @@ namespace SOLDAFEN.AndroidApp
 		protected override void OnPause() {
 			base.OnPause ();
 			OmnitureTracker.StopTracking ();
+			// The next resume checks again and attaches the handler again.
+			VersionChecker.Instance.OkClicked -= OkButtonClicked;
 		}
 
 		private void ServerBackEndCheck()
@@ -79,8 +81,8 @@ namespace SOLDAFEN.AndroidApp
 
 		public void OkButtonClicked(object sender, EventArgs e)
 		{
-			// Unsubscribing first keeps a later resume from attaching a second handler, which
-			// would start the next screen twice.
+			// Unsubscribing here and on pause keeps one handler at most, so one OK press starts
+			// the next screen once.
 			VersionChecker.Instance.OkClicked -= OkButtonClicked;
 			StartAppWithoutDelay();
 		}
