@@ -76,7 +76,7 @@ namespace SOLDAFEN.AndroidApp
 				else if(resultCode == Result.Canceled){
 					// When the extra is missing it defaults to true, so a cancel without data
 					// counts as going back and no failure alert is shown.
-					var isBackPressed = data.GetBooleanExtra (SOLDAFENConstants.BACK_PRESSED,true);
+					var isBackPressed = data == null || data.GetBooleanExtra (SOLDAFENConstants.BACK_PRESSED,true);
 					if(!isBackPressed){
 						ShowBTPairingFailedAlert ();
 					}
