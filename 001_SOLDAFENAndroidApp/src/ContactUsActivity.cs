@@ -130,11 +130,11 @@ namespace SOLDAFEN.AndroidApp
         private string[] GetEmailAddresses()
         {
             // Space, comma, colon and semicolon all separate addresses. Neighbouring separators,
-            // such as ", ", produce empty entries, because Split keeps them.
+            // such as ", ", produce no empty entries, because Split drops them.
             char[] splitCharacters = { ' ', ',', ':', ';' };
 
             string toAddress = _editTextTo.Text.ToString();
-            string[] toEmailAddresses = toAddress.Split(splitCharacters);
+            string[] toEmailAddresses = toAddress.Split(splitCharacters, StringSplitOptions.RemoveEmptyEntries);
 
             return toEmailAddresses;
         }

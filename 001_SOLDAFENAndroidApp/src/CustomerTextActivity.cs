@@ -53,16 +53,14 @@ namespace SOLDAFEN.AndroidApp
                         OmnitureTracker.TrackPage("FAQ", "connected");
 
                     break;
-                // This case reports the page to Omniture under the same "FAQ" name as the FAQ
-                // case. In analytics the two pages cannot be told apart.
                 case Resource.String.sTitle129ApplicationInfo:
                     SetApplicationInfoText();
 
                     // set omniture
                     if (Core.AppStatus.AppMode == Core.ApplicationMode.Demo)
-                        OmnitureTracker.TrackPage("FAQ", "demo");
+                        OmnitureTracker.TrackPage("App Info", "demo");
                     else
-                        OmnitureTracker.TrackPage("FAQ", "connected");
+                        OmnitureTracker.TrackPage("App Info", "connected");
                     break;
 
                 case Resource.String.sTitle131PrivacyPolicy:
@@ -75,16 +73,14 @@ namespace SOLDAFEN.AndroidApp
                         OmnitureTracker.TrackPage("Privacy Policy", "connected");
                     break;
 
-                // This case reports under "Privacy Policy", the same name as the privacy case.
-                // Changing either tracking string changes the analytics for both pages.
                 case Resource.String.sTitle130CorporateInformation:
                     SetCorporateInformationText();
 
                     // set omniture
                     if (Core.AppStatus.AppMode == Core.ApplicationMode.Demo)
-                        OmnitureTracker.TrackPage("Privacy Policy", "demo");
+                        OmnitureTracker.TrackPage("Imprint", "demo");
                     else
-                        OmnitureTracker.TrackPage("Privacy Policy", "connected");
+                        OmnitureTracker.TrackPage("Imprint", "connected");
                     break;
 
                 case Resource.String.sTitle133TermsOfUse:

@@ -25,7 +25,7 @@ namespace SOLDAFEN.AndroidApp
 			{
 				string result = null;
 				// A new WebClient is created on each call.
-				var webClient = new WebClient();
+				using var webClient = new WebClient();
 				result = webClient.DownloadString(uri);
 
 				return result;
