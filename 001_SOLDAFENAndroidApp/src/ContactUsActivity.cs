@@ -241,7 +241,7 @@ namespace SOLDAFEN.AndroidApp
             // Keeps only the first digit after the decimal point of the hardware value. For
             // example, 2.37 gives (int)(0.37 * 10) = 3, and the whole-number part is dropped. A
             // whole number such as 3.0 gives "0".
-            decimal temValue = Convert.ToDecimal(Core.SRRepository.Information.HWInfo);
+            decimal temValue = Convert.ToDecimal(Core.SRRepository.Information.HWInfo, System.Globalization.CultureInfo.InvariantCulture);
             int revNumber = (int)((temValue - (int)temValue) * 10);
             string hwVersionInfo = revNumber.ToString();
 

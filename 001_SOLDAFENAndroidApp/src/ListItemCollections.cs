@@ -300,7 +300,7 @@ namespace SOLDAFEN.AndroidApp
 		{
 			listSection1.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_versions).ToUpper(), (int)(ListItemId.listViewItemId19), ListViewItemType.WithHeader));
 			listSection1.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_SW), (int)(ListItemId.listViewItemId20), ListViewItemType.WithTwoText, SRRepository.Information.SWInfo));
-            decimal tempHW = Convert.ToDecimal(SRRepository.Information.HWInfo);
+            decimal tempHW = Convert.ToDecimal(SRRepository.Information.HWInfo, System.Globalization.CultureInfo.InvariantCulture);
             // Only the first decimal digit is kept as the hardware version, e.g. "2.3" gives 2.3 -
             // 2 = 0.3, times 10, truncated to 3.
             int decimalValue = (int)((tempHW - (int)tempHW) * 10);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -57,6 +58,17 @@ namespace SOLDAFEN.Tests
             string screen = Phone.Screen();
             Assert.Matches(@"""[^""]*HI 312 Left"" @drawable/u_battery_state_10\b", screen);
             Assert.Matches(@"""[^""]*HI 312 Right"" @drawable/u_battery_state_0\b", screen);
+        });
+
+        [Fact]
+        public void SystemInformationOnAGermanPhoneShowsTheHardwareDigit() => Start(home, static () =>
+        {
+            (Streamer.HWVersion, Streamer.SWVersion) = ("2.3", "4.1");
+            Phone.Run(() => CultureInfo.CurrentCulture = new CultureInfo("de-DE"));
+            ConnectedHome();
+            MoreRow(Text("omnia_app"));
+            WaitFor("SystemInfoActivity");
+            Assert.Contains($"\"{Text("barchivediscovery_HW")}\" \"3\"", Phone.Screen());
         });
     }
 }
