@@ -70,5 +70,19 @@ namespace SOLDAFEN.Tests
             WaitFor("SystemInfoActivity");
             Assert.Contains($"\"{Text("barchivediscovery_HW")}\" \"3\"", Phone.Screen());
         });
+
+        [Fact]
+        public void VersionWarningOkAfterTheScreenWasOffStartsTheTermsOnce()
+        {
+            Start(home, static () => Until(() => AppConfigurationManager.IsAlert, "the stored warning"), lowestUnwarned: "2.0.0.0");
+            Start(home, static () =>
+            {
+                WaitForDialog("Update available");
+                Phone.ScreenOffAndOn();
+                Phone.TapDialogButton("positive");
+                WaitFor("AppInfoActivity");
+                Assert.Single(Started, "AppInfoActivity");
+            }, lowestUnwarned: "2.0.0.0");
+        }
     }
 }

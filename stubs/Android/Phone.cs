@@ -222,6 +222,16 @@ namespace AndroidStandIn
         public static void MediaVolume(int level) => Run(() =>
             ((Android.Media.AudioManager)Os.SystemService(Context.AudioService)).SetStreamVolume(Android.Media.Stream.Music, level, 0));
 
+        /// <summary>The phone's screen goes off and on again: the top activity is paused and stopped, then restarted and resumed
+        /// (a NoHistory one stays, as Android keeps it while the phone sleeps).</summary>
+        public static void ScreenOffAndOn() => Run(() =>
+        {
+            var top = Top();
+            top.Call(Activity.Stage.Paused);
+            top.Call(Activity.Stage.Stopped);
+            Os.Show(top, true);
+        });
+
         /// <summary>The view with that id name on the screen (open dialogs first), or null.</summary>
         public static View FindView(string id) => Get(() => Find(id, false));
 

@@ -118,7 +118,7 @@ namespace AndroidStandIn
 
         static Activity[] Below(Activity top) { lock (Stack) return Stack.Where(a => a != top).ToArray(); }
 
-        static void Show(Activity a, bool restart)
+        internal static void Show(Activity a, bool restart)
         {
             if (a.State != Activity.Stage.Paused)
             {
