@@ -9,7 +9,8 @@ using Xunit;
 
 namespace SOLDAFEN.Tests
 {
-    /// <summary>The terms screen returned to from the app's settings, the shared pairing file, the first start's language, the hearing instruments' battery icons.</summary>
+    /// <summary>The terms screen returned to from the app's settings, the shared pairing file, the first start's language, the hearing instruments' battery icons,
+    /// the hardware digit on a German phone, the version warning after the screen was off.</summary>
     public partial class AppTests
     {
         [Fact]
