@@ -45,69 +45,69 @@ namespace SOLDAFEN.AndroidApp
 				layoutParams.RightMargin = 0;
 				layoutParams.TopMargin = 0;
 			}
-			// Each case keeps the base asset path and adds a "#/code" fragment for the page to
-			// read; "en" and unknown languages get no fragment. "nb" maps to "#/no", so
-			// fragment codes do not always match the language code.
-			switch (language)
-			{
-				case "en":
-					URL = "file:///android_asset/html/" + fileName;
-					break;
-				case "de":
-					URL = "file:///android_asset/html/" + fileName + "#/de";
-					break;
-				case "fr":
-					URL = "file:///android_asset/html/" + fileName + "#/fr";
-					break;
-				case "pt":
-					URL = "file:///android_asset/html/" + fileName + "#/pt";
-					break;
-				case "pl":
-					URL = "file:///android_asset/html/" + fileName + "#/pl";
-					break;
-				case "nb":
-					URL = "file:///android_asset/html/" + fileName + "#/no";
-					break;
-				case "tr":
-					URL = "file:///android_asset/html/" + fileName + "#/tr";
-					break;
-				case "it":
-					URL = "file:///android_asset/html/" + fileName + "#/it";
-					break;
-				case "zh":
-					URL = "file:///android_asset/html/" + fileName + "#/zh";
-					break;
-				case "ja":
-					URL = "file:///android_asset/html/" + fileName + "#/ja";
-					break;
-				case "da":
-					URL = "file:///android_asset/html/" + fileName + "#/da";
-					break;
-				case "sv":
-					URL = "file:///android_asset/html/" + fileName + "#/sv";
-					break;
-				case "cs":
-					URL = "file:///android_asset/html/" + fileName + "#/cs";
-					break;
-				case "nl":
-					URL = "file:///android_asset/html/" + fileName + "#/nl";
-					break;
-				case ("zh_TW") :
-					URL = "file:///android_asset/html/" + fileName + "#/zh_TW";
-					break;
-				case ("hu"):
-					URL = "file:///android_asset/html/" + fileName + "#/hu";
-					break;
-				case ("ru"):
-					URL = "file:///android_asset/html/" + fileName + "#/ru";
-					break;
-				case ("ko"):
-					URL = "file:///android_asset/html/" + fileName + "#/ko";
-					break;
-				default:
-					URL = "file:///android_asset/html/" + fileName;
-					break;
-			}		
+				// Each case keeps the base asset path and adds a "#/code" fragment for the page to
+				// read; "en" and unknown languages get no fragment. "nb" maps to "#/no", so
+				// fragment codes do not always match the language code.
+				switch (language)
+				{
+					case "en":
+						URL = "file:///android_asset/html/" + fileName;
+						break;
+					case "de":
+						URL = "file:///android_asset/html/" + fileName + "#/de";
+						break;
+					case "fr":
+						URL = "file:///android_asset/html/" + fileName + "#/fr";
+						break;
+					case "pt":
+						URL = "file:///android_asset/html/" + fileName + "#/pt";
+						break;
+					case "pl":
+						URL = "file:///android_asset/html/" + fileName + "#/pl";
+						break;
+					case "nb":
+						URL = "file:///android_asset/html/" + fileName + "#/no";
+						break;
+					case "tr":
+						URL = "file:///android_asset/html/" + fileName + "#/tr";
+						break;
+					case "it":
+						URL = "file:///android_asset/html/" + fileName + "#/it";
+						break;
+					case "zh":
+						URL = "file:///android_asset/html/" + fileName + "#/zh";
+						break;
+					case "ja":
+						URL = "file:///android_asset/html/" + fileName + "#/ja";
+						break;
+					case "da":
+						URL = "file:///android_asset/html/" + fileName + "#/da";
+						break;
+					case "sv":
+						URL = "file:///android_asset/html/" + fileName + "#/sv";
+						break;
+					case "cs":
+						URL = "file:///android_asset/html/" + fileName + "#/cs";
+						break;
+					case "nl":
+						URL = "file:///android_asset/html/" + fileName + "#/nl";
+						break;
+					case ("zh_TW") :
+						URL = "file:///android_asset/html/" + fileName + "#/zh_TW";
+						break;
+					case ("hu"):
+						URL = "file:///android_asset/html/" + fileName + "#/hu";
+						break;
+					case ("ru"):
+						URL = "file:///android_asset/html/" + fileName + "#/ru";
+						break;
+					case ("ko"):
+						URL = "file:///android_asset/html/" + fileName + "#/ko";
+						break;
+					default:
+						URL = "file:///android_asset/html/" + fileName;
+						break;
+				}		
 			web_view.Settings.JavaScriptEnabled = true;
 			// Page scripts reach the app through the "JsBridge" object, which works only because
 			// JavaScript is enabled first.
