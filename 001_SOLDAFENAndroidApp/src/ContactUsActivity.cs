@@ -130,11 +130,11 @@ namespace SOLDAFEN.AndroidApp
         private string[] GetEmailAddresses()
         {
             // Space, comma, colon and semicolon all separate addresses. Neighbouring separators,
-            // such as ", ", produce empty entries, because Split keeps them.
+            // such as ", ", produce no empty entries, because Split drops them.
             char[] splitCharacters = { ' ', ',', ':', ';' };
 
             string toAddress = _editTextTo.Text.ToString();
-            string[] toEmailAddresses = toAddress.Split(splitCharacters);
+            string[] toEmailAddresses = toAddress.Split(splitCharacters, StringSplitOptions.RemoveEmptyEntries);
 
             return toEmailAddresses;
         }
@@ -241,7 +241,7 @@ namespace SOLDAFEN.AndroidApp
             // Keeps only the first digit after the decimal point of the hardware value. For
             // example, 2.37 gives (int)(0.37 * 10) = 3, and the whole-number part is dropped. A
             // whole number such as 3.0 gives "0".
-            decimal temValue = Convert.ToDecimal(Core.SRRepository.Information.HWInfo);
+            decimal temValue = Convert.ToDecimal(Core.SRRepository.Information.HWInfo, System.Globalization.CultureInfo.InvariantCulture);
             int revNumber = (int)((temValue - (int)temValue) * 10);
             string hwVersionInfo = revNumber.ToString();
 

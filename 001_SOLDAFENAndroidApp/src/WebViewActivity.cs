@@ -38,13 +38,13 @@ namespace SOLDAFEN.AndroidApp
 			string language = AppConfigurationManager.Language;
 			int title = this.Intent.GetIntExtra("TITLE", 0);
 
-			// URL is assigned only inside this branch, so for any other title it stays null when
-			// LoadUrl runs.
+			// Only the help page drops the margins; the URL below is built for every title.
 			if (title == Resource.String.help_item_help)
 			{
 				layoutParams.LeftMargin = 0;
 				layoutParams.RightMargin = 0;
 				layoutParams.TopMargin = 0;
+			}
 				// Each case keeps the base asset path and adds a "#/code" fragment for the page to
 				// read; "en" and unknown languages get no fragment. "nb" maps to "#/no", so
 				// fragment codes do not always match the language code.
@@ -108,7 +108,6 @@ namespace SOLDAFEN.AndroidApp
 						URL = "file:///android_asset/html/" + fileName;
 						break;
 				}		
-			}
 			web_view.Settings.JavaScriptEnabled = true;
 			// Page scripts reach the app through the "JsBridge" object, which works only because
 			// JavaScript is enabled first.
