@@ -15,6 +15,8 @@ namespace SOLDAFEN.AndroidApp
 	[Activity( Theme="@style/Theme.Splash", MainLauncher = true, NoHistory = true, ScreenOrientation=ScreenOrientation.Portrait)]
 	public class Splash : Activity
     {
+		readonly Handler splashHandler = new Handler();
+
         protected override void OnCreate(Android.OS.Bundle bundle)
 		{
 			base.OnCreate (bundle);
@@ -41,8 +43,9 @@ namespace SOLDAFEN.AndroidApp
 		protected override void OnPause() {
 			base.OnPause ();
 			OmnitureTracker.StopTracking ();
-			// The next resume checks again and attaches the handler again.
+			// The next resume checks again and attaches the handler again, or waits again.
 			VersionChecker.Instance.OkClicked -= OkButtonClicked;
+			splashHandler.RemoveCallbacksAndMessages(null);
 		}
 
 		private void ServerBackEndCheck()
@@ -94,9 +97,8 @@ namespace SOLDAFEN.AndroidApp
 
 		private void StartApp()
 		{
-			//show the splash if everything ok
-			Java.Lang.Thread.Sleep(SOLDAFENConstants.SPLASH_SCREEN_TIME);
-			GotoNextScreen();
+			//show the splash if everything ok, without holding the main thread
+			splashHandler.PostDelayed(GotoNextScreen, SOLDAFENConstants.SPLASH_SCREEN_TIME);
 		}
 
         /// <summary>

@@ -66,6 +66,7 @@ namespace SOLDAFEN.Tests
             {
                 if (before != null) Invoke(before);
                 Phone.Start(typeof(SOLDAFEN.AndroidApp.SOLDAFENApp));
+                Phone.Wait(SOLDAFEN.AndroidApp.SOLDAFENConstants.SPLASH_SCREEN_TIME / 1000.0);
                 Invoke(steps);
             }
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
