@@ -81,7 +81,7 @@ namespace SOLDAFEN.AndroidApp
                     }
                 }
             }
-            catch (IOException e)
+            catch (System.IO.IOException e)
             {
                 // ConnectionLost puts the service back in STATE_LISTEN and sends a CONNECTION_LOST
                 // toast.
@@ -106,7 +106,7 @@ namespace SOLDAFEN.AndroidApp
                 // Share the sent message back to the UI Tile
                 handler.ObtainMessage(Constants.MESSAGE_WRITE, -1, -1, buffer).SendToTarget();
             }
-            catch (IOException e)
+            catch (System.IO.IOException e)
             {
                 SoldafenTracer.Instance.Log(LogLevel.Error, "Exception during write", e);
             }

@@ -142,9 +142,11 @@ namespace Android.Bluetooth
 
             Link Link => socket.link ?? throw new Java.IO.IOException("socket not connected");
 
+            /// <summary>As Xamarin's stream wrapper does, a Java IOException of the socket reaches the caller as a managed IOException.</summary>
             public override int Read(byte[] buffer, int offset, int count)
             {
-                if (rest == null) { rest = Link.Take(); restAt = 0; }
+                try { if (rest == null) { rest = Link.Take(); restAt = 0; } }
+                catch (Java.IO.IOException e) { throw new System.IO.IOException(e.Message, e); }
                 int n = Math.Min(count, rest.Length - restAt);
                 Array.Copy(rest, restAt, buffer, offset, n);
                 restAt += n;
@@ -154,8 +156,8 @@ namespace Android.Bluetooth
 
             public override void Write(byte[] buffer, int offset, int count)
             {
-                var l = Link;
-                if (l.IsDown) throw new Java.IO.IOException("Broken pipe");
+                var l = socket.link;
+                if (l == null || l.IsDown) throw new System.IO.IOException("Broken pipe", new Java.IO.IOException("Broken pipe"));
                 var data = new byte[count];
                 Array.Copy(buffer, offset, data, 0, count);
                 l.Entry.ToDevice(data);

@@ -1,0 +1,40 @@
+using Android.Bluetooth;
+using Android.OS;
+using AndroidStandIn;
+using SOLDAFEN.AndroidApp;
+using Xunit;
+
+namespace SOLDAFEN.Tests
+{
+    /// <summary>The Bluetooth link's threads when the link fails under them.</summary>
+    public partial class AppTests
+    {
+        /// <summary>A communication thread on a link to the streamer that has just dropped, with its service.</summary>
+        static (BTCommunicationThread, BTCommunicationService) DroppedLinkThread()
+        {
+            WaitFor("AppInfoActivity");
+            var socket = BluetoothAdapter.DefaultAdapter.GetRemoteDevice(Streamer.Address).CreateInsecureRfcommSocketToServiceRecord(BTCommunicationService.MY_UUID);
+            socket.Connect();
+            var handler = new Handler(Looper.MainLooper);
+            var service = new BTCommunicationService(null, handler);
+            var thread = new BTCommunicationThread(socket, service, handler);
+            Streamer.Drop();
+            return (thread, service);
+        }
+
+        [Fact]
+        public void ReadingFromADroppedLinkReportsTheLinkLost() => Start(home, static () =>
+        {
+            var (thread, service) = DroppedLinkThread();
+            thread.Run();
+            Assert.Equal(BTCommunicationService.STATE_LISTEN, service.GetState());
+        });
+
+        [Fact]
+        public void WritingToADroppedLinkDoesNotThrow() => Start(home, static () =>
+        {
+            var (thread, _) = DroppedLinkThread();
+            thread.Write(System.Text.Encoding.ASCII.GetBytes("RC+PROTOCOL?\r"));
+        });
+    }
+}
