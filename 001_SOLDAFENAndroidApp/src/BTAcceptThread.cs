@@ -39,7 +39,7 @@ namespace SOLDAFEN.AndroidApp
             Name = "AcceptThread";
             BluetoothSocket socket = null;
             // Listen to the server socket if we're not connected
-            while (btCommService.GetState() != BTCommunicationService.STATE_CONNECTED)
+            while (btServerSocket != null && btCommService.GetState() != BTCommunicationService.STATE_CONNECTED)
             {
                 try
                 {
@@ -91,7 +91,7 @@ namespace SOLDAFEN.AndroidApp
             SoldafenTracer.Instance.Log(LogLevel.Info, "cancel " + this); 
             try
             {
-                btServerSocket.Close();
+                btServerSocket?.Close();
             }
             catch (Java.IO.IOException e)
             {

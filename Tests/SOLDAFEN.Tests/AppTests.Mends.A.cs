@@ -36,5 +36,15 @@ namespace SOLDAFEN.Tests
             var (thread, _) = DroppedLinkThread();
             thread.Write(System.Text.Encoding.ASCII.GetBytes("RC+PROTOCOL?\r"));
         });
+
+        [Fact]
+        public void ListeningWithBluetoothOffEndsTheAcceptThreadAndItsCancel() => Start(home, static () =>
+        {
+            WaitFor("AppInfoActivity");
+            BluetoothWorld.SetEnabled(false);
+            var thread = new BTAcceptThread(new BTCommunicationService(null, new Handler(Looper.MainLooper)));
+            thread.Run();
+            thread.Cancel();
+        });
     }
 }

@@ -72,7 +72,9 @@ namespace Android.Bluetooth
             BluetoothWorld.Broadcast(ActionDiscoveryFinished);
         }
 
-        public BluetoothServerSocket ListenUsingRfcommWithServiceRecord(string name, UUID uuid) => new BluetoothServerSocket();
+        /// <summary>As on Android, listening fails with an IOException while Bluetooth is off.</summary>
+        public BluetoothServerSocket ListenUsingRfcommWithServiceRecord(string name, UUID uuid) =>
+            IsEnabled ? new BluetoothServerSocket() : throw new Java.IO.IOException("Error: -1");
     }
 
     public sealed class BluetoothDevice : Java.Lang.Object, IParcelable
