@@ -131,15 +131,14 @@ namespace SOLDAFEN.AndroidApp
 
 		public static void StartAllRequests()
 		{
-			// A new timer is created on every call, even when polling is already running; it is
-			// only started when IsRunning is false.
-			timerStatus = new Timer ();
-			timerStatus.Interval = 1000;
-			timerStatus.Elapsed += OnTimedEvent;
 			// The counters are reset on every call, whether or not the timer is started.
 			PeriodicStatusRequest.status2Counter = 0;
 			PeriodicStatusRequest.status3Counter = 300;
 			if (PeriodicStatusRequest.IsRunning == false) {
+				// A new timer is created and started only when polling is not already running.
+				timerStatus = new Timer ();
+				timerStatus.Interval = 1000;
+				timerStatus.Elapsed += OnTimedEvent;
 				PeriodicStatusRequest.InitStats();
 				timerStatus.Start();
 				PeriodicStatusRequest.IsRunning = true;

@@ -2,6 +2,7 @@ using Android.Bluetooth;
 using Android.OS;
 using AndroidStandIn;
 using SOLDAFEN.AndroidApp;
+using SOLDAFEN.Core;
 using Xunit;
 
 namespace SOLDAFEN.Tests
@@ -45,6 +46,17 @@ namespace SOLDAFEN.Tests
             var thread = new BTAcceptThread(new BTCommunicationService(null, new Handler(Looper.MainLooper)));
             thread.Run();
             thread.Cancel();
+        });
+
+        [Fact]
+        public void StatusPollingStartedTwiceStopsWhenStopped() => Start(home, static () =>
+        {
+            ReadyHome();
+            Phone.Run(ActionBarBaseActivity.StartAllRequests);
+            Phone.Run(ActionBarBaseActivity.StopAllRequests);
+            PeriodicStatusRequest.status2Counter = 0;
+            Phone.Wait(2.5);
+            Assert.Equal(0, PeriodicStatusRequest.status2Counter);
         });
     }
 }
