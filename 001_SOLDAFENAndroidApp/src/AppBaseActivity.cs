@@ -106,13 +106,11 @@ namespace SOLDAFEN.AndroidApp
 			Handler a = new Handler ();
 			a.PostDelayed (CheckIfAppIsInBackground, 2000);
 
-			if (AppStatus.AppMode == ApplicationMode.AUDIOMODE) {
+			// Removed in every mode: the mode may have left audio mode since OnResume added them.
+			PeriodicStatusRequest.HINoAnswer -= HINoAnswer;
 
-				PeriodicStatusRequest.HINoAnswer -= HINoAnswer;
-
-				AnswerParser.LYRDUnplugged -= LYRDUnplugged;
-				AnswerParser.LYRDPlugged -= LYRDPlugged;
-			}
+			AnswerParser.LYRDUnplugged -= LYRDUnplugged;
+			AnswerParser.LYRDPlugged -= LYRDPlugged;
 		}
 
 		protected override void OnRestart ()

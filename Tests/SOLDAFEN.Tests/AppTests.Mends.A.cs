@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using Android.Bluetooth;
 using Android.OS;
 using AndroidStandIn;
@@ -57,6 +59,20 @@ namespace SOLDAFEN.Tests
             PeriodicStatusRequest.status2Counter = 0;
             Phone.Wait(2.5);
             Assert.Equal(0, PeriodicStatusRequest.status2Counter);
+        });
+
+        [Fact]
+        public void AfterFallbackToArcAndReconnectOnlyTheNewHomeHearsTheLanyard() => Start(home, static () =>
+        {
+            ArcHome();
+            ArcSettings();
+            Phone.Back();
+            Phone.Back();
+            int connects = Started.Count(s => s == "ConnectToSRActivity");
+            BluetoothWorld.InRange(Streamer.Address, true);
+            ReconnectedHome(connects);
+            var handlers = ((System.Delegate)typeof(AnswerParser).GetField(nameof(AnswerParser.LYRDUnplugged), BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).GetInvocationList();
+            Assert.All(handlers, h => Assert.False(((Android.App.Activity)h.Target).IsFinishing));
         });
     }
 }
