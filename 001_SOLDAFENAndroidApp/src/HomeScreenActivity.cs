@@ -825,8 +825,8 @@ namespace SOLDAFEN.AndroidApp
 
         /// <summary>
         /// Unmutes the microphone whenever the source changes. In audio mode it sends the unmute,
-        /// then a mute state request so the stored state is refreshed. task.Wait blocks the calling
-        /// thread until both commands are queued.
+        /// then a mute state request so the stored state is refreshed. The switch is reset after
+        /// both commands are answered, without blocking the calling thread meanwhile.
         /// </summary>
         async private void SetMicMuteToDefault()
         {
@@ -843,7 +843,7 @@ namespace SOLDAFEN.AndroidApp
                         cmd = new RequestMicMuteCommand(AppStatus.PairedHISide);
                         CommandQueue.EnqueueCommand(ref cmd);
                     });
-                    task.Wait();
+                    await task;
 
                     // The switch is only reset if the command task finished without fault or
                     // cancellation.

@@ -74,5 +74,31 @@ namespace SOLDAFEN.Tests
             var handlers = ((System.Delegate)typeof(AnswerParser).GetField(nameof(AnswerParser.LYRDUnplugged), BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).GetInvocationList();
             Assert.All(handlers, h => Assert.False(((Android.App.Activity)h.Target).IsFinishing));
         });
+
+        [Fact]
+        public void ASourceFoundWithTheMicMutedUnmutesItWithoutFreezingTheScreen()
+        {
+            Start(home, static () =>
+            {
+                Streamer.Source = "LINE";
+                ReadyHome();
+                Phone.Check("toggleMicMute", true);
+                Until(() => Both(hi => hi.MicMuted) && AppConfigurationManager.IsMicMuted, "mic muted at the streamer");
+            });
+            Start(home, static () =>
+            {
+                lock (Streamer) { Streamer.Source = "LINE"; Streamer.Left.MicMuted = Streamer.Right.MicMuted = true; }
+                WaitFor("HomeScreenActivity");
+                var slowest = System.TimeSpan.Zero;
+                for (var end = System.DateTime.UtcNow.AddSeconds(8); System.DateTime.UtcNow < end; System.Threading.Thread.Sleep(100))
+                {
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    Phone.Run(() => { });
+                    if (watch.Elapsed > slowest) slowest = watch.Elapsed;
+                }
+                Assert.True(slowest < System.TimeSpan.FromSeconds(1), $"the screen froze for {slowest}");
+                Until(() => Both(hi => !hi.MicMuted) && !((Android.Widget.Switch)Phone.FindView("toggleMicMute")).Checked, "mic unmuted");
+            }, bonded: true);
+        }
     }
 }
