@@ -53,7 +53,7 @@ namespace SOLDAFEN.AndroidApp {
 			// Releasing here frees the track as soon as the tone finishes; the handler then clears
 			// IsPlaying before notifying listeners.
 			at.MarkerReached += (object sender, AudioTrack.MarkerReachedEventArgs e) => {
-				at.Release();
+				e.Track.Release();
 				SetPlaying (false);
 				releaseCount++;
 				if(TonePlayed != null)
