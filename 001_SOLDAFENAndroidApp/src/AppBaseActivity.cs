@@ -151,6 +151,8 @@ namespace SOLDAFEN.AndroidApp
 		protected override void OnDestroy ()
 		{
 			base.OnDestroy ();
+			// The background check may have registered the receiver on this screen after it paused.
+			UnregisterBTReconnectionReceiver ();
 		}
 
 

@@ -55,7 +55,7 @@ namespace SOLDAFEN.AndroidApp
                 // If a connection was accepted
                 if (socket != null)
                 {
-                    lock (this)
+                    lock (btCommService)
                     {
                         // The state is read again because it may have changed while Accept was
                         // blocking.

@@ -238,7 +238,7 @@ namespace SOLDAFEN.AndroidApp
                 }
                 if (progInUse.IsTinMaskerVCEnabled == true)
                 {
-                    int TinitusValue = GetStepSizedVolumeValue(seekBarTinnitusMasker.Max, seekBarTinnitusMasker.Progress);
+                    int TinitusValue = GetStepSizedTinnitusVolumeValue(seekBarTinnitusMasker.Max, seekBarTinnitusMasker.Progress);
                     OmnitureTracker.TrackTinnitusTherapyLevel(TinitusValue.ToString(), "demo");
                 }
 
@@ -265,7 +265,7 @@ namespace SOLDAFEN.AndroidApp
                 }
                 if (progInUse.IsTinMaskerVCEnabled == true)
                 {
-                    int TinitusValue = GetStepSizedVolumeValue(seekBarTinnitusMasker.Max, seekBarTinnitusMasker.Progress);
+                    int TinitusValue = GetStepSizedTinnitusVolumeValue(seekBarTinnitusMasker.Max, seekBarTinnitusMasker.Progress);
                     OmnitureTracker.TrackTinnitusTherapyLevel(TinitusValue.ToString(), "connected");
                 }
             }

@@ -199,6 +199,8 @@ namespace SOLDAFEN.AndroidApp
             if (AppStatus.AppMode == ApplicationMode.ARC)
             {
                 _imageViewSpatialConfiguratorAnimator.ClearAnimation();
+                // InitMainUI posts the remaining fade-out again on resume.
+                _imageResetHandler.RemoveCallbacksAndMessages(null);
 
                 if (SOLDAFENDatabase.Brand == EnumBrandCode.Lennar)
                 {

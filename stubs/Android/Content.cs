@@ -28,7 +28,7 @@ namespace Android.Content
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
         public PM.Permission CheckSelfPermission(string permission) => PhoneSettings.Check(permission);
         public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) { Os.Receivers.Register(receiver, filter, this); return null; }
-        public void UnregisterReceiver(BroadcastReceiver receiver) => Os.Receivers.Unregister(receiver);
+        public void UnregisterReceiver(BroadcastReceiver receiver) => Os.Receivers.Unregister(receiver, this);
         public void SendBroadcast(Intent intent) => Os.Receivers.Send(this, intent);
     }
 

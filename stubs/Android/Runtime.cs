@@ -163,10 +163,11 @@ namespace AndroidStandIn
     {
         readonly List<(BroadcastReceiver Receiver, string Action, Context Context)> list = new List<(BroadcastReceiver, string, Context)>();
         public void Register(BroadcastReceiver r, IntentFilter f, Context c) { lock (list) list.Add((r, f.Action, c)); }
-        public void Unregister(BroadcastReceiver r)
+        /// <summary>As on Android, only the registration made on this context is removed.</summary>
+        public void Unregister(BroadcastReceiver r, Context c)
         {
             lock (list)
-                if (list.RemoveAll(x => x.Receiver == r) == 0)
+                if (list.RemoveAll(x => x.Receiver == r && x.Context == c) == 0)
                     throw new Java.Lang.IllegalArgumentException("Receiver not registered: " + r);
         }
         public void Send(Context context, Intent intent) => Os.Main.Post(() =>
