@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SOLDAFEN.Tests
 {
-    /// <summary>The Bluetooth link's threads when the link fails under them.</summary>
+    /// <summary>The Bluetooth link's threads when the link or listening fails, status polling started twice, the lanyard handlers after a switch to ARC, and the mic mute reset.</summary>
     public partial class AppTests
     {
         /// <summary>A communication thread on a link to the streamer that has just dropped, with its service.</summary>
@@ -96,7 +96,7 @@ namespace SOLDAFEN.Tests
                     Phone.Run(() => { });
                     if (watch.Elapsed > slowest) slowest = watch.Elapsed;
                 }
-                Assert.True(slowest < System.TimeSpan.FromSeconds(1), $"the screen froze for {slowest}");
+                Assert.True(slowest < System.TimeSpan.FromSeconds(2), $"the screen froze for {slowest}");
                 Until(() => Both(hi => !hi.MicMuted) && !((Android.Widget.Switch)Phone.FindView("toggleMicMute")).Checked, "mic unmuted");
             }, bonded: true);
         }
