@@ -106,11 +106,13 @@ namespace SOLDAFEN.AndroidApp
 			Handler a = new Handler ();
 			a.PostDelayed (CheckIfAppIsInBackground, 2000);
 
-			// Removed in every mode: the mode may have left audio mode since OnResume added them.
-			PeriodicStatusRequest.HINoAnswer -= HINoAnswer;
+			if (AppStatus.AppMode == ApplicationMode.AUDIOMODE) {
 
-			AnswerParser.LYRDUnplugged -= LYRDUnplugged;
-			AnswerParser.LYRDPlugged -= LYRDPlugged;
+				PeriodicStatusRequest.HINoAnswer -= HINoAnswer;
+
+				AnswerParser.LYRDUnplugged -= LYRDUnplugged;
+				AnswerParser.LYRDPlugged -= LYRDPlugged;
+			}
 		}
 
 		protected override void OnRestart ()
@@ -153,6 +155,11 @@ namespace SOLDAFEN.AndroidApp
 			base.OnDestroy ();
 			// The background check may have registered the receiver on this screen after it paused.
 			UnregisterBTReconnectionReceiver ();
+			// A screen paused after a switch to DockLF keeps these (LYRDPlugged reconnects from
+			// there), so they are removed here at the latest.
+			PeriodicStatusRequest.HINoAnswer -= HINoAnswer;
+			AnswerParser.LYRDUnplugged -= LYRDUnplugged;
+			AnswerParser.LYRDPlugged -= LYRDPlugged;
 		}
 
 
