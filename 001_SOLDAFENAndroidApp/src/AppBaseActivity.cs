@@ -153,6 +153,13 @@ namespace SOLDAFEN.AndroidApp
 		protected override void OnDestroy ()
 		{
 			base.OnDestroy ();
+			// The background check may have registered the receiver on this screen after it paused.
+			UnregisterBTReconnectionReceiver ();
+			// A screen paused after a switch to DockLF keeps these (LYRDPlugged reconnects from
+			// there), so they are removed here at the latest.
+			PeriodicStatusRequest.HINoAnswer -= HINoAnswer;
+			AnswerParser.LYRDUnplugged -= LYRDUnplugged;
+			AnswerParser.LYRDPlugged -= LYRDPlugged;
 		}
 
 
