@@ -41,17 +41,7 @@ namespace SOLDAFEN.Tests
         public void TransmitterAddedWhileTheStreamerIsAwayIsNotListed() => Start(home, static () =>
         {
             ConnectedHome();
-            MoreRow(Text("barchivediscovery_help"));
-            WaitFor("TekTransmitterActivity");
-            Phone.Tap("Add");
-            WaitFor("TekTransmitterAddActivity");
-            Phone.WaitIdle();
-            if (Phone.PermissionPrompt != null) Phone.AnswerPermission(true);
-            Phone.Type("editTextBTAddress", "001B2C3D4E5F");
-            Phone.Type("editTextName", "TV");
-            BluetoothWorld.InRange(Streamer.Address, false);
-            Phone.Tap("Done");
-            WaitFor("TekTransmitterActivity");
+            AddTransmitter("00-1B-2C-3D-4E-5F", "TV", static () => BluetoothWorld.InRange(Streamer.Address, false));
             Assert.Equal(0, Listed);
         });
     }

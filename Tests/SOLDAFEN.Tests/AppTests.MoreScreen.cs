@@ -9,7 +9,7 @@ namespace SOLDAFEN.Tests
     /// <summary>The More screen's jobs: TEK transmitters, language, rating the app, usage statistics.</summary>
     public partial class AppTests
     {
-        static void AddTransmitter(string scanned, string name)
+        static void AddTransmitter(string scanned, string name, System.Action beforeDone = null)
         {
             MoreRow(Text("barchivediscovery_help"));
             WaitFor("TekTransmitterActivity");
@@ -20,6 +20,7 @@ namespace SOLDAFEN.Tests
             Phone.ScanText(scanned);
             Phone.Tap("buttonScanQRCode");
             Phone.Type("editTextName", name);
+            beforeDone?.Invoke();
             Phone.Tap("Done");
             WaitFor("TekTransmitterActivity");
         }
