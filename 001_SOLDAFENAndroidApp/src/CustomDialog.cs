@@ -30,20 +30,7 @@ namespace SOLDAFEN.AndroidApp
 			SeekBar seekBarVolume = dlgCustom.FindViewById<SeekBar>(Resource.Id.seekBarVolume);
 			seekBarVolume.Progress = VolumeManager.GetVolume ();
 
-			ImageView imgbtnMinus = dlgCustom.FindViewById<ImageView> (Resource.Id.imgbtnMinus);
-			imgbtnMinus.Click += (object sender, EventArgs e) => {
-				if (seekBarVolume.Progress > 0) 
-				{
-					seekBarVolume.Progress -= 1;
-				}
-			};
-			ImageView imgbtnAdd = dlgCustom.FindViewById<ImageView> (Resource.Id.imgbtnAdd);
-			imgbtnAdd.Click += (object sender, EventArgs e) => {
-				if (seekBarVolume.Progress < seekBarVolume.Max) 
-				{
-					seekBarVolume.Progress += 1;
-				}
-			};
+			AttachStepButtons(dlgCustom, seekBarVolume);
 
 			var btnPositive = dlgCustom.FindViewById<Button>(Resource.Id.btnPositive);
 			btnPositive.Typeface = RCFontManager.Body;
@@ -83,22 +70,7 @@ namespace SOLDAFEN.AndroidApp
 				SeekBar seekBarVolume = dlgCustom.FindViewById<SeekBar> (Resource.Id.seekBarVolume);
 				seekBarVolume.Progress = VolumeManager.GetVolume ();
 
-				ImageView imgbtnMinus = dlgCustom.FindViewById<ImageView> (Resource.Id.imgbtnMinus);
-				imgbtnMinus.Click += (object sender, EventArgs e) => {
-					// Guards keep the step buttons within 0 and the seek bar's Max, so repeated
-					// taps at either end do nothing.
-					if (seekBarVolume.Progress > 0) 
-					{
-						seekBarVolume.Progress -= 1;
-					}
-				};
-				ImageView imgbtnAdd = dlgCustom.FindViewById<ImageView> (Resource.Id.imgbtnAdd);
-				imgbtnAdd.Click += (object sender, EventArgs e) => {
-					if (seekBarVolume.Progress < seekBarVolume.Max) 
-					{
-						seekBarVolume.Progress += 1;
-					}
-				};
+				AttachStepButtons(dlgCustom, seekBarVolume);
 
 				var btnPositive = dlgCustom.FindViewById<Button> (Resource.Id.btnPositive);
 				btnPositive.Typeface = RCFontManager.Body;
@@ -124,6 +96,29 @@ namespace SOLDAFEN.AndroidApp
 			else {
 				return null;
 			}
+		}
+
+		/// <summary>
+		/// The minus and plus buttons of the shared layout step the seek bar by one.
+		/// </summary>
+		private void AttachStepButtons(Dialog dlgCustom, SeekBar seekBarVolume)
+		{
+			ImageView imgbtnMinus = dlgCustom.FindViewById<ImageView> (Resource.Id.imgbtnMinus);
+			imgbtnMinus.Click += (object sender, EventArgs e) => {
+				// Guards keep the step buttons within 0 and the seek bar's Max, so repeated
+				// taps at either end do nothing.
+				if (seekBarVolume.Progress > 0) 
+				{
+					seekBarVolume.Progress -= 1;
+				}
+			};
+			ImageView imgbtnAdd = dlgCustom.FindViewById<ImageView> (Resource.Id.imgbtnAdd);
+			imgbtnAdd.Click += (object sender, EventArgs e) => {
+				if (seekBarVolume.Progress < seekBarVolume.Max) 
+				{
+					seekBarVolume.Progress += 1;
+				}
+			};
 		}
 
 		private void ApplyVolume(int volumeLevel)
