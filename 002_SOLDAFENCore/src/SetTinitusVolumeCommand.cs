@@ -22,7 +22,7 @@ namespace SOLDAFEN.Core
         public byte GetARCCommandValue()
         {
             // Starts at TS_00 so an out of range value still returns a code.
-            CommandTinnitus arcCommand = (CommandTinnitus) CommandTinnitus.TS_00;
+            CommandTinnitus arcCommand = CommandTinnitus.TS_00;
             switch (this.cmdStructure.Value1)
             {
                 case 0:
