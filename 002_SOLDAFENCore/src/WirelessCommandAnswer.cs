@@ -63,8 +63,7 @@ namespace SOLDAFEN.Core
         {
             // Characters 2 and 3 hold the left classifier byte.
             string classifierLeft = hexData.Substring(2, 2);
-            int ret = Convert.ToInt32(classifierLeft, 16);
-            return ret;
+            return Convert.ToInt32(classifierLeft, 16);
         }
 
         private int GetAnswerClassifierRight(string hexData)
@@ -72,17 +71,15 @@ namespace SOLDAFEN.Core
 
             // Characters 12 and 13 hold the right classifier byte, 10 hex characters after the
             // left one.
-            string classifierLeft = hexData.Substring(12, 2);
-            int ret = Convert.ToInt32(classifierLeft, 16);
-            return ret;
+            string classifierRight = hexData.Substring(12, 2);
+            return Convert.ToInt32(classifierRight, 16);
 
         }
 
         private static EnumSide GetAnswerSource(string hexData)
         {
             string src = hexData.Substring(0, 2);
-            EnumSide effSrc = (EnumSide)Convert.ToInt32(src, 16);
-            return effSrc;
+            return (EnumSide)Convert.ToInt32(src, 16);
         }
 
         private static int GetAnswerIdLeft(string hexData)
@@ -94,9 +91,7 @@ namespace SOLDAFEN.Core
             // gives id 5.
             string effIdLeft = allBin.Substring(18, 6);
 
-            int ret = Convert.ToInt32(effIdLeft, 2);
-
-            return ret;
+            return Convert.ToInt32(effIdLeft, 2);
 
         }
 
@@ -108,9 +103,7 @@ namespace SOLDAFEN.Core
             // Bits 58 to 63 are the low six bits of the byte in hex characters 14 and 15.
             string effIdRight = allBin.Substring(58, 6);
 
-            int ret = Convert.ToInt32(effIdRight, 2);
-
-            return ret;
+            return Convert.ToInt32(effIdRight, 2);
         }
 
         private static string GetHexDataBlockLeft(string hexData)
