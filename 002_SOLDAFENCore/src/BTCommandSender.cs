@@ -631,8 +631,8 @@ namespace SOLDAFEN.Core
             // gives SRError and sends no command.
             if (!String.IsNullOrEmpty(serialNumber) && !String.IsNullOrWhiteSpace(serialNumber))
             {              
-                int swapper;
-                byte ARCresponse;
+                int pairingNumber;
+                byte pairingAddress;
                 ISharedPairingChannel fittingDatabaseManager;
 
                 // The service is resolved inside a short lifetime scope and then used after the
@@ -647,15 +647,15 @@ namespace SOLDAFEN.Core
                 if (fittingDatabaseManager.IsPairingChannelExists() &&
                         !AppConfigurationManager.IsSeparatePairing)
                 {
-                    ARCresponse = fittingDatabaseManager.GetPairingChannelID();
+                    pairingAddress = fittingDatabaseManager.GetPairingChannelID();
                 }
                 else
                 {
                     // The last character of the serial number is read as one hex digit, giving an
                     // index from 0 to 15. For example, a serial ending in "B" gives index 11. A
                     // last character that is not hex makes Int32.Parse throw a FormatException.
-                    swapper = System.Int32.Parse(serialNumber.Substring(serialNumber.Length - 1, 1), System.Globalization.NumberStyles.HexNumber);
-                    ARCresponse = GetPairingAddress(swapper);
+                    pairingNumber = System.Int32.Parse(serialNumber.Substring(serialNumber.Length - 1, 1), System.Globalization.NumberStyles.HexNumber);
+                    pairingAddress = GetPairingAddress(pairingNumber);
                 }
 
                 bool answer = false;
@@ -664,11 +664,11 @@ namespace SOLDAFEN.Core
                 // system only on the paired side.
                 if (AppStatus.HISystem == EnumHISystem.Binaural)
                 {
-                    answer = SetARCPairingAddressBinaural(ARCresponse);
+                    answer = SetARCPairingAddressBinaural(pairingAddress);
                 }
                 else
                 {
-                    answer = SetARCPairingAddressMonaural(ARCresponse);
+                    answer = SetARCPairingAddressMonaural(pairingAddress);
                 }
 
                 if (answer == false)
@@ -684,7 +684,7 @@ namespace SOLDAFEN.Core
                     // The address is stored and persisted only after the device acknowledged it.
                     // IsSeparatePairing is then cleared, so the next connection reuses the saved
                     // channel.
-                    ARC.Core.ConfigurationManager.Instance.PairingAdress = ARCresponse;
+                    ARC.Core.ConfigurationManager.Instance.PairingAdress = pairingAddress;
                     fittingDatabaseManager.SavePairingChannelID(ARC.Core.ConfigurationManager.Instance.PairingAdress);
                     AppConfigurationManager.IsSeparatePairing = false;
 
