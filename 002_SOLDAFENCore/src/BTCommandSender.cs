@@ -782,18 +782,18 @@ namespace SOLDAFEN.Core
 
         public static CommandSenderResponse CheckDeviceHw() {
             CommandSenderResponse commandSenderResponse = new CommandSenderResponse(EnumCommandSenderResponse.Success, EnumCommandError.NoError);
-            BaseCommand GetDeviceHWVerisonCommand = new GetDeviceHWVersionCommand();
-            CommandQueue.EnqueueCommand(ref GetDeviceHWVerisonCommand);
-            if (GetDeviceHWVerisonCommand.IsResponseReceived)
+            BaseCommand getDeviceHWVersionCommand = new GetDeviceHWVersionCommand();
+            CommandQueue.EnqueueCommand(ref getDeviceHWVersionCommand);
+            if (getDeviceHWVersionCommand.IsResponseReceived)
             {
-                if (GetDeviceHWVerisonCommand.ResponseErrorCode == EnumCommandError.NoError)
+                if (getDeviceHWVersionCommand.ResponseErrorCode == EnumCommandError.NoError)
                 {
                     commandSenderResponse.cmdSenderResponse = EnumCommandSenderResponse.Success;
                 }
                 else
                 {
                     commandSenderResponse.cmdSenderResponse = EnumCommandSenderResponse.SRError;
-                    commandSenderResponse.cmdError = GetDeviceHWVerisonCommand.ResponseErrorCode;
+                    commandSenderResponse.cmdError = getDeviceHWVersionCommand.ResponseErrorCode;
                 }
                 
             }
@@ -1966,7 +1966,7 @@ namespace SOLDAFEN.Core
         private static bool SetARCPairingAddressBinaural(int address)
         {
             AppConfigurationManager.IsARCPairingDone = false;
-            Boolean isAckForBothenrReceived = false;
+            Boolean isAckForBothEarsReceived = false;
             BaseCommand setARCPairingAddressCommand;
             setARCPairingAddressCommand = new SetARCPairingAddressCommand(EnumSide.Both, (byte)address);
             CommandQueue.EnqueueCommand(ref setARCPairingAddressCommand);
@@ -1979,7 +1979,7 @@ namespace SOLDAFEN.Core
             }
             else if (setARCPairingAddressCommand.Ack == EnumAnswerAck.BothLR)
             {
-                isAckForBothenrReceived = true;
+                isAckForBothEarsReceived = true;
                 setARCPairingAddressCommand = new SetARCPairingAddressCommand(EnumSide.Right, (byte)address);
                 CommandQueue.EnqueueCommand(ref setARCPairingAddressCommand);
                 if (setARCPairingAddressCommand.Ack == EnumAnswerAck.Right)
@@ -1993,7 +1993,7 @@ namespace SOLDAFEN.Core
             }
             else if (setARCPairingAddressCommand.Ack == EnumAnswerAck.BothRL)
             {
-                isAckForBothenrReceived = true;
+                isAckForBothEarsReceived = true;
                 setARCPairingAddressCommand = new SetARCPairingAddressCommand(EnumSide.Left, (byte)address);
                 CommandQueue.EnqueueCommand(ref setARCPairingAddressCommand);
                 if (setARCPairingAddressCommand.Ack == EnumAnswerAck.Left)
@@ -2013,7 +2013,7 @@ namespace SOLDAFEN.Core
 
             // When a BothLR or BothRL acknowledgement arrived, pairing counts as done whatever the
             // second acknowledgement was.
-            if (isAckForBothenrReceived)
+            if (isAckForBothEarsReceived)
             {
                 AppConfigurationManager.IsARCPairingDone = true;
             }
