@@ -668,7 +668,7 @@ namespace SOLDAFEN.Core
         private static void ParseConfigRegistersForSide(EnumSide side)
         {
             int offset = 0;
-            int blockTypeMagicalNumber = 0;
+            int blockNumber = 0;
 
             string configString = "";
             if (side == EnumSide.Left)
@@ -684,17 +684,17 @@ namespace SOLDAFEN.Core
             {
                 // The increment comes first, so numbering starts at 1: offset 0 is register 1 and
                 // offset 144 is register 25.
-                blockTypeMagicalNumber++;
+                blockNumber++;
                 string configData = configString.Substring(offset, 6);
                 offset += 6;
                 if (side == EnumSide.Left)
                 {
-                    BaseBlock configBlock = ParseConfigBlock(configData, (ConfigRegisterBlockType)blockTypeMagicalNumber, EnumTrigger.leftHI);
+                    BaseBlock configBlock = ParseConfigBlock(configData, (ConfigRegisterBlockType)blockNumber, EnumTrigger.leftHI);
                     SaveConfigDataBlock(configBlock);
                 }
                 else
                 {
-                    BaseBlock configBlock = ParseConfigBlock(configData, (ConfigRegisterBlockType)blockTypeMagicalNumber, EnumTrigger.rightHI);
+                    BaseBlock configBlock = ParseConfigBlock(configData, (ConfigRegisterBlockType)blockNumber, EnumTrigger.rightHI);
                     SaveConfigDataBlock(configBlock);
                 }
             }
