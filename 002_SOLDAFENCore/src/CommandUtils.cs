@@ -212,8 +212,7 @@ namespace SOLDAFEN.Core
         {
             // ToString("X") gives upper-case digits with no padding, so 10 becomes "A" and then
             // "0A".
-            string result = value.ToString("X").PadLeft(2, '0');
-            return result;            
+            return value.ToString("X").PadLeft(2, '0');
         }
 
         public static EnumTrigger EnumSideToEnumTrigger(EnumSide side)
@@ -228,8 +227,7 @@ namespace SOLDAFEN.Core
         // Returns zero padded binary string (0 to the left if needed to make the string length equal to length param)
         public static string GetBinaryValueForLength(int value, int length)
         {
-            string result = Convert.ToString(value, 2).PadLeft(length, '0');
-            return result;
+            return Convert.ToString(value, 2).PadLeft(length, '0');
         }
 
         /// <summary>
@@ -243,8 +241,8 @@ namespace SOLDAFEN.Core
             // multiple of 8. For example, "101" becomes "00000101", which gives "05".
             StringBuilder sb = new StringBuilder(binary.Length / 8 + 1);
 
-            int mod4Len = binary.Length % 8;
-            if (mod4Len != 0)
+            int mod8Len = binary.Length % 8;
+            if (mod8Len != 0)
             {
                 // pad to length multiple of 8
                 binary = binary.PadLeft(((binary.Length / 8) + 1) * 8, '0');
