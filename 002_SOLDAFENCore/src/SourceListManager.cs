@@ -39,8 +39,7 @@ namespace SOLDAFEN.Core
 				return srs;
 			}
 			string name = SRSourceNameFactory.GetSourceName (type);
-			SRSource newResult = new SRSource (name, type);
-			return newResult;
+			return new SRSource (name, type);
 		}
 
 		/// <summary>
@@ -334,13 +333,13 @@ namespace SOLDAFEN.Core
 				int slotid = 0;
 				//Get the empty Transmitter slot Name
 				for (int i = 1; i < 6; i++) {
-					bool isExist = true;
+					bool isFree = true;
 					foreach (SRSource tr in tekTransmitters) {
 						if (tr.SlotID == i) {
-							isExist = false;	
+							isFree = false;	
 						}
 					}
-					if (isExist) {
+					if (isFree) {
 						slotid = i;
 						break;
 					}
@@ -410,9 +409,7 @@ namespace SOLDAFEN.Core
 		/// </summary>
 		public static string GetSourceAddr (string response)
 		{
-			string addr = "";
-			addr = response.Substring (response.IndexOf (",") + 1);
-			return addr;
+			return response.Substring (response.IndexOf (",") + 1);
 		}
 
 		/*
@@ -446,8 +443,7 @@ namespace SOLDAFEN.Core
 		public static SRSource GetSource (EnumSource type, string addr = "")
 		{
 			if (type == EnumSource.TRANSMITTER) {
-				SRSource srsource = SOLDAFENDatabase.Instance.GetSRSource (addr);
-				return srsource;
+				return SOLDAFENDatabase.Instance.GetSRSource (addr);
 			} else {
 				SRSource srsource = SOLDAFENDatabase.Instance.GetSRSource (type);
 				if (srsource == null) {
