@@ -434,9 +434,7 @@ namespace SOLDAFEN.Core
 
         public static void SetStatusRegister1(StatusRegister1 statusRegister1)
         {
-            // This array is replaced straight away by the result of GetStatusOnTrigger.
-            SRStatus[] statusList = new SRStatus[2];
-            statusList = GetStatusOnTrigger(statusRegister1.Src);
+            SRStatus[] statusList = GetStatusOnTrigger(statusRegister1.Src);
             
             for (int i = 0; i < statusList.Length; ++i)
             {
