@@ -224,9 +224,7 @@ namespace SOLDAFEN.Core
 			get {
 				int stat = SRRepository.Information.BatteryStatus;
 
-				int level = CommandUtils.BattertStatusToLevel(stat);
-
-				return level;
+				return CommandUtils.BattertStatusToLevel(stat);
 			}
 		}
 
