@@ -69,7 +69,7 @@ namespace SOLDAFEN.Core
 			spm.IsSelectable = true;
 			spm.IsTinMaskerVCEnabled = false;
 			spm.IsVCAvailable = true;
-			spm.ProgramNameLabel = 1;
+			spm.ProgramNameLabel = (int)EnumProgramNameLabelSiemens.Universal;
 			spm.Name = SRProgramNameFactory.GetProgramName (spm.ProgramNameLabel);
 			SRProgramList.Add (spm);	
 			spm = new SRProgram ();
@@ -79,7 +79,7 @@ namespace SOLDAFEN.Core
 			spm.IsSelectable = true;
 			spm.IsTinMaskerVCEnabled = false;
 			spm.IsVCAvailable = true;
-			spm.ProgramNameLabel = 2;
+			spm.ProgramNameLabel = (int)EnumProgramNameLabelSiemens.NoisyEnvironment;
 			spm.Name = SRProgramNameFactory.GetProgramName (spm.ProgramNameLabel);
 			SRProgramList.Add (spm);
 		
@@ -90,7 +90,7 @@ namespace SOLDAFEN.Core
 			spm.IsSelectable = true;
 			spm.IsTinMaskerVCEnabled = false;
 			spm.IsVCAvailable = true;
-			spm.ProgramNameLabel = 22;
+			spm.ProgramNameLabel = (int)EnumProgramNameLabelSiemens.LiveListening;
 			spm.Name = SRProgramNameFactory.GetProgramName (spm.ProgramNameLabel);
 			SRProgramList.Add (spm);	
 
@@ -101,7 +101,7 @@ namespace SOLDAFEN.Core
 			spm.IsSelectable = true;
 			spm.IsTinMaskerVCEnabled = false;
 			spm.IsVCAvailable = true;
-			spm.ProgramNameLabel = 24;
+			spm.ProgramNameLabel = (int)EnumProgramNameLabelSiemens.MusicPlusHD;
 			spm.Name = SRProgramNameFactory.GetProgramName (spm.ProgramNameLabel);
 			SRProgramList.Add (spm);
 			spm = new SRProgram ();
@@ -111,7 +111,7 @@ namespace SOLDAFEN.Core
 			spm.IsSelectable = true;
 			spm.IsTinMaskerVCEnabled = false;
 			spm.IsVCAvailable = true;
-			spm.ProgramNameLabel = 23;
+			spm.ProgramNameLabel = (int)EnumProgramNameLabelSiemens.MakingMusic;
 			spm.Name = SRProgramNameFactory.GetProgramName (spm.ProgramNameLabel);
 			SRProgramList.Add (spm);
 			spm = new SRProgram ();
@@ -122,7 +122,7 @@ namespace SOLDAFEN.Core
 			// Only this program lets the volume control act on the tinnitus masker.
 			spm.IsTinMaskerVCEnabled = true;
 			spm.IsVCAvailable = true;
-			spm.ProgramNameLabel = 10;
+			spm.ProgramNameLabel = (int)EnumProgramNameLabelSiemens.Tinnitus;
 			spm.Name = SRProgramNameFactory.GetProgramName (spm.ProgramNameLabel);
 			SRProgramList.Add (spm);
 		}
