@@ -111,9 +111,9 @@ namespace SOLDAFEN.Core
 
       // The telecoil branch bypasses the E2E query and picks its request only from the uni- or
       // binaural setting.
-      SRProgram sr = SRRepository.GetCurrentProgram();
+      SRProgram currentProgram = SRRepository.GetCurrentProgram();
 
-      if (sr.IsHITelecoil)
+      if (currentProgram.IsHITelecoil)
       {
         // since we don't get the E2E response in case of Telecoil, so interpret it here directly!
         // Normal tele coil Program handling - avoid sending of GetE2Estatus message just use 
