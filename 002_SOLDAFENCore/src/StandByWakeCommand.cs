@@ -33,9 +33,7 @@ namespace SOLDAFEN.Core
             }
             
             // Sniff suspend comes first, then the wake tone, joined with a 200 gap.
-            byte[] acousticalCommand =AcousticTone.MergeTones(AcousticalCommands.UCT_SNIFF_SUSPEND, AcousticalCommands.UCT_STBY_WAKE, 200, ToneGenerationParameters.Instance);
-
-            return acousticalCommand;
+            return AcousticTone.MergeTones(AcousticalCommands.UCT_SNIFF_SUSPEND, AcousticalCommands.UCT_STBY_WAKE, 200, ToneGenerationParameters.Instance);
         }
     }
 }
