@@ -13,7 +13,7 @@ namespace SOLDAFEN.Core
             this.cmdStructure.Trigger = (byte) CommandUtils.EnumSideToEnumTrigger(side);
             // The acknowledge byte is fixed here instead of being taken from a caller's EnumAck
             // value.
-            this.cmdStructure.Ack = 0x20;
+            this.cmdStructure.Ack = (byte)EnumAck.Ack;
             this.cmdStructure.CommandId = (byte)this.CommandId;
             this.cmdStructure.Value1 = address;
         }
