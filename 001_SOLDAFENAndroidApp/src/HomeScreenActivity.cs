@@ -476,14 +476,14 @@ namespace SOLDAFEN.AndroidApp
                 seekBarVolume.Progress = seekBarVolume.Max;
             }
 
-            int methodnearfieldValueTinnitusVC = CommandUtils.TinnitusVCStepSizedValueToSeekBarValue(SRRepository.GetSRStatus().TinitusVolumeControl);
+            int tinnitusSeekBarValue = CommandUtils.TinnitusVCStepSizedValueToSeekBarValue(SRRepository.GetSRStatus().TinitusVolumeControl);
             if (AppStatus.AppMode == ApplicationMode.DEMOMODEDEVICE)
             {
                 seekBarTinnitusMasker.Progress = seekBarTinnitusMasker.Max - SRStateManager.currentProgram.TinnitusVolumeLevel;
             }
             else if (AppStatus.AppMode == ApplicationMode.AUDIOMODE)
             {
-                seekBarTinnitusMasker.Progress = seekBarTinnitusMasker.Max - methodnearfieldValueTinnitusVC;
+                seekBarTinnitusMasker.Progress = seekBarTinnitusMasker.Max - tinnitusSeekBarValue;
             }
             else
             {
@@ -1252,9 +1252,7 @@ namespace SOLDAFEN.AndroidApp
             txtSelectedProgram.Text = ProgramNameLangaugeUtils.GetActualProgramName(selectedSRProgram.Name);
             imgViewSelectedProgram.SetImageResource(ImageFactory.GetHomeScreenProgramImage(selectedSRProgram.ProgramNameLabel));
 
-            // Despite the name, tinEnabled holds volume availability and is passed as the volume
-            // flag to UpdateUILayout.
-            bool tinEnabled = selectedSRProgram.IsVCAvailable;
+            bool volumeEnabled = selectedSRProgram.IsVCAvailable;
             bool tinMaskEnabled = selectedSRProgram.IsTinMaskerVCEnabled;
             bool isIntelliLook = false;
             bool isAnySourceActive = false;
@@ -1294,7 +1292,7 @@ namespace SOLDAFEN.AndroidApp
                 }
             }
 
-            UpdateUILayout(tinMaskEnabled, isIntelliLook, tinEnabled, isAnySourceActive);
+            UpdateUILayout(tinMaskEnabled, isIntelliLook, volumeEnabled, isAnySourceActive);
         }
 
         /// <summary>
@@ -1491,7 +1489,7 @@ namespace SOLDAFEN.AndroidApp
 
             selectedSRProgram = SRRepository.GetCurrentProgram();
 
-            bool tinEnabled = selectedSRProgram.IsVCAvailable;
+            bool volumeEnabled = selectedSRProgram.IsVCAvailable;
             bool tinMaskEnabled = selectedSRProgram.IsTinMaskerVCEnabled;
 
             if (AppStatus.AppMode == ApplicationMode.DEMOMODEDEVICE)
@@ -1506,7 +1504,7 @@ namespace SOLDAFEN.AndroidApp
                 }
 
                 btnSideLookDirection.Visibility = ViewStates.Gone;
-                UpdateUILayout(tinMaskEnabled, isIntelliLook, tinEnabled, false);
+                UpdateUILayout(tinMaskEnabled, isIntelliLook, volumeEnabled, false);
             }
         }
 
