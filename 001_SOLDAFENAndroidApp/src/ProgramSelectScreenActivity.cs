@@ -796,8 +796,8 @@ namespace SOLDAFEN.AndroidApp
 			if (sourceLayoutA2DP != null && sourceLayoutA2DP.Visibility == ViewStates.Visible) {
 				txtView2 = sourceLayoutA2DP.FindViewById<TextView> (Resource.Id.ProgramNameLabel);
 				txtView2.Visibility = ViewStates.Visible;
-				String programName = SourceListManager.GetSourceName (EnumSource.A2DP);
-                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(programName);
+				String sourceName = SourceListManager.GetSourceName (EnumSource.A2DP);
+                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(sourceName);
 
 				txtView2.Typeface = RCFontManager.Body;
 
@@ -809,9 +809,9 @@ namespace SOLDAFEN.AndroidApp
 				txtView2 = sourceLayoutMLX.FindViewById<TextView> (Resource.Id.ProgramNameLabel);
 				txtView2.Visibility = ViewStates.Visible;
 
-				String programName = SourceListManager.GetSourceName (EnumSource.MLX);
+				String sourceName = SourceListManager.GetSourceName (EnumSource.MLX);
 
-                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(programName);
+                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(sourceName);
                 txtView2.Typeface = RCFontManager.Body;
 				edt2 = sourceLayoutMLX.FindViewById<EditText> (Resource.Id.ProgramEditTextLabel);
 				edt2.Visibility = ViewStates.Invisible;
@@ -821,9 +821,9 @@ namespace SOLDAFEN.AndroidApp
 				txtView2 = sourceLayoutLine.FindViewById<TextView> (Resource.Id.ProgramNameLabel);
 				txtView2.Visibility = ViewStates.Visible;
 
-				String programName = SourceListManager.GetSourceName (EnumSource.LINE);
+				String sourceName = SourceListManager.GetSourceName (EnumSource.LINE);
 
-                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(programName);
+                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(sourceName);
                 txtView2.Typeface = RCFontManager.Body;
 
 				edt2 = sourceLayoutLine.FindViewById<EditText> (Resource.Id.ProgramEditTextLabel);
@@ -834,9 +834,9 @@ namespace SOLDAFEN.AndroidApp
 				var sourceBtAddr = sourceLayoutTR1.FindViewById<TextView> (Resource.Id.ProgramBTAddress);
 				txtView2 = sourceLayoutTR1.FindViewById<TextView> (Resource.Id.ProgramNameLabel);
 				txtView2.Visibility = ViewStates.Visible;
-				String programName = SourceListManager.GetSourceName (EnumSource.TR, sourceBtAddr.Text);
+				String sourceName = SourceListManager.GetSourceName (EnumSource.TR, sourceBtAddr.Text);
 
-                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(programName);
+                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(sourceName);
 				txtView2.Typeface = RCFontManager.Body;
 
 				edt2 = sourceLayoutTR1.FindViewById<EditText> (Resource.Id.ProgramEditTextLabel);
@@ -847,9 +847,9 @@ namespace SOLDAFEN.AndroidApp
 				var sourceBtAddr = sourceLayoutTR2.FindViewById<TextView> (Resource.Id.ProgramBTAddress);
 				txtView2 = sourceLayoutTR2.FindViewById<TextView> (Resource.Id.ProgramNameLabel);
 				txtView2.Visibility = ViewStates.Visible;
-				String programName = SourceListManager.GetSourceName (EnumSource.TR, sourceBtAddr.Text);
+				String sourceName = SourceListManager.GetSourceName (EnumSource.TR, sourceBtAddr.Text);
 
-                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(programName);
+                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(sourceName);
 				txtView2.Typeface = RCFontManager.Body;
 
 				edt2 = sourceLayoutTR2.FindViewById<EditText> (Resource.Id.ProgramEditTextLabel);
@@ -860,9 +860,9 @@ namespace SOLDAFEN.AndroidApp
 				txtView2 = sourceLayoutTelecoil.FindViewById<TextView> (Resource.Id.ProgramNameLabel);
 				txtView2.Visibility = ViewStates.Visible;
 
-				String programName = SourceListManager.GetSourceName (EnumSource.TELECOIL);
+				String sourceName = SourceListManager.GetSourceName (EnumSource.TELECOIL);
 
-                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(programName);
+                txtView2.Text = SourceNameLangaugeUtils.GetActualSourceName(sourceName);
 				txtView2.Typeface = RCFontManager.Body;
 
 				edt2 = sourceLayoutTelecoil.FindViewById<EditText> (Resource.Id.ProgramEditTextLabel);
