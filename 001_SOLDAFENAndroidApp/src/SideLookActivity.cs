@@ -218,7 +218,7 @@ namespace SOLDAFEN.AndroidApp
         private void InitializeUIElements()
         {
 
-            txtSpan = (TextView)FindViewById<TextView>(Resource.Id.txtSpan);
+            txtSpan = FindViewById<TextView>(Resource.Id.txtSpan);
             txtSpan.Typeface = RCFontManager.Body;
 
             if (AppStatus.AppMode == ApplicationMode.Demo)
@@ -392,7 +392,7 @@ namespace SOLDAFEN.AndroidApp
                 else if (AppStatus.AppMode == ApplicationMode.ARC)
                     cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, CoreConstants.IZoomDefalutValue);
                 else
-                    cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, (byte)1);
+                    cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, 1);
                 CommandQueue.EnqueueCommand(ref cmd);
 
                 OmnitureTracker.TrackSpatialConfigurator("right", "connected");
@@ -450,7 +450,7 @@ namespace SOLDAFEN.AndroidApp
                 else if (AppStatus.AppMode == ApplicationMode.ARC)
                     cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, CoreConstants.IZoomDefalutValue);
                 else
-                    cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, (byte)1);
+                    cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, 1);
 
                 CommandQueue.EnqueueCommand(ref cmd);
 
@@ -772,8 +772,8 @@ namespace SOLDAFEN.AndroidApp
             // first, and the screen then closes.
             if (programs != null)
             {
-                var lstProgram = programs[0];
-                if (lstProgram.ID == currentProgram.ID)
+                var firstProgram = programs[0];
+                if (firstProgram.ID == currentProgram.ID)
                     first = true;
                 else
                     first = false;
