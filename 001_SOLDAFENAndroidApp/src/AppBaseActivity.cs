@@ -103,8 +103,8 @@ namespace SOLDAFEN.AndroidApp
 
 			// The 2 s delay lets the next activity's OnResume set IsVisible back to true; only if
 			// it is still false afterwards is the app treated as backgrounded.
-			Handler a = new Handler ();
-			a.PostDelayed (CheckIfAppIsInBackground, 2000);
+			Handler handler = new Handler ();
+			handler.PostDelayed (CheckIfAppIsInBackground, 2000);
 
 			if (AppStatus.AppMode == ApplicationMode.AUDIOMODE) {
 
@@ -340,7 +340,7 @@ namespace SOLDAFEN.AndroidApp
 			Dialog customDialog;
 			// API 21 and later get a device-default light dialog theme without an action bar;
 			// older versions use the default dialog.
-			if ((int)Build.VERSION.SdkInt >= 21) {
+			if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) {
 				customDialog = new Dialog (this, Android.Resource.Style.ThemeDeviceDefaultLightDialogNoActionBar);
 			} else {
 				customDialog = new Dialog (this);
