@@ -159,21 +159,21 @@ namespace SOLDAFEN.AndroidApp
                 // item comes from the adapter actually bound to the list.
                 var adapter = (sender as ListView).Adapter as SectionedListAdapter;
                 var item = (ListViewItem)adapter.GetItem(e.Position);
-				// Row ids are fixed numbers defined with the list source; ids 6 and 18 open
-				// nothing here.
+				// Row ids are the ListViewItemsId.MoreScreen numbers; the key lock and demo mode
+				// rows open nothing here.
 				int rowId = item.RowId;
 
 				switch (rowId) 
 				{
-				case 17:
+				case ListViewItemsId.MoreScreen.Version:
 					intent = new Intent (this, typeof(SystemInfoActivity));                    
 					break;
 
-				case 9:
+				case ListViewItemsId.MoreScreen.TekTransmitters:
 					intent = new Intent(this, typeof(TekTransmitterActivity));
 					break;
 
-				case 10:
+				case ListViewItemsId.MoreScreen.Setup:
                     if(AppStatus.AppMode == ApplicationMode.DemoMode)
                     {
                         intent = new Intent (this, typeof(SetupScreenDemo1Activity));
@@ -188,23 +188,23 @@ namespace SOLDAFEN.AndroidApp
                     }
 					break;
 
-				case 7:
+				case ListViewItemsId.MoreScreen.ARCMode:
 					intent = new Intent (this, typeof(SoundSettingsActivity));
 					break;
 					
-				case 11:
+				case ListViewItemsId.MoreScreen.Language:
 					intent = new Intent (this, typeof(LanguageSelectScreen));
 					break;
 
-				case 15:
+				case ListViewItemsId.MoreScreen.Help:
 					intent = new Intent (this, typeof(HelpScreen));
 					break;
 
-				case 16:
+				case ListViewItemsId.MoreScreen.Imprint:
 					intent = new Intent (this, typeof(LegalScreen));
 					break;
 
-				case 12:
+				case ListViewItemsId.MoreScreen.RateApp:
 					RateApplicationManager.LaunchMarket (this);
 					if (AppStatus.AppMode == ApplicationMode.DemoMode) 
 					{
@@ -216,10 +216,10 @@ namespace SOLDAFEN.AndroidApp
 					}
 					break;
 
-				case 6:
+				case ListViewItemsId.MoreScreen.KeyLock:
 					break;
 
-				case 18:
+				case ListViewItemsId.MoreScreen.DemoMode:
 					break;
 				}
 				// Sound effects are unloaded only when another screen is about to open, not for
@@ -240,17 +240,17 @@ namespace SOLDAFEN.AndroidApp
 		{		
 			var more_screen_list_source = new MoreScreenListSource(this);
 
-			SRProgram currentDevice = null;
+			SRProgram currentProgram = null;
 
 			if(AppStatus.AppMode == ApplicationMode.DemoMode)
 			{
 				// Demo mode reads the program from the demo repository so no real device is
 				// needed.
-				currentDevice = SRDemoRepository.GetCurrentProgram();
+				currentProgram = SRDemoRepository.GetCurrentProgram();
 			}
 			else
 			{
-				currentDevice = SRRepository.GetCurrentProgram();
+				currentProgram = SRRepository.GetCurrentProgram();
 			}
 
 			
@@ -258,7 +258,7 @@ namespace SOLDAFEN.AndroidApp
 			adapter.Clear();
             
 			// If SC is supported
-			if(currentDevice.IsSCAvailable)
+			if(currentProgram.IsSCAvailable)
 			{   
 				var sectionSB = new ListViewItemAdapter(this); 
 				sectionSB.AddSectionList (more_screen_list_source.ListSectionSB);
