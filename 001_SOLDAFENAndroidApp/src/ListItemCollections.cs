@@ -51,10 +51,10 @@ namespace SOLDAFEN.AndroidApp
 		private void InitBTModeSectionLists()
 		{
 			//Section 1 content
-			listSectionSB.Add(new ListViewItem(context.Resources.GetString(Resource.String.soundbalance).ToUpper(), 1, ListViewItemType.WithHeader));
+			listSectionSB.Add(new ListViewItem(context.Resources.GetString(Resource.String.soundbalance).ToUpper(), ListViewItemsId.MoreScreen.HeaderSoundBalance, ListViewItemType.WithHeader));
 			// The empty text is expected because this row is drawn as the sound balance control,
 			// not as a label.
-			listSectionSB.Add(new ListViewItem("", 2, ListViewItemType.WithSoundBalance));
+			listSectionSB.Add(new ListViewItem("", ListViewItemsId.MoreScreen.SounBalance, ListViewItemType.WithSoundBalance));
 
 			//Section 2 content
 			SRBatteryLevel batLvl = (SRBatteryLevel)CommandUtils.BattertStatusToLevel (SRRepository.Information.BatteryStatus);
@@ -64,84 +64,84 @@ namespace SOLDAFEN.AndroidApp
 			if (AppStatus.HISystem == EnumHISystem.Dual) {
 				// Row ids 3 and 4 stay fixed per side whichever branch adds them, so handlers can
 				// key on the id rather than on the position.
-				listSection2.Add (new ListViewItem (string.Join (": ", new String[] { context.Resources.GetString (Resource.String.barchivediscovery_left_hi), SRRepository.GetHIName (EnumSide.Left) }), 3, ListViewItemType.WithImage, GetLeftHIStatusIcon()));
-				listSection2.Add (new ListViewItem (string.Join (": ", new String[] { context.Resources.GetString (Resource.String.barchivediscovery_right_hi), SRRepository.GetHIName (EnumSide.Right) }), 4, ListViewItemType.WithImage, GetRightHIStatusIcon()));
+				listSection2.Add (new ListViewItem (string.Join (": ", new String[] { context.Resources.GetString (Resource.String.barchivediscovery_left_hi), SRRepository.GetHIName (EnumSide.Left) }), ListViewItemsId.MoreScreen.LeftHIBatteryStatus, ListViewItemType.WithImage, GetLeftHIStatusIcon()));
+				listSection2.Add (new ListViewItem (string.Join (": ", new String[] { context.Resources.GetString (Resource.String.barchivediscovery_right_hi), SRRepository.GetHIName (EnumSide.Right) }), ListViewItemsId.MoreScreen.RightHIBatteryStatus, ListViewItemType.WithImage, GetRightHIStatusIcon()));
 			} else {
 				if (AppStatus.PairedHISide == EnumSide.Left) {
-					listSection2.Add (new ListViewItem (string.Join (": ", new String[] { context.Resources.GetString (Resource.String.barchivediscovery_left_hi), SRRepository.GetHIName (EnumSide.Left) }), 3, ListViewItemType.WithImage, GetLeftHIStatusIcon()));
+					listSection2.Add (new ListViewItem (string.Join (": ", new String[] { context.Resources.GetString (Resource.String.barchivediscovery_left_hi), SRRepository.GetHIName (EnumSide.Left) }), ListViewItemsId.MoreScreen.LeftHIBatteryStatus, ListViewItemType.WithImage, GetLeftHIStatusIcon()));
 				} else if (AppStatus.PairedHISide == EnumSide.Right) {
-					listSection2.Add (new ListViewItem (string.Join (": ", new String[] { context.Resources.GetString (Resource.String.barchivediscovery_right_hi), SRRepository.GetHIName (EnumSide.Right) }), 4, ListViewItemType.WithImage, GetRightHIStatusIcon()));
+					listSection2.Add (new ListViewItem (string.Join (": ", new String[] { context.Resources.GetString (Resource.String.barchivediscovery_right_hi), SRRepository.GetHIName (EnumSide.Right) }), ListViewItemsId.MoreScreen.RightHIBatteryStatus, ListViewItemType.WithImage, GetRightHIStatusIcon()));
 				}
 			}
-			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_ss_battery), 5, ListViewItemType.WithImage, ImageFactory.GetSRBatteryStatusImage(batLvl)));
-			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_streaming), 6, ListViewItemType.WithToggle));
+			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_ss_battery), ListViewItemsId.MoreScreen.SmartRelayBatteryStatus, ListViewItemType.WithImage, ImageFactory.GetSRBatteryStatusImage(batLvl)));
+			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_streaming), ListViewItemsId.MoreScreen.KeyLock, ListViewItemType.WithToggle));
 
 			//Section 3 content
 			if(SRStateManager.IsARCAvailable == true)
 			{
 				// In BT mode the on/off text comes from SRStateManager.IsARCAvailable, while the
 				// ARC and demo lists read AppConfigurationManager.IsARCModeOn.
-				listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), 7, ListViewItemType.WithTwoText,
+				listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), ListViewItemsId.MoreScreen.ARCMode, ListViewItemType.WithTwoText,
 					context.Resources.GetString(Resource.String.On).ToLower()));
 			} else
 			{
-				listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), 7, ListViewItemType.WithTwoText,
+				listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), ListViewItemsId.MoreScreen.ARCMode, ListViewItemType.WithTwoText,
 					context.Resources.GetString(Resource.String.Off).ToLower()));
 			}
 			// Ids jump from 7 to 9, so nothing in these lists uses id 8.
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_help), 9, ListViewItemType.WithSingleText, Resource.Drawable.ic_more_help));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_hearingAidTest), 10, ListViewItemType.WithSingleText));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_updateSW), 11, ListViewItemType.WithSingleText));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_diagnostics), 12, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_help), ListViewItemsId.MoreScreen.TekTransmitters, ListViewItemType.WithSingleText, Resource.Drawable.ic_more_help));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_hearingAidTest), ListViewItemsId.MoreScreen.Setup, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_updateSW), ListViewItemsId.MoreScreen.Language, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_diagnostics), ListViewItemsId.MoreScreen.RateApp, ListViewItemType.WithSingleText));
 			// Only this toggle is seeded with the stored usage statistics setting; the streaming
 			// and basic mode toggles get no initial state here.
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics), 13, ListViewItemType.WithToggle, 
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics), ListViewItemsId.MoreScreen.UsageStatistics, ListViewItemType.WithToggle, 
 				AppConfigurationManager.IsUsageStatisticsEnabled));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics_desc), 14, ListViewItemType.WithFooter));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics_desc), ListViewItemsId.MoreScreen.FooterUsageStatistics, ListViewItemType.WithFooter));
 
 			//Section 4 content
-			listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.terms_use), 15, ListViewItemType.WithSingleText));
-            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.privacy_policy), 16, ListViewItemType.WithSingleText));
-            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.omnia_app), 17, ListViewItemType.WithSingleText));
+			listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.terms_use), ListViewItemsId.MoreScreen.Help, ListViewItemType.WithSingleText));
+            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.privacy_policy), ListViewItemsId.MoreScreen.Imprint, ListViewItemType.WithSingleText));
+            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.omnia_app), ListViewItemsId.MoreScreen.Version, ListViewItemType.WithSingleText));
             
 			//Section 5 content
-			listSection5.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_basic_mode), 18, ListViewItemType.WithToggle));
+			listSection5.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_basic_mode), ListViewItemsId.MoreScreen.DemoMode, ListViewItemType.WithToggle));
 		}
 
 		/// <summary>
 		/// ARC mode has no hearing aid or battery rows: section 2 holds only the discovery row, and
-		/// help (id 9) is left out of section 3.
+		/// the transmitters row is left out of section 3.
 		/// </summary>
 		private void InitARCModeSectionLists()
 		{
 			//Section 1 content
-			listSectionSB.Add(new ListViewItem(context.Resources.GetString(Resource.String.soundbalance).ToUpper(), 1, ListViewItemType.WithHeader));
-			listSectionSB.Add(new ListViewItem("", 2, ListViewItemType.WithSoundBalance));
+			listSectionSB.Add(new ListViewItem(context.Resources.GetString(Resource.String.soundbalance).ToUpper(), ListViewItemsId.MoreScreen.HeaderSoundBalance, ListViewItemType.WithHeader));
+			listSectionSB.Add(new ListViewItem("", ListViewItemsId.MoreScreen.SounBalance, ListViewItemType.WithSoundBalance));
 
 			if(AppConfigurationManager.IsARCModeOn == true)
 			{
-				listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), 7, ListViewItemType.WithTwoText,
+				listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), ListViewItemsId.MoreScreen.ARCMode, ListViewItemType.WithTwoText,
 					context.Resources.GetString(Resource.String.On).ToLower()));
 			} else
 			{
-				listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), 7, ListViewItemType.WithTwoText,
+				listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), ListViewItemsId.MoreScreen.ARCMode, ListViewItemType.WithTwoText,
 					context.Resources.GetString(Resource.String.Off).ToLower()));
 			}
          
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_hearingAidTest), 10, ListViewItemType.WithSingleText));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_updateSW), 11, ListViewItemType.WithSingleText));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_diagnostics), 12, ListViewItemType.WithSingleText));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics), 13, ListViewItemType.WithToggle,
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_hearingAidTest), ListViewItemsId.MoreScreen.Setup, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_updateSW), ListViewItemsId.MoreScreen.Language, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_diagnostics), ListViewItemsId.MoreScreen.RateApp, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics), ListViewItemsId.MoreScreen.UsageStatistics, ListViewItemType.WithToggle,
 				AppConfigurationManager.IsUsageStatisticsEnabled));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics_desc), 14, ListViewItemType.WithFooter));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics_desc), ListViewItemsId.MoreScreen.FooterUsageStatistics, ListViewItemType.WithFooter));
 
 			//Section 4 content
-			listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.terms_use), 15, ListViewItemType.WithSingleText));
-            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.privacy_policy), 16, ListViewItemType.WithSingleText));
-            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.omnia_app), 17, ListViewItemType.WithSingleText));
+			listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.terms_use), ListViewItemsId.MoreScreen.Help, ListViewItemType.WithSingleText));
+            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.privacy_policy), ListViewItemsId.MoreScreen.Imprint, ListViewItemType.WithSingleText));
+            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.omnia_app), ListViewItemsId.MoreScreen.Version, ListViewItemType.WithSingleText));
 
 			//Section 5 content
-			listSection5.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_basic_mode), 18, ListViewItemType.WithToggle));
+			listSection5.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_basic_mode), ListViewItemsId.MoreScreen.DemoMode, ListViewItemType.WithToggle));
 		}
 
 		/// <summary>
@@ -151,40 +151,40 @@ namespace SOLDAFEN.AndroidApp
 		private void InitDemoSectionLists()
 		{
 			//Section 1 content
-            listSectionSB.Add(new ListViewItem(context.Resources.GetString(Resource.String.soundbalance).ToUpper(), 1, ListViewItemType.WithHeader));
-            listSectionSB.Add(new ListViewItem("", 2, ListViewItemType.WithSoundBalance));
+            listSectionSB.Add(new ListViewItem(context.Resources.GetString(Resource.String.soundbalance).ToUpper(), ListViewItemsId.MoreScreen.HeaderSoundBalance, ListViewItemType.WithHeader));
+            listSectionSB.Add(new ListViewItem("", ListViewItemsId.MoreScreen.SounBalance, ListViewItemType.WithSoundBalance));
 
 			//Section 2 content
-			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_left_hi), 3, ListViewItemType.WithImage, Resource.Drawable.batterystatus_strongbattery));
-			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_right_hi), 4, ListViewItemType.WithImage, Resource.Drawable.batterystatus_mediumbattery));
-			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_ss_battery), 5, ListViewItemType.WithImage, Resource.Drawable.stationbatterystatus_good));
-			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_streaming), 6, ListViewItemType.WithToggle));
+			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_left_hi), ListViewItemsId.MoreScreen.LeftHIBatteryStatus, ListViewItemType.WithImage, Resource.Drawable.batterystatus_strongbattery));
+			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_right_hi), ListViewItemsId.MoreScreen.RightHIBatteryStatus, ListViewItemType.WithImage, Resource.Drawable.batterystatus_mediumbattery));
+			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_ss_battery), ListViewItemsId.MoreScreen.SmartRelayBatteryStatus, ListViewItemType.WithImage, Resource.Drawable.stationbatterystatus_good));
+			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_streaming), ListViewItemsId.MoreScreen.KeyLock, ListViewItemType.WithToggle));
 			//Section 3 content
 			if (AppConfigurationManager.IsARCModeOn == true)
 			{
-				listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), 7, ListViewItemType.WithTwoText,
+				listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), ListViewItemsId.MoreScreen.ARCMode, ListViewItemType.WithTwoText,
 					context.Resources.GetString(Resource.String.On).ToLower()));
 			} else
 			{
-				listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), 7, ListViewItemType.WithTwoText,
+				listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_arc_discovery), ListViewItemsId.MoreScreen.ARCMode, ListViewItemType.WithTwoText,
 					context.Resources.GetString(Resource.String.Off).ToLower()));
 			}
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_help), 9, ListViewItemType.WithSingleText, Resource.Drawable.ic_more_help));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_hearingAidTest), 10, ListViewItemType.WithSingleText));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_updateSW), 11, ListViewItemType.WithSingleText));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_diagnostics), 12, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_help), ListViewItemsId.MoreScreen.TekTransmitters, ListViewItemType.WithSingleText, Resource.Drawable.ic_more_help));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_hearingAidTest), ListViewItemsId.MoreScreen.Setup, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_updateSW), ListViewItemsId.MoreScreen.Language, ListViewItemType.WithSingleText));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_diagnostics), ListViewItemsId.MoreScreen.RateApp, ListViewItemType.WithSingleText));
 			// Unlike the BT and ARC lists, the demo usage statistics toggle is not seeded from the
 			// stored setting.
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics), 13, ListViewItemType.WithToggle));
-			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics_desc), 14, ListViewItemType.WithFooter));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics), ListViewItemsId.MoreScreen.UsageStatistics, ListViewItemType.WithToggle));
+			listSection3.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_usage_statistics_desc), ListViewItemsId.MoreScreen.FooterUsageStatistics, ListViewItemType.WithFooter));
 
 			//Section 4 content
-			listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.terms_use), 15, ListViewItemType.WithSingleText));
-            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.privacy_policy), 16, ListViewItemType.WithSingleText));
-            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.omnia_app), 17, ListViewItemType.WithSingleText));
+			listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.terms_use), ListViewItemsId.MoreScreen.Help, ListViewItemType.WithSingleText));
+            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.privacy_policy), ListViewItemsId.MoreScreen.Imprint, ListViewItemType.WithSingleText));
+            listSection4.Add(new ListViewItem(context.Resources.GetString(Resource.String.omnia_app), ListViewItemsId.MoreScreen.Version, ListViewItemType.WithSingleText));
 
 			//Section 5 content
-			listSection5.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_basic_mode), 18, ListViewItemType.WithToggle));
+			listSection5.Add(new ListViewItem(context.Resources.GetString(Resource.String.more_basic_mode), ListViewItemsId.MoreScreen.DemoMode, ListViewItemType.WithToggle));
 		}
 
 		/// <summary>
@@ -284,7 +284,7 @@ namespace SOLDAFEN.AndroidApp
 
 		private void InitWithDemoValues()
 		{
-			// Ids come from ListItemId here but are plain literals in MoreScreenListSource; both
+			// Ids come from ListItemId here and from ListViewItemsId in MoreScreenListSource; both
 			// need to stay in step with the handlers.
 			listSection1.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_versions).ToUpper(), (int)(ListItemId.listViewItemId19), ListViewItemType.WithHeader));
 			listSection1.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_SW), (int)(ListItemId.listViewItemId20), ListViewItemType.WithTwoText,"1.0"));
