@@ -177,11 +177,11 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 2;
+			return (int)ListViewItemType.WithSoundBalance;
 		}
 		public int GetItemId()
 		{
-			return 2;
+			return ListViewItemsId.MoreScreen.SounBalance;
 		}
 		private int GetStepSizedSBValue(int value)
 		{
@@ -357,7 +357,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 4;
+			return (int)ListViewItemType.WithArrow;
 		}
 
 		public ListViewItem GetItem()
@@ -394,7 +394,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 7;
+			return (int)ListViewItemType.WithImageAndArrow;
 		}
 
 		public ListViewItem GetItem()
@@ -569,7 +569,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 6;
+			return (int)ListViewItemType.WithToggle;
 		}
 
 		public ListViewItem GetItem()
@@ -618,7 +618,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 1;
+			return (int)ListViewItemType.WithTwoText;
 		}
 
 		public ListViewItem GetItem()
