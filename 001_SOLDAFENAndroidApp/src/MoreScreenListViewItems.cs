@@ -279,17 +279,17 @@ namespace SOLDAFEN.AndroidApp
 			var progressValue =  CommandUtils.GetTwosComplementRollBack(tc);
 			var currentShapeIndex = 5;
 
-			var currentProgram = 0;
+			var programShape = 0;
 			if (AppStatus.AppMode == ApplicationMode.Demo)
 			{
-				currentProgram = SRDemoRepository.GetCurrentProgram().SoundControlShape;
+				programShape = SRDemoRepository.GetCurrentProgram().SoundControlShape;
 			}
 			else
 			{
-				currentProgram = SRRepository.GetCurrentProgram().SoundControlShape;
+				programShape = SRRepository.GetCurrentProgram().SoundControlShape;
 			}
 
-			if (currentProgram == currentShapeIndex)
+			if (programShape == currentShapeIndex)
 			{
 				zeroBasedValue = CoreConstants.MaxSBLevel - 8 - progressValue;
 			}

@@ -25,10 +25,10 @@ namespace SOLDAFEN.AndroidApp
         {
             int sectionnum = 0;
 
-            foreach (int x in sections.Keys)
+            foreach (int sectionId in sections.Keys)
             {
                 IAdapter adapter;
-                sections.TryGetValue(x, out adapter);
+                sections.TryGetValue(sectionId, out adapter);
                 // A section spans its header plus its items. Example: sections of 3 and 2 items
                 // give header 0, items 1-3, header 4 and items 5-6. Position 5 becomes 1 after
                 // subtracting 4, which maps to item 0 of the second section.

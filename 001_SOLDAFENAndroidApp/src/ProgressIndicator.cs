@@ -23,10 +23,10 @@ namespace SOLDAFEN.AndroidApp
         }
 
         /// <summary>
-        /// time is the delay in milliseconds before Dismiss runs. The Handler binds to the calling
-        /// thread's looper, so call this from the UI thread.
+        /// delayMillis is the delay in milliseconds before Dismiss runs. The Handler binds to the
+        /// calling thread's looper, so call this from the UI thread.
         /// </summary>
-        public static void Show(Context context, long time)
+        public static void Show(Context context, long delayMillis)
         {
             Dismiss();
             progressDialog = new Dialog(context, global::Android.Resource.Style.ThemeTranslucentNoTitleBar);
@@ -34,8 +34,8 @@ namespace SOLDAFEN.AndroidApp
             progressDialog.SetCancelable(true);
             progressDialog.Show();
 
-            var h = new Handler();
-            h.PostDelayed(Dismiss, time);
+            var handler = new Handler();
+            handler.PostDelayed(Dismiss, delayMillis);
         }        
 
         /// <summary>

@@ -52,13 +52,13 @@ namespace SOLDAFEN.AndroidApp
             Context applicationContext = SOLDAFENApp.AppInstance.ApplicationContext;
             // GetDimension returns pixels; dividing by the scaled density gives sp, e.g. 48 px at
             // density 3.0 gives 16 sp.
-            float scaledPixels = applicationContext.Resources.DisplayMetrics.ScaledDensity;
+            float scaledDensity = applicationContext.Resources.DisplayMetrics.ScaledDensity;
 
-            FontSizeLabel = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_label) / scaledPixels;
-            FontSizeButton = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_button) / scaledPixels;
-            FontSizeButtonBold = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_button_bold) / scaledPixels;
-            FontSizeListItem = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_list_item) / scaledPixels;
-            FontSizeTitle = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_title) / scaledPixels;
+            FontSizeLabel = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_label) / scaledDensity;
+            FontSizeButton = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_button) / scaledDensity;
+            FontSizeButtonBold = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_button_bold) / scaledDensity;
+            FontSizeListItem = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_list_item) / scaledDensity;
+            FontSizeTitle = applicationContext.Resources.GetDimension(Resource.Dimension.font_size_title) / scaledDensity;
         }
 
 	}
