@@ -11,10 +11,7 @@ namespace SOLDAFEN.AndroidApp
     public static class ImageFactory
     {
         /// <summary>
-        /// Icons for program list rows when the brand uses the Siemens label set. Some entries use
-        /// raw numeric resource ids instead of Resource.Drawable names. These are only valid while
-        /// the generated resource table keeps the same numbering, so they can break after resources
-        /// are added or removed.
+        /// Icons for program list rows when the brand uses the Siemens label set.
         /// </summary>
         private static readonly Dictionary<EnumProgramNameLabelSiemens, int> defaultProgramIconsSiemens = new Dictionary<EnumProgramNameLabelSiemens, int>() 
         {
@@ -28,27 +25,27 @@ namespace SOLDAFEN.AndroidApp
             {EnumProgramNameLabelSiemens.Outdoor, Resource.Drawable.u_favoutdoor},
             {EnumProgramNameLabelSiemens.Privacy, Resource.Drawable.u_favsecret},
             {EnumProgramNameLabelSiemens.TinnitusSound, Resource.Drawable.u_favtinnitus},
-            {EnumProgramNameLabelSiemens.TelecoilRight, 2130837735},
-            {EnumProgramNameLabelSiemens.StreamAudio, 2130837746},
-            {EnumProgramNameLabelSiemens.Bluetooth, 2130837745},
+            {EnumProgramNameLabelSiemens.TelecoilRight, Resource.Drawable.Programmliste_program_list_induction},
+            {EnumProgramNameLabelSiemens.StreamAudio, Resource.Drawable.Programmliste_program_list_stroll},
+            {EnumProgramNameLabelSiemens.Bluetooth, Resource.Drawable.Programmliste_program_list_streaming_audio},
             {EnumProgramNameLabelSiemens.HifiLineIn, Resource.Drawable.u_hifi_linein},
-            {EnumProgramNameLabelSiemens.TelFm, 2130837729},
+            {EnumProgramNameLabelSiemens.TelFm, Resource.Drawable.Programmliste_program_list_audio_input},
             {EnumProgramNameLabelSiemens.PhoneTelecoilLeft, Resource.Drawable.u_favtelephone},
             {EnumProgramNameLabelSiemens.PhoneTelecoilRight, Resource.Drawable.u_favtelephone},
-            {EnumProgramNameLabelSiemens.TelecoilLeft, 2130837735},
-            {EnumProgramNameLabelSiemens.FmReceiver, 2130837731},
-            {EnumProgramNameLabelSiemens.Zoom360, 2130837730},
-            {EnumProgramNameLabelSiemens.AudioStreamAc, 2130837733},
-            {EnumProgramNameLabelSiemens.HearTinnitus, 2130837737},
-            {EnumProgramNameLabelSiemens.EarProtection, 2130837738},
+            {EnumProgramNameLabelSiemens.TelecoilLeft, Resource.Drawable.Programmliste_program_list_induction},
+            {EnumProgramNameLabelSiemens.FmReceiver, Resource.Drawable.Programmliste_program_list_dereverberation},
+            {EnumProgramNameLabelSiemens.Zoom360, Resource.Drawable.Programmliste_program_list_crossphone},
+            {EnumProgramNameLabelSiemens.AudioStreamAc, Resource.Drawable.Programmliste_program_list_homelistening},
+            {EnumProgramNameLabelSiemens.HearTinnitus, Resource.Drawable.Programmliste_program_list_livelistening},
+            {EnumProgramNameLabelSiemens.EarProtection, Resource.Drawable.Programmliste_program_list_makingmusic},
             {EnumProgramNameLabelSiemens.PersonalMusicIpod, Resource.Drawable.u_favbt_mp},
         };
 
         /// <summary>
         /// Icons for program list rows when the brand uses the Evvidor label set. The label enum
         /// differs from the Siemens one, so the same numeric label can map to a different icon
-        /// here. For example, TelecoilRight shows the telephone icon here but a raw id in the
-        /// Siemens table.
+        /// here. For example, TelecoilRight shows the telephone icon here but the induction loop icon
+        /// in the Siemens table.
         /// </summary>
         private static readonly Dictionary<EnumProgramNameLabelEvvidor, int> defaultProgramIconsEvvidor = new Dictionary<EnumProgramNameLabelEvvidor, int>() 
         {
@@ -61,18 +58,18 @@ namespace SOLDAFEN.AndroidApp
             {EnumProgramNameLabelEvvidor.Tv, Resource.Drawable.u_favtelevision},
             {EnumProgramNameLabelEvvidor.Outdoor, Resource.Drawable.u_favoutdoor},
             {EnumProgramNameLabelEvvidor.HearTinnitus, Resource.Drawable.u_favtinnitus},
-            {EnumProgramNameLabelEvvidor.StreamAudio, 2130837746},
-            {EnumProgramNameLabelEvvidor.Bluetooth, 2130837745},
+            {EnumProgramNameLabelEvvidor.StreamAudio, Resource.Drawable.Programmliste_program_list_stroll},
+            {EnumProgramNameLabelEvvidor.Bluetooth, Resource.Drawable.Programmliste_program_list_streaming_audio},
             {EnumProgramNameLabelEvvidor.HifiLineIn, Resource.Drawable.u_hifi_linein},
-            {EnumProgramNameLabelEvvidor.TelFm, 2130837729},
+            {EnumProgramNameLabelEvvidor.TelFm, Resource.Drawable.Programmliste_program_list_audio_input},
             {EnumProgramNameLabelEvvidor.PhoneTelecoilLeft, Resource.Drawable.u_favtelephone},
             {EnumProgramNameLabelEvvidor.PhoneTelecoilRight, Resource.Drawable.u_favtelephone},
-            {EnumProgramNameLabelEvvidor.FmReceiver, 2130837731},
-            {EnumProgramNameLabelEvvidor.Zoom360, 2130837730},
-            {EnumProgramNameLabelEvvidor.AudioStreamAc, 2130837733},
-            {EnumProgramNameLabelEvvidor.TinnitusSound, 2130837737},
-            {EnumProgramNameLabelEvvidor.EarProtection, 2130837738},
-            {EnumProgramNameLabelEvvidor.PersonalMusicIpod, 2130837733},
+            {EnumProgramNameLabelEvvidor.FmReceiver, Resource.Drawable.Programmliste_program_list_dereverberation},
+            {EnumProgramNameLabelEvvidor.Zoom360, Resource.Drawable.Programmliste_program_list_crossphone},
+            {EnumProgramNameLabelEvvidor.AudioStreamAc, Resource.Drawable.Programmliste_program_list_homelistening},
+            {EnumProgramNameLabelEvvidor.TinnitusSound, Resource.Drawable.Programmliste_program_list_livelistening},
+            {EnumProgramNameLabelEvvidor.EarProtection, Resource.Drawable.Programmliste_program_list_makingmusic},
+            {EnumProgramNameLabelEvvidor.PersonalMusicIpod, Resource.Drawable.Programmliste_program_list_homelistening},
             {EnumProgramNameLabelEvvidor.Privacy, Resource.Drawable.u_favloud},
         };
 
@@ -92,19 +89,19 @@ namespace SOLDAFEN.AndroidApp
             {EnumProgramNameLabelSiemens.Outdoor, Resource.Drawable.u_aussen},
             {EnumProgramNameLabelSiemens.Privacy, Resource.Drawable.u_diskretion},
             {EnumProgramNameLabelSiemens.TinnitusSound, Resource.Drawable.u_ohrgerauschebetauben},
-            {EnumProgramNameLabelSiemens.TelecoilRight, 2130837678},
-            {EnumProgramNameLabelSiemens.StreamAudio, 2130837690},
-            {EnumProgramNameLabelSiemens.Bluetooth, 2130837689},
+            {EnumProgramNameLabelSiemens.TelecoilRight, Resource.Drawable.Main_program_induction},
+            {EnumProgramNameLabelSiemens.StreamAudio, Resource.Drawable.Main_program_stroll},
+            {EnumProgramNameLabelSiemens.Bluetooth, Resource.Drawable.Main_program_streaming_audio},
             {EnumProgramNameLabelSiemens.HifiLineIn, Resource.Drawable.u_line_in},
-            {EnumProgramNameLabelSiemens.TelFm, 2130837673},
+            {EnumProgramNameLabelSiemens.TelFm, Resource.Drawable.Main_program_audio_input},
             {EnumProgramNameLabelSiemens.PhoneTelecoilLeft, Resource.Drawable.u_telecoil},
             {EnumProgramNameLabelSiemens.PhoneTelecoilRight, Resource.Drawable.u_telecoil},
-            {EnumProgramNameLabelSiemens.TelecoilLeft, 2130837678},
-            {EnumProgramNameLabelSiemens.FmReceiver, 2130837675},
-            {EnumProgramNameLabelSiemens.Zoom360, 2130837674},
-            {EnumProgramNameLabelSiemens.AudioStreamAc, 2130837677},
-            {EnumProgramNameLabelSiemens.HearTinnitus, 2130837680},
-            {EnumProgramNameLabelSiemens.EarProtection, 2130837681},
+            {EnumProgramNameLabelSiemens.TelecoilLeft, Resource.Drawable.Main_program_induction},
+            {EnumProgramNameLabelSiemens.FmReceiver, Resource.Drawable.Main_program_dereverberation},
+            {EnumProgramNameLabelSiemens.Zoom360, Resource.Drawable.Main_program_crossphone},
+            {EnumProgramNameLabelSiemens.AudioStreamAc, Resource.Drawable.Main_program_homelistening},
+            {EnumProgramNameLabelSiemens.HearTinnitus, Resource.Drawable.Main_program_livelistening},
+            {EnumProgramNameLabelSiemens.EarProtection, Resource.Drawable.Main_program_makingmusic},
             {EnumProgramNameLabelSiemens.PersonalMusicIpod, Resource.Drawable.u_mp_player},
         };
 
@@ -123,18 +120,18 @@ namespace SOLDAFEN.AndroidApp
             {EnumProgramNameLabelEvvidor.Tv, Resource.Drawable.u_fernsehen},
             {EnumProgramNameLabelEvvidor.Outdoor, Resource.Drawable.u_aussen},
             {EnumProgramNameLabelEvvidor.HearTinnitus, Resource.Drawable.u_ohrgerauschebetauben},
-            {EnumProgramNameLabelEvvidor.StreamAudio, 2130837690},
-            {EnumProgramNameLabelEvvidor.Bluetooth, 2130837689},
+            {EnumProgramNameLabelEvvidor.StreamAudio, Resource.Drawable.Main_program_stroll},
+            {EnumProgramNameLabelEvvidor.Bluetooth, Resource.Drawable.Main_program_streaming_audio},
             {EnumProgramNameLabelEvvidor.HifiLineIn, Resource.Drawable.u_line_in},
-            {EnumProgramNameLabelEvvidor.TelFm, 2130837673},
+            {EnumProgramNameLabelEvvidor.TelFm, Resource.Drawable.Main_program_audio_input},
             {EnumProgramNameLabelEvvidor.PhoneTelecoilLeft, Resource.Drawable.u_telecoil},
             {EnumProgramNameLabelEvvidor.PhoneTelecoilRight, Resource.Drawable.u_telecoil},
-            {EnumProgramNameLabelEvvidor.FmReceiver, 2130837675},
-            {EnumProgramNameLabelEvvidor.Zoom360, 2130837674},
-            {EnumProgramNameLabelEvvidor.AudioStreamAc, 2130837677},
-            {EnumProgramNameLabelEvvidor.TinnitusSound, 2130837680},
-            {EnumProgramNameLabelEvvidor.EarProtection, 2130837681},
-            {EnumProgramNameLabelEvvidor.PersonalMusicIpod, 2130837677},
+            {EnumProgramNameLabelEvvidor.FmReceiver, Resource.Drawable.Main_program_dereverberation},
+            {EnumProgramNameLabelEvvidor.Zoom360, Resource.Drawable.Main_program_crossphone},
+            {EnumProgramNameLabelEvvidor.AudioStreamAc, Resource.Drawable.Main_program_homelistening},
+            {EnumProgramNameLabelEvvidor.TinnitusSound, Resource.Drawable.Main_program_livelistening},
+            {EnumProgramNameLabelEvvidor.EarProtection, Resource.Drawable.Main_program_makingmusic},
+            {EnumProgramNameLabelEvvidor.PersonalMusicIpod, Resource.Drawable.Main_program_homelistening},
             {EnumProgramNameLabelEvvidor.Privacy, Resource.Drawable.u_laut},
         };
 
