@@ -282,9 +282,9 @@ namespace SOLDAFEN.AndroidApp
             {
                 IZoomValue = 0;
             }
-            else if(IZoomValue > 10)
+            else if(IZoomValue > CoreConstants.MaxIZoomValue)
             {
-                IZoomValue = 10;
+                IZoomValue = CoreConstants.MaxIZoomValue;
             }
             switch(IZoomValue)
             {
@@ -336,9 +336,9 @@ namespace SOLDAFEN.AndroidApp
             {
                 IZoomValue = 0;
             }
-            else if(IZoomValue > 10)
+            else if(IZoomValue > CoreConstants.MaxIZoomValue)
             {
-                IZoomValue = 10;
+                IZoomValue = CoreConstants.MaxIZoomValue;
             }
             switch(IZoomValue)
             {
