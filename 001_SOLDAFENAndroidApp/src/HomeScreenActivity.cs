@@ -992,15 +992,13 @@ namespace SOLDAFEN.AndroidApp
         private int GetStepSizedVolumeValue(int max, int progress)
         {
             int seekBarValue = max - progress;
-            int stepSizedValue = CommandUtils.VCSeekBarValueToStepSizedValue(seekBarValue);
-            return stepSizedValue;
+            return CommandUtils.VCSeekBarValueToStepSizedValue(seekBarValue);
         }
 
         private int GetStepSizedTinnitusVolumeValue(int max, int progress)
         {
             int seekBarValue = max - progress;
-			int stepSizedValue = CommandUtils.TinnitusVCSeekBarValueToStepSizedValue(seekBarValue);
-            return stepSizedValue;
+			return CommandUtils.TinnitusVCSeekBarValueToStepSizedValue(seekBarValue);
         }
 
         /// <summary>

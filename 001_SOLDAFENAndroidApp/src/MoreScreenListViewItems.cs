@@ -185,8 +185,7 @@ namespace SOLDAFEN.AndroidApp
 		}
 		private int GetStepSizedSBValue(int value)
 		{
-			int stepSizedValue = CommandUtils.SCSeekBarValueToStepSizedValue(value);
-			return stepSizedValue;
+			return CommandUtils.SCSeekBarValueToStepSizedValue(value);
 		}
 
 		private void seekBarSoundBalanceStartTrackingTouch()
@@ -264,8 +263,7 @@ namespace SOLDAFEN.AndroidApp
 				zeroBasedValue = value + 7 - CoreConstants.MaxSBLevel;
 			}
 
-			var result = CommandUtils.GetTwosComplement(zeroBasedValue);
-			return result;
+			return CommandUtils.GetTwosComplement(zeroBasedValue);
 		}
 
 		/// <summary>

@@ -21,11 +21,7 @@ namespace SOLDAFEN.AndroidApp
         /// </summary>
         public static string GetActualProgramName(string programName)
         {
-            string strActualProgramName = null;
-
-            strActualProgramName = GetActualProgramNameEvvidor(programName);
-
-            return strActualProgramName;
+            return GetActualProgramNameEvvidor(programName);
 
         }
         /// <summary>

@@ -951,8 +951,7 @@ namespace SOLDAFEN.AndroidApp
         private string GetSavedTimeFromSharedPrefs()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
-            var lastSideLookSetTime = prefs.GetString(SIDELOOKTIMER_KEY, null);
-            return lastSideLookSetTime;
+            return prefs.GetString(SIDELOOKTIMER_KEY, null);
         }
 
         /// <summary>

@@ -31,8 +31,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public static int GetMaxDeviceVolume () {
 			var audioManager = (AudioManager)SOLDAFENApp.AppInstance.ApplicationContext.GetSystemService (Context.AudioService);
-			int maxVolume = audioManager.GetStreamMaxVolume (Stream.Music);
-			return maxVolume;
+			return audioManager.GetStreamMaxVolume (Stream.Music);
 		}
 
 		/// <summary>
