@@ -1149,10 +1149,10 @@ namespace SOLDAFEN.AndroidApp
         /// </summary>
         private void UpdateSideLookDirection()
         {
-            EnumSideLook sl = (EnumSideLook)SRRepository.GetSRStatus().SLNF;
+            EnumSideLook sideLook = (EnumSideLook)SRRepository.GetSRStatus().SLNF;
             int zoom = SRRepository.GetSRStatus().IZoom1D;
 
-            switch (sl)
+            switch (sideLook)
             {
                 case EnumSideLook.SIDELEFT:
                     btnSideLookDirection.SetImageResource(Resource.Drawable.unit_sidelook_side_left);

@@ -300,10 +300,10 @@ namespace SOLDAFEN.AndroidApp
 		{
 			listSection1.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_versions).ToUpper(), (int)(ListItemId.listViewItemId19), ListViewItemType.WithHeader));
 			listSection1.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_SW), (int)(ListItemId.listViewItemId20), ListViewItemType.WithTwoText, SRRepository.Information.SWInfo));
-            decimal tempHW = Convert.ToDecimal(SRRepository.Information.HWInfo, System.Globalization.CultureInfo.InvariantCulture);
+            decimal hwVersion = Convert.ToDecimal(SRRepository.Information.HWInfo, System.Globalization.CultureInfo.InvariantCulture);
             // Only the first decimal digit is kept as the hardware version, e.g. "2.3" gives 2.3 -
             // 2 = 0.3, times 10, truncated to 3.
-            int decimalValue = (int)((tempHW - (int)tempHW) * 10);
+            int decimalValue = (int)((hwVersion - (int)hwVersion) * 10);
 			listSection1.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_HW), (int)(ListItemId.listViewItemId21), ListViewItemType.WithTwoText, decimalValue.ToString()));
 			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_app_vers).ToUpper(), (int)(ListItemId.listViewItemId23), ListViewItemType.WithHeader));
 			listSection2.Add(new ListViewItem(context.Resources.GetString(Resource.String.barchivediscovery_app_vers), (int)(ListItemId.listViewItemId24), ListViewItemType.WithTwoText, SOLDAFENApp.AppInstance.VersionName));
