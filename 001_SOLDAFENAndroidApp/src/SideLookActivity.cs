@@ -694,7 +694,7 @@ namespace SOLDAFEN.AndroidApp
                     {
                         // In ARC mode the stored zoom value is shown and also sent to the device
                         // again through SendAcousticFrontCommand, which restarts the reset timer.
-                        var imageValue = Convert.ToInt32(SRRepository.GetSRStatus().IZoom1D);
+                        var imageValue = SRRepository.GetSRStatus().IZoom1D;
 
                         seekBarIZoom.Progress = imageValue;
 
@@ -710,7 +710,7 @@ namespace SOLDAFEN.AndroidApp
                     {
                         layoutIZoomControl.Visibility = ViewStates.Visible;
 
-                        int value = Convert.ToInt32(SRRepository.GetSRStatus().IZoom1D);
+                        int value = SRRepository.GetSRStatus().IZoom1D;
                         seekBarIZoom.Progress = value;
                         imageSideLook.SetImageResource(ImageFactory.GetSidelookFrontMainImage(seekBarIZoom.Progress));
                     }
