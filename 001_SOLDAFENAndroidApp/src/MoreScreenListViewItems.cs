@@ -177,16 +177,15 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 2;
+			return (int)ListViewItemType.WithSoundBalance;
 		}
 		public int GetItemId()
 		{
-			return 2;
+			return ListViewItemsId.MoreScreen.SounBalance;
 		}
 		private int GetStepSizedSBValue(int value)
 		{
-			int stepSizedValue = CommandUtils.SCSeekBarValueToStepSizedValue(value);
-			return stepSizedValue;
+			return CommandUtils.SCSeekBarValueToStepSizedValue(value);
 		}
 
 		private void seekBarSoundBalanceStartTrackingTouch()
@@ -264,8 +263,7 @@ namespace SOLDAFEN.AndroidApp
 				zeroBasedValue = value + 7 - CoreConstants.MaxSBLevel;
 			}
 
-			var result = CommandUtils.GetTwosComplement(zeroBasedValue);
-			return result;
+			return CommandUtils.GetTwosComplement(zeroBasedValue);
 		}
 
 		/// <summary>
@@ -279,17 +277,17 @@ namespace SOLDAFEN.AndroidApp
 			var progressValue =  CommandUtils.GetTwosComplementRollBack(tc);
 			var currentShapeIndex = 5;
 
-			var currentProgram = 0;
+			var programShape = 0;
 			if (AppStatus.AppMode == ApplicationMode.Demo)
 			{
-				currentProgram = SRDemoRepository.GetCurrentProgram().SoundControlShape;
+				programShape = SRDemoRepository.GetCurrentProgram().SoundControlShape;
 			}
 			else
 			{
-				currentProgram = SRRepository.GetCurrentProgram().SoundControlShape;
+				programShape = SRRepository.GetCurrentProgram().SoundControlShape;
 			}
 
-			if (currentProgram == currentShapeIndex)
+			if (programShape == currentShapeIndex)
 			{
 				zeroBasedValue = CoreConstants.MaxSBLevel - 8 - progressValue;
 			}
@@ -357,7 +355,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 4;
+			return (int)ListViewItemType.WithArrow;
 		}
 
 		public ListViewItem GetItem()
@@ -394,7 +392,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 7;
+			return (int)ListViewItemType.WithImageAndArrow;
 		}
 
 		public ListViewItem GetItem()
@@ -569,7 +567,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 6;
+			return (int)ListViewItemType.WithToggle;
 		}
 
 		public ListViewItem GetItem()
@@ -618,7 +616,7 @@ namespace SOLDAFEN.AndroidApp
 
 		public int GetViewType()
 		{
-			return 1;
+			return (int)ListViewItemType.WithTwoText;
 		}
 
 		public ListViewItem GetItem()

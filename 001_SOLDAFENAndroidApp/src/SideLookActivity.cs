@@ -218,7 +218,7 @@ namespace SOLDAFEN.AndroidApp
         private void InitializeUIElements()
         {
 
-            txtSpan = (TextView)FindViewById<TextView>(Resource.Id.txtSpan);
+            txtSpan = FindViewById<TextView>(Resource.Id.txtSpan);
             txtSpan.Typeface = RCFontManager.Body;
 
             if (AppStatus.AppMode == ApplicationMode.Demo)
@@ -392,7 +392,7 @@ namespace SOLDAFEN.AndroidApp
                 else if (AppStatus.AppMode == ApplicationMode.ARC)
                     cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, CoreConstants.IZoomDefalutValue);
                 else
-                    cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, (byte)1);
+                    cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, 1);
                 CommandQueue.EnqueueCommand(ref cmd);
 
                 OmnitureTracker.TrackSpatialConfigurator("right", "connected");
@@ -450,7 +450,7 @@ namespace SOLDAFEN.AndroidApp
                 else if (AppStatus.AppMode == ApplicationMode.ARC)
                     cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, CoreConstants.IZoomDefalutValue);
                 else
-                    cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, (byte)1);
+                    cmd = new SetIntelliZoom1DCommand(AppStatus.PairedHISide, EnumAck.NoAck, 1);
 
                 CommandQueue.EnqueueCommand(ref cmd);
 
@@ -694,7 +694,7 @@ namespace SOLDAFEN.AndroidApp
                     {
                         // In ARC mode the stored zoom value is shown and also sent to the device
                         // again through SendAcousticFrontCommand, which restarts the reset timer.
-                        var imageValue = Convert.ToInt32(SRRepository.GetSRStatus().IZoom1D);
+                        var imageValue = SRRepository.GetSRStatus().IZoom1D;
 
                         seekBarIZoom.Progress = imageValue;
 
@@ -710,7 +710,7 @@ namespace SOLDAFEN.AndroidApp
                     {
                         layoutIZoomControl.Visibility = ViewStates.Visible;
 
-                        int value = Convert.ToInt32(SRRepository.GetSRStatus().IZoom1D);
+                        int value = SRRepository.GetSRStatus().IZoom1D;
                         seekBarIZoom.Progress = value;
                         imageSideLook.SetImageResource(ImageFactory.GetSidelookFrontMainImage(seekBarIZoom.Progress));
                     }
@@ -772,8 +772,8 @@ namespace SOLDAFEN.AndroidApp
             // first, and the screen then closes.
             if (programs != null)
             {
-                var lstProgram = programs[0];
-                if (lstProgram.ID == currentProgram.ID)
+                var firstProgram = programs[0];
+                if (firstProgram.ID == currentProgram.ID)
                     first = true;
                 else
                     first = false;
@@ -951,8 +951,7 @@ namespace SOLDAFEN.AndroidApp
         private string GetSavedTimeFromSharedPrefs()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
-            var lastSideLookSetTime = prefs.GetString(SIDELOOKTIMER_KEY, null);
-            return lastSideLookSetTime;
+            return prefs.GetString(SIDELOOKTIMER_KEY, null);
         }
 
         /// <summary>
