@@ -52,7 +52,7 @@ namespace SOLDAFEN.AndroidApp
 			// On Lollipop and later the dialog is built with an explicit platform theme resource
 			// id; older versions use the default theme.
 			if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) {
-				customDiaglog = new Dialog (activityContext, 16974394);
+				customDiaglog = new Dialog (activityContext, Android.Resource.Style.ThemeMaterialLightDialogAlert);
 			} else {
 				customDiaglog = new Dialog (activityContext);
 			}
