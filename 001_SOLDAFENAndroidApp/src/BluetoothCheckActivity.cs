@@ -136,7 +136,7 @@ namespace SOLDAFEN.AndroidApp
 			Dialog customDialog;
 			// The Material dialog theme needs API 21 or higher, so older versions use the default
 			// dialog theme.
-			if ((int)Build.VERSION.SdkInt >= 21) {
+			if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) {
 				customDialog = new Dialog (this, Android.Resource.Style.ThemeMaterialLightDialogAlert);
 			} else {
 				customDialog = new Dialog (this);

@@ -42,7 +42,7 @@ namespace SOLDAFEN.AndroidApp
             SharedPairingChannel._isPermissionCheckRequired = true;
             // Below API 23 there are no runtime permissions, so the read starts at once. From 23
             // up nothing here starts it, and Proceed must be called from outside.
-            if ((int)Build.VERSION.SdkInt < 23)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 Proceed();
             }

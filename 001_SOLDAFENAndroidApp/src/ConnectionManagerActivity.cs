@@ -178,7 +178,7 @@ namespace SOLDAFEN.AndroidApp
 		
 		void ShowCouldNotConnectAlert()
 		{
-			if ((int)Build.VERSION.SdkInt >= 21) {
+			if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) {
 				customDialog = new Dialog (this, Android.Resource.Style.ThemeMaterialLightDialogAlert);
 			} else {
 				customDialog = new Dialog (this);

@@ -230,7 +230,7 @@ namespace SOLDAFEN.AndroidApp
             // parameter activity will be null as proper Context does not exist in Portable Class library
             Context mcontext = SOLDAFENApp.ActivityContext;
             // Handle dynamic permission check for android api 23 and above
-            if(_isPermissionCheckRequired && (int)Build.VERSION.SdkInt >= 23 )
+            if(_isPermissionCheckRequired && Build.VERSION.SdkInt >= BuildVersionCodes.M )
             {
                 DynamicPermissionCheck dynamicPermissionCheck = DynamicPermissionCheck.GetInstance();
                 dynamicPermissionCheck.mContext = (Android.App.Activity)mcontext;

@@ -86,7 +86,7 @@ namespace SOLDAFEN.AndroidApp.Managers
             DismissDialog();
             // Below API 23, permissions are granted at install time, so the pairing channel is
             // checked directly.
-            if ((int)Build.VERSION.SdkInt < 23)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 CheckPairingChannel();
             }
@@ -128,7 +128,7 @@ namespace SOLDAFEN.AndroidApp.Managers
         public void CheckContactPermission()
         {
             DismissDialog();
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 string permissions = _permissionList[0];
                 if (mContext.CheckSelfPermission(permissions) != Permission.Granted)
@@ -149,7 +149,7 @@ namespace SOLDAFEN.AndroidApp.Managers
         public void CheckCameraPermission()
         {
             DismissDialog();
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 string permissions = _permissionList[0];
                 if (mContext.CheckSelfPermission(permissions) != Permission.Granted)
