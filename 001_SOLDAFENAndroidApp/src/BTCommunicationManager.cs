@@ -214,21 +214,21 @@ namespace SOLDAFEN.AndroidApp
 
         private void BluetoothMessageStateChange (Message msg)
         {
-            // Arg1 carries the connection state. Only 3 raises the connected callback; the other
-            // states are only logged.
+            // Arg1 carries the connection state. Only STATE_CONNECTED raises the connected
+            // callback; the other states are only logged.
             switch (msg.Arg1)
             {
-                case 3:
+                case BTCommunicationService.STATE_CONNECTED:
                     SoldafenTracer.Instance.Log (LogLevel.Info, "State Connected");
                     this.SRConnected ();
                     break;
-                case 2:
+                case BTCommunicationService.STATE_CONNECTING:
                     SoldafenTracer.Instance.Log (LogLevel.Info, "State Connecting");
                     break;
-                case 1:
+                case BTCommunicationService.STATE_LISTEN:
                     SoldafenTracer.Instance.Log (LogLevel.Info, "State Listen");
                     break;
-                case 0:
+                case BTCommunicationService.STATE_NONE:
                     SoldafenTracer.Instance.Log (LogLevel.Info, "State None");
                     break;
             }
@@ -236,14 +236,14 @@ namespace SOLDAFEN.AndroidApp
 
         private void BluetoothMessageToast (Message msg)
         {
-            // Arg1 4 reports a failed connect to BtStateListener and 5 raises BTConnectionLost;
-            // other values are ignored.
+            // Arg1 CONNECTION_FAILED reports a failed connect to BtStateListener and
+            // CONNECTION_LOST raises BTConnectionLost; other values are ignored.
             switch (msg.Arg1)
             {
-                case 4:
+                case BTCommunicationService.CONNECTION_FAILED:
                     this.btStateListener.ConnectionFailed();
                     break;
-                case 5:
+                case BTCommunicationService.CONNECTION_LOST:
                     this.ConnectionLost ();
                     break;
             }
