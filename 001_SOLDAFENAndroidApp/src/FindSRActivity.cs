@@ -36,8 +36,7 @@ namespace SOLDAFEN.AndroidApp
             textViewSetupText2 = FindViewById<TextView>(Resource.Id.setupScreen3Text2);
             textViewSetupText2.Typeface = RCFontManager.Body;
             btReceiver = new BTBroadcastReceiver(this);
-            var localAdapID = BluetoothAdapter.DefaultAdapter;
-            btAdapter = localAdapID;
+            btAdapter = BluetoothAdapter.DefaultAdapter;
 
             // Canceled is the default result, so closing this screen any other way counts as
             // nothing found.
@@ -45,11 +44,11 @@ namespace SOLDAFEN.AndroidApp
 
             // One receiver is registered for two actions and must be unregistered exactly once, in
             // OnDestroy.
-            var intent = new IntentFilter(BluetoothDevice.ActionFound);
-            RegisterReceiver(btReceiver, intent);
+            var filter = new IntentFilter(BluetoothDevice.ActionFound);
+            RegisterReceiver(btReceiver, filter);
 
-            intent = new IntentFilter(BluetoothAdapter.ActionDiscoveryFinished);
-            RegisterReceiver(btReceiver, intent);
+            filter = new IntentFilter(BluetoothAdapter.ActionDiscoveryFinished);
+            RegisterReceiver(btReceiver, filter);
 
             DoDiscovery();
         }
@@ -125,7 +124,7 @@ namespace SOLDAFEN.AndroidApp
                 BluetoothDevice device = (BluetoothDevice)intent.GetParcelableExtra(BluetoothDevice.ExtraDevice);
                 // The name match ignores case: "smart connect" matches as well. Unnamed devices
                 // are skipped.
-                if (device != null && device.Name != null && device.Name.ToUpper().Equals("Smart Connect".ToUpper()))
+                if (device != null && device.Name != null && device.Name.ToUpper().Equals(SOLDAFENConstants.SR_NAME.ToUpper()))
                 {
                     SoldafenTracer.Instance.Log(Common.Core.LogLevel.INFO, "Smart Relay found");
                     DiscoveredDevices.Instance.AddDevice(device);
