@@ -8,8 +8,7 @@ namespace SOLDAFEN.AndroidApp
     {
         public static bool IsBluetoothActivated()
         {
-            bool activated = BluetoothAdapter.DefaultAdapter.IsEnabled;
-            return activated;
+            return BluetoothAdapter.DefaultAdapter.IsEnabled;
         }
 
         public static BluetoothDevice CheckIfAnyDeviceIsPaired()
@@ -118,8 +117,7 @@ namespace SOLDAFEN.AndroidApp
 
         public static string GetLastPairedDeviceAddress()
         {           
-            string macAddress = SOLDAFEN.Core.AppConfigurationManager.LastConnectedDevice;
-            return macAddress;
+            return SOLDAFEN.Core.AppConfigurationManager.LastConnectedDevice;
         }
        
     }

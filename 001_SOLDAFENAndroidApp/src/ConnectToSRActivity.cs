@@ -81,8 +81,7 @@ namespace SOLDAFEN.AndroidApp
             // carry over a demo or ARC mode chosen earlier.
             SetAppMode(ApplicationMode.NotSet);
 
-            var response = await Task.Run(() => BTCommandSender.ReadSR(), cancelToken.Token);
-            var cmdResponse = response;
+            var cmdResponse = await Task.Run(() => BTCommandSender.ReadSR(), cancelToken.Token);
             // After the back key cancels the token, the result is dropped so no navigation or
             // dialog appears on a screen the user has left.
             if (!cancelToken.IsCancellationRequested)

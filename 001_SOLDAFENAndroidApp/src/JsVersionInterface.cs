@@ -22,8 +22,7 @@ namespace SOLDAFEN.AndroidApp
         [Export]
         public string GetAppVersion()
         {
-            string strAppVersion = ApplicationUtils.GetAppVersion();
-            return strAppVersion;
+            return ApplicationUtils.GetAppVersion();
         }
     }
 }
