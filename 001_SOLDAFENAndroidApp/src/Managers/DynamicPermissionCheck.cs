@@ -33,7 +33,7 @@ namespace SOLDAFEN.AndroidApp.Managers
         /// </summary>
         private const int RequestId = 1006;
         private static bool _hasAskedPermissionBefore;
-        private AlertDialog _alertDialogBuilder;
+        private AlertDialog _alertDialog;
         public bool isSavePairingAddress { get; set; }
         private static DynamicPermissionCheck _dynamicPermissionInstance;
         string _storagePermissionMessage, _contactPermissionMessage, _cameraPermissionMessage;
@@ -71,7 +71,7 @@ namespace SOLDAFEN.AndroidApp.Managers
         {
             // When a dialog exists, this call only closes it. The check itself runs on the next
             // call, because DismissDialog clears the field.
-            if (_alertDialogBuilder != null)
+            if (_alertDialog != null)
             {
                 DismissDialog();
             }
@@ -92,8 +92,8 @@ namespace SOLDAFEN.AndroidApp.Managers
             }
             else
             {
-                string permissions = _permissionList[0];
-                if (mContext.CheckSelfPermission(permissions) == Permission.Granted)
+                string permission = _permissionList[0];
+                if (mContext.CheckSelfPermission(permission) == Permission.Granted)
                 {
                     CheckPairingChannel();
 
@@ -112,7 +112,7 @@ namespace SOLDAFEN.AndroidApp.Managers
                     // The rationale flag is false before the first request, so the system prompt
                     // is shown then. After a denial, or once _hasAskedPermissionBefore is set, the
                     // Settings dialog is shown instead.
-                    if (!mContext.ShouldShowRequestPermissionRationale(permissions) && !_hasAskedPermissionBefore)
+                    if (!mContext.ShouldShowRequestPermissionRationale(permission) && !_hasAskedPermissionBefore)
                     {
                         mContext.RequestPermissions(_permissionList, RequestId);
                     }
@@ -130,10 +130,10 @@ namespace SOLDAFEN.AndroidApp.Managers
             DismissDialog();
             if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
-                string permissions = _permissionList[0];
-                if (mContext.CheckSelfPermission(permissions) != Permission.Granted)
+                string permission = _permissionList[0];
+                if (mContext.CheckSelfPermission(permission) != Permission.Granted)
                 {
-                    if (!mContext.ShouldShowRequestPermissionRationale(permissions) && !_hasAskedPermissionBefore)
+                    if (!mContext.ShouldShowRequestPermissionRationale(permission) && !_hasAskedPermissionBefore)
                     {
                         mContext.RequestPermissions(_permissionList, RequestId);
                     }
@@ -151,10 +151,10 @@ namespace SOLDAFEN.AndroidApp.Managers
             DismissDialog();
             if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
-                string permissions = _permissionList[0];
-                if (mContext.CheckSelfPermission(permissions) != Permission.Granted)
+                string permission = _permissionList[0];
+                if (mContext.CheckSelfPermission(permission) != Permission.Granted)
                 {
-                    if (!mContext.ShouldShowRequestPermissionRationale(permissions) && !_hasAskedPermissionBefore)
+                    if (!mContext.ShouldShowRequestPermissionRationale(permission) && !_hasAskedPermissionBefore)
                     {
                         mContext.RequestPermissions(_permissionList, RequestId);
                     }
@@ -188,16 +188,16 @@ namespace SOLDAFEN.AndroidApp.Managers
             .SetPositiveButton(mContext.GetString(Resource.String.ok_button), (sender, args) =>
             {
                 //Function to show applicaton info page.
-                Intent i = new Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Android.Net.Uri.Parse("package:" + mContext.PackageName));
-                i.AddCategory(Intent.CategoryDefault);
-                mContext.StartActivityForResult(i, REQUEST_APP_SETTINGS);
-                _alertDialogBuilder.Dismiss();
+                Intent settingsIntent = new Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Android.Net.Uri.Parse("package:" + mContext.PackageName));
+                settingsIntent.AddCategory(Intent.CategoryDefault);
+                mContext.StartActivityForResult(settingsIntent, REQUEST_APP_SETTINGS);
+                _alertDialog.Dismiss();
             })
             .SetMessage(permissionMessage)
             .SetTitle(mContext.GetString(Resource.String.permissions_required));
-            _alertDialogBuilder = builder.Show();
+            _alertDialog = builder.Show();
             // Not cancelable, so the dialog closes only through its button or DismissDialog.
-            _alertDialogBuilder.SetCancelable(false);
+            _alertDialog.SetCancelable(false);
         }
 
         /* Function to receive permissions on READ/WRITE request. */
@@ -233,10 +233,10 @@ namespace SOLDAFEN.AndroidApp.Managers
         public void OnActivityReadWriteFileResult(int requestCode, Result resultCode, Intent data)
         {
             // The old dialog is cleared first so that any alert shown below replaces it.
-            if (_alertDialogBuilder != null)
+            if (_alertDialog != null)
             {
-                _alertDialogBuilder.Dismiss();
-                _alertDialogBuilder = null;
+                _alertDialog.Dismiss();
+                _alertDialog = null;
             }
             switch (requestCode)
             {
@@ -282,10 +282,10 @@ namespace SOLDAFEN.AndroidApp.Managers
         /* Function to receive application info page result for contact permission. */
         public void OnContactActivityResult(int requestCode, Result resultCode, Intent data)
         {
-            if (_alertDialogBuilder != null)
+            if (_alertDialog != null)
             {
-                _alertDialogBuilder.Dismiss();
-                _alertDialogBuilder = null;
+                _alertDialog.Dismiss();
+                _alertDialog = null;
             }
             switch (requestCode)
             {
@@ -325,10 +325,10 @@ namespace SOLDAFEN.AndroidApp.Managers
         /* Function to receive application info page result for camera permission. */
         public void OnCameraActivityResult(int requestCode, Result resultCode, Intent data)
         {
-            if (_alertDialogBuilder != null)
+            if (_alertDialog != null)
             {
-                _alertDialogBuilder.Dismiss();
-                _alertDialogBuilder = null;
+                _alertDialog.Dismiss();
+                _alertDialog = null;
             }
             switch (requestCode)
             {
@@ -352,10 +352,10 @@ namespace SOLDAFEN.AndroidApp.Managers
             {
                 // Exceptions from Dismiss are logged and swallowed. The finally clears the field
                 // in every case.
-                if (_alertDialogBuilder != null && _alertDialogBuilder.IsShowing)
+                if (_alertDialog != null && _alertDialog.IsShowing)
                 {
-                    _alertDialogBuilder.Dismiss();
-                    _alertDialogBuilder = null;
+                    _alertDialog.Dismiss();
+                    _alertDialog = null;
                 }
             }
             catch (IllegalArgumentException ex)
@@ -368,7 +368,7 @@ namespace SOLDAFEN.AndroidApp.Managers
             }
             finally
             {
-                _alertDialogBuilder = null;
+                _alertDialog = null;
             }
         }
 
