@@ -142,9 +142,9 @@ namespace SOLDAFEN.AndroidApp
 				customDialog = new Dialog (this);
 			}
 			customDialog.SetContentView (Resource.Layout.RC_Custom_Alert_Dialog);
-			var title1 = (TextView)customDialog.FindViewById(Android.Resource.Id.Title);
-			if (title1 != null)
-				title1.SetSingleLine (false);
+			var titleView = (TextView)customDialog.FindViewById(Android.Resource.Id.Title);
+			if (titleView != null)
+				titleView.SetSingleLine (false);
 			customDialog.SetTitle (this.Resources.GetString (Resource.String.ARCDialogTitle));
 			var messageTextView = customDialog.FindViewById<TextView> (Resource.Id.alertMessage);
 			messageTextView.Text = "";

@@ -167,9 +167,9 @@ namespace SOLDAFEN.AndroidApp
 				// When retries are used up and Bluetooth is off, the Bluetooth check runs again
 				// instead of showing the failure dialog.
 				if (!BluetoothOnforDevice()) {
-					Intent bluetoothCheckActivity = new Intent (this, typeof(BluetoothCheckActivity));
-					bluetoothCheckActivity.AddFlags (ActivityFlags.ClearTop);
-					this.StartActivity (bluetoothCheckActivity);
+					Intent bluetoothCheckIntent = new Intent (this, typeof(BluetoothCheckActivity));
+					bluetoothCheckIntent.AddFlags (ActivityFlags.ClearTop);
+					this.StartActivity (bluetoothCheckIntent);
 				} else {
 					ShowCouldNotConnectAlert();
 				}
@@ -184,9 +184,9 @@ namespace SOLDAFEN.AndroidApp
 				customDialog = new Dialog (this);
 			}
 			customDialog.SetContentView (Resource.Layout.RC_Custom_Alert_Dialog);
-			var title1 = (TextView)customDialog.FindViewById(Android.Resource.Id.Title);
-			if (title1 != null)
-				title1.SetSingleLine (false);
+			var titleView = (TextView)customDialog.FindViewById(Android.Resource.Id.Title);
+			if (titleView != null)
+				titleView.SetSingleLine (false);
 
 			var messageTextView = customDialog.FindViewById<TextView> (Resource.Id.alertMessage);
 			var btnYes = customDialog.FindViewById<Button> (Resource.Id.alertOpenARC);
@@ -212,10 +212,10 @@ namespace SOLDAFEN.AndroidApp
 						customDialog.Dismiss ();
 				} else {
 					if (!BluetoothOnforDevice ()) {
-						Intent bluetoothCheckActivity = new Intent (this, typeof(
+						Intent bluetoothCheckIntent = new Intent (this, typeof(
 							BluetoothCheckActivity));
-						bluetoothCheckActivity.AddFlags (ActivityFlags.ClearTop);
-						this.StartActivity (bluetoothCheckActivity);
+						bluetoothCheckIntent.AddFlags (ActivityFlags.ClearTop);
+						this.StartActivity (bluetoothCheckIntent);
 					} else {
 						ConnectToDevice (deviceAddrToConnect);
 						if (customDialog != null && customDialog.IsShowing)
