@@ -153,7 +153,7 @@ namespace SOLDAFEN.AndroidApp
                 response.cmdSenderResponse == EnumCommandSenderResponse.VerifyPairing_TemplateVersionMajorMismatch ||
                 response.cmdSenderResponse == EnumCommandSenderResponse.VerifyPairing_TemplateVersionMinorInvalid)
             {
-                ShowPrompt4();
+                ShowIncompatibleHIAlert();
             }
             else if (response.cmdSenderResponse == EnumCommandSenderResponse.DGFailure_ReadTemplateVersionMajorLow)
             {
@@ -212,7 +212,7 @@ namespace SOLDAFEN.AndroidApp
                 alertDialog.Show();
         }
 
-        private void ShowPrompt4()
+        private void ShowIncompatibleHIAlert()
         {
             AlertDialog.Builder builder = new AlertDialog.Builder(this)
             .SetPositiveButton(Resources.GetString(Resource.String.action_bar_back), delegate(object sender, DialogClickEventArgs args)
