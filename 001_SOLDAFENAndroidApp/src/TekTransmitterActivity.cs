@@ -66,7 +66,7 @@ namespace SOLDAFEN.AndroidApp
             {
                 listView.Adapter = new TekTransmitterListAdapter(this, tekTransmitters);
 
-                var linearLayout1 = FindViewById<View>(Resource.Id.tekTransmitter_view);
+                var transmitterView = FindViewById<View>(Resource.Id.tekTransmitter_view);
                 var noTeKtransmitter = FindViewById<TextView>(Resource.Id.teKtransmitter_noTeKTransmitters);
                 noTeKtransmitter.Typeface = RCFontManager.Body;
                 // With transmitters the empty message is removed and the view is made Invisible,
@@ -74,12 +74,12 @@ namespace SOLDAFEN.AndroidApp
                 if (tekTransmitters.Count > 0)
                 {
                     noTeKtransmitter.Visibility = ViewStates.Gone;
-                    linearLayout1.Visibility = ViewStates.Invisible;
+                    transmitterView.Visibility = ViewStates.Invisible;
                 }
                 else
                 {
                     noTeKtransmitter.Visibility = ViewStates.Visible;
-                    linearLayout1.Visibility = ViewStates.Gone;
+                    transmitterView.Visibility = ViewStates.Gone;
                 }
             }
         }
