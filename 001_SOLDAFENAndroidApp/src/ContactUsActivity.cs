@@ -241,8 +241,8 @@ namespace SOLDAFEN.AndroidApp
             // Keeps only the first digit after the decimal point of the hardware value. For
             // example, 2.37 gives (int)(0.37 * 10) = 3, and the whole-number part is dropped. A
             // whole number such as 3.0 gives "0".
-            decimal temValue = Convert.ToDecimal(Core.SRRepository.Information.HWInfo, System.Globalization.CultureInfo.InvariantCulture);
-            int revNumber = (int)((temValue - (int)temValue) * 10);
+            decimal hwInfoValue = Convert.ToDecimal(Core.SRRepository.Information.HWInfo, System.Globalization.CultureInfo.InvariantCulture);
+            int revNumber = (int)((hwInfoValue - (int)hwInfoValue) * 10);
             string hwVersionInfo = revNumber.ToString();
 
             string swVersionInfo = Core.SRRepository.Information.SWInfo;
@@ -263,10 +263,10 @@ namespace SOLDAFEN.AndroidApp
         private void SendEmail()
         {
             AccountManager accManager = AccountManager.Get(this);
-            Account[] _emailAccount = accManager.GetAccounts();
+            Account[] accounts = accManager.GetAccounts();
             // GetAccounts lists the accounts visible to the app. When it finds none, the user is
             // offered the Add Account settings screen instead of the chooser.
-            if (_emailAccount.Length <= 0)
+            if (accounts.Length <= 0)
             {
                 this.ShowNoAccountsConfiguredAlert();
             }
