@@ -28,9 +28,9 @@ namespace SOLDAFEN.AndroidApp
             // not match.
             InitializeActionBar(Intent.GetIntExtra("TITLE", 0), true);
 
-            var fileToLoad = this.Intent.GetIntExtra("TITLE", 0);
+            var titleId = this.Intent.GetIntExtra("TITLE", 0);
             // check for empty data
-            if (fileToLoad == 0)
+            if (titleId == 0)
             {
                 // A missing extra reads as 0. That value is logged, but execution carries on. No
                 // switch case matches 0, so no content view is set and no page view is tracked.
@@ -41,7 +41,7 @@ namespace SOLDAFEN.AndroidApp
             // FAQ, privacy, corporate and terms use CustomerTextLayout, while app info uses
             // CustomerCreditsLayout. Any id not listed here leaves the screen empty and sends no
             // tracking.
-            switch (fileToLoad)
+            switch (titleId)
             {
                 case Resource.String.sTitle132FAQ:
                     SetFaqText();
