@@ -19,7 +19,7 @@ namespace SOLDAFEN.AndroidApp
 		private const string PlayStoreAddress = "market://details?id=";
 		private const string HardCodedPlayStoreAddress = "http://play.google.com/store/apps/details?id=";
 
-		private static readonly int MaxCount = 20;
+		private static readonly int LaunchesPerPrompt = 20;
 
 		/// <summary>
 		/// Decide if it is time to displayRateThe app pop-up and do it if it is.
@@ -39,7 +39,7 @@ namespace SOLDAFEN.AndroidApp
 				int appLaunches = AppConfigurationManager.NumberOfAppLaunchesAfterInitialSetup;
 				// Shows the prompt every 20th launch after setup, e.g. launches 20, 40, 60; a
 				// count of zero also passes this test.
-				if (appLaunches % MaxCount == 0) {
+				if (appLaunches % LaunchesPerPrompt == 0) {
 					DisplayDialog (activityContext);
 				}
 			}
