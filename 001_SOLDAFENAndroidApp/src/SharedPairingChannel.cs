@@ -27,10 +27,10 @@ namespace SOLDAFEN.AndroidApp
         private void WriteToFile(Dictionary<string, string> dict)
         {
             ClearFileContents();
-            var interimDict = (from kvp in dict
-                               select kvp.Key + "=" + kvp.Value).ToArray();
+            var lines = (from kvp in dict
+                         select kvp.Key + "=" + kvp.Value).ToArray();
 
-            File.WriteAllLines(_filePath, interimDict);
+            File.WriteAllLines(_filePath, lines);
         }
         /// <summary>
         /// This method will read a file into an array
