@@ -189,11 +189,11 @@ namespace SOLDAFEN.AndroidApp
 
         private void NavigateToManualPairingScreen()
         {
-            Intent tmpIntent = new Intent(this, typeof(ManualPairingScreenActivity));
+            Intent manualPairingIntent = new Intent(this, typeof(ManualPairingScreenActivity));
             // The extra is null when nothing has been tapped, as happens when ConnectionFailed
             // arrives first.
-            tmpIntent.PutExtra("deviceAddrToConnect", deviceAddrToConnect);
-            StartActivity(tmpIntent);
+            manualPairingIntent.PutExtra("deviceAddrToConnect", deviceAddrToConnect);
+            StartActivity(manualPairingIntent);
         }
     }
 }
