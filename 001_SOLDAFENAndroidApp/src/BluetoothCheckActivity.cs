@@ -136,15 +136,15 @@ namespace SOLDAFEN.AndroidApp
 			Dialog customDialog;
 			// The Material dialog theme needs API 21 or higher, so older versions use the default
 			// dialog theme.
-			if ((int)Build.VERSION.SdkInt >= 21) {
+			if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) {
 				customDialog = new Dialog (this, Android.Resource.Style.ThemeMaterialLightDialogAlert);
 			} else {
 				customDialog = new Dialog (this);
 			}
 			customDialog.SetContentView (Resource.Layout.RC_Custom_Alert_Dialog);
-			var title1 = (TextView)customDialog.FindViewById(Android.Resource.Id.Title);
-			if (title1 != null)
-				title1.SetSingleLine (false);
+			var titleView = (TextView)customDialog.FindViewById(Android.Resource.Id.Title);
+			if (titleView != null)
+				titleView.SetSingleLine (false);
 			customDialog.SetTitle (this.Resources.GetString (Resource.String.ARCDialogTitle));
 			var messageTextView = customDialog.FindViewById<TextView> (Resource.Id.alertMessage);
 			messageTextView.Text = "";

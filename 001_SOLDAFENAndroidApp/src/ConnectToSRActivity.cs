@@ -42,7 +42,7 @@ namespace SOLDAFEN.AndroidApp
             SharedPairingChannel._isPermissionCheckRequired = true;
             // Below API 23 there are no runtime permissions, so the read starts at once. From 23
             // up nothing here starts it, and Proceed must be called from outside.
-            if ((int)Build.VERSION.SdkInt < 23)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 Proceed();
             }
@@ -81,8 +81,7 @@ namespace SOLDAFEN.AndroidApp
             // carry over a demo or ARC mode chosen earlier.
             SetAppMode(ApplicationMode.NotSet);
 
-            var response = await Task.Run(() => BTCommandSender.ReadSR(), cancelToken.Token);
-            var cmdResponse = response;
+            var cmdResponse = await Task.Run(() => BTCommandSender.ReadSR(), cancelToken.Token);
             // After the back key cancels the token, the result is dropped so no navigation or
             // dialog appears on a screen the user has left.
             if (!cancelToken.IsCancellationRequested)
@@ -154,7 +153,7 @@ namespace SOLDAFEN.AndroidApp
                 response.cmdSenderResponse == EnumCommandSenderResponse.VerifyPairing_TemplateVersionMajorMismatch ||
                 response.cmdSenderResponse == EnumCommandSenderResponse.VerifyPairing_TemplateVersionMinorInvalid)
             {
-                ShowPrompt4();
+                ShowIncompatibleHIAlert();
             }
             else if (response.cmdSenderResponse == EnumCommandSenderResponse.DGFailure_ReadTemplateVersionMajorLow)
             {
@@ -213,7 +212,7 @@ namespace SOLDAFEN.AndroidApp
                 alertDialog.Show();
         }
 
-        private void ShowPrompt4()
+        private void ShowIncompatibleHIAlert()
         {
             AlertDialog.Builder builder = new AlertDialog.Builder(this)
             .SetPositiveButton(Resources.GetString(Resource.String.action_bar_back), delegate(object sender, DialogClickEventArgs args)

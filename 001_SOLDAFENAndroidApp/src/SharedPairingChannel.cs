@@ -27,10 +27,10 @@ namespace SOLDAFEN.AndroidApp
         private void WriteToFile(Dictionary<string, string> dict)
         {
             ClearFileContents();
-            var interimDict = (from kvp in dict
-                               select kvp.Key + "=" + kvp.Value).ToArray();
+            var lines = (from kvp in dict
+                         select kvp.Key + "=" + kvp.Value).ToArray();
 
-            File.WriteAllLines(_filePath, interimDict);
+            File.WriteAllLines(_filePath, lines);
         }
         /// <summary>
         /// This method will read a file into an array
@@ -230,7 +230,7 @@ namespace SOLDAFEN.AndroidApp
             // parameter activity will be null as proper Context does not exist in Portable Class library
             Context mcontext = SOLDAFENApp.ActivityContext;
             // Handle dynamic permission check for android api 23 and above
-            if(_isPermissionCheckRequired && (int)Build.VERSION.SdkInt >= 23 )
+            if(_isPermissionCheckRequired && Build.VERSION.SdkInt >= BuildVersionCodes.M )
             {
                 DynamicPermissionCheck dynamicPermissionCheck = DynamicPermissionCheck.GetInstance();
                 dynamicPermissionCheck.mContext = (Android.App.Activity)mcontext;
